@@ -1,0 +1,55 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace PaperManagerSystem
+{
+    /// <summary>
+    /// Dialog for paper properties; only size and title are set here, all behaviour comes from the
+    /// base form.
+    /// </summary>
+    public class PaperProperty : Common.DictionryForm
+    {
+        private IContainer components = null;
+
+        /// <summary>
+        /// Designer-generated layout is the only setup.
+        /// </summary>
+        public PaperProperty()
+        {
+            InitializeComponent();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+        #region Component Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // PaperProperty
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(562, 405);
+            this.Name = "PaperProperty";
+            this.Text = "试卷属性设置";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+    }
+}

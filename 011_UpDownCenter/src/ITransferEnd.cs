@@ -1,0 +1,5 @@
+namespace UpDownCenter {
+    public interface ITransferEnd {
+        void AfterTansfer(string RequestUeser, string FilePath, bool IsUpOrDown);
+    }
+}
