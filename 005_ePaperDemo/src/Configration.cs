@@ -88,7 +88,7 @@ namespace ePaperDemo
                 catch
                 {
                     exeCommand.DropDataBase();
-                    continue;
+                    return false;
                 }
                 break;
             }
