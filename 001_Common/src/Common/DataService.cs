@@ -37,18 +37,7 @@ namespace Common
 
         public DataTable GetDataTable(string sql, List<IDataParameter> parameters)
         {
-            try
-            {
-                using (IDbConnection connection = GetConnection())
-                using (IDbCommand command = SqlServerHost.CreateCommand(connection, sql, parameters))
-                {
-                    return SqlServerHost.Fill(command);
-                }
-            }
-            catch
-            {
-                return null;
-            }
+            return Execute(sql, parameters, SqlServerHost.Fill, null);
         }
 
         public object ExcuteScalar(string sql)
@@ -58,19 +47,7 @@ namespace Common
 
         public object ExcuteScalar(string sql, List<IDataParameter> parameters)
         {
-            try
-            {
-                using (IDbConnection connection = GetConnection())
-                using (IDbCommand command = SqlServerHost.CreateCommand(connection, sql, parameters))
-                {
-                    connection.Open();
-                    return SqlServerHost.Scalar(command.ExecuteScalar());
-                }
-            }
-            catch
-            {
-                return null;
-            }
+            return Execute(sql, parameters, command => SqlServerHost.Scalar(command.ExecuteScalar()), null);
         }
 
         public int ExcuteCommand(string sql)
@@ -80,18 +57,23 @@ namespace Common
 
         public int ExcuteCommand(string sql, List<IDataParameter> parameters)
         {
+            return Execute(sql, parameters, command => command.ExecuteNonQuery(), 0);
+        }
+
+        private T Execute<T>(string sql, List<IDataParameter> parameters, Func<IDbCommand, T> run, T failed)
+        {
             try
             {
                 using (IDbConnection connection = GetConnection())
                 using (IDbCommand command = SqlServerHost.CreateCommand(connection, sql, parameters))
                 {
                     connection.Open();
-                    return command.ExecuteNonQuery();
+                    return run(command);
                 }
             }
             catch
             {
-                return 0;
+                return failed;
             }
         }
     }
