@@ -14,7 +14,7 @@ namespace UpDownCenter
         public FileCenter()
         {
             string strExecutionPath = this.GetType().Assembly.GetLoadedModules()[0].FullyQualifiedName;
-            strExecutionPath = strExecutionPath.Substring(0, strExecutionPath.LastIndexOf("\\"));
+            strExecutionPath = Path.GetDirectoryName(strExecutionPath);
             try
             {
                 XmlDocument ConfigDoc = new XmlDocument();
@@ -110,8 +110,8 @@ namespace UpDownCenter
         private void StartDataBaseInfo(string Sql)
         {
             string strExecutionPath = this.GetType().Assembly.GetLoadedModules()[0].FullyQualifiedName;
-            strExecutionPath = strExecutionPath.Substring(0, strExecutionPath.LastIndexOf("\\"));
-            string strCon = "Data Source=" + strExecutionPath + "\\FileStore.db3";
+            strExecutionPath = Path.GetDirectoryName(strExecutionPath);
+            string strCon = "Data Source=" + Path.Combine(strExecutionPath, "FileStore.db3");
             DataBaseService.connectionString = strCon;
             int Result = DataBaseService.ExecuteSql(Sql);
 
@@ -158,8 +158,8 @@ namespace UpDownCenter
             try
             {
                 string strExecutionPath = this.GetType().Assembly.GetLoadedModules()[0].FullyQualifiedName;
-                strExecutionPath = strExecutionPath.Substring(0, strExecutionPath.LastIndexOf("\\"));
-                string strCon = "Data Source=" + strExecutionPath + "\\FileStore.db3";
+                strExecutionPath = Path.GetDirectoryName(strExecutionPath);
+                string strCon = "Data Source=" + Path.Combine(strExecutionPath, "FileStore.db3");
                 DataBaseService.connectionString = strCon;
                 int Result = DataBaseService.ExecuteSql(Sql);
                 Hashtable Ht = new Hashtable();
