@@ -50,6 +50,7 @@ namespace Tests
         static List<string> Rows(string database)
         {
             List<string> rows = new List<string>();
+            if (!File.Exists(database)) return rows;
             using (SqliteConnection connection = new SqliteConnection("Data Source=" + database))
             using (SqliteCommand command = new SqliteCommand("select FileName, ExtensionName, FileSize, IfTransferd, FilePath, TransferType, RuquestUser from FileInfo order by FileName", connection))
             {
@@ -83,7 +84,9 @@ namespace Tests
             string folder = Path.Combine(service, "local");
             Directory.CreateDirectory(folder);
             string fresh = Path.Combine(folder, "张三's 资料.txt"), exe = Path.Combine(folder, "setup.exe"), known = Path.Combine(folder, "试卷.doc");
+            string other = Path.Combine(folder, "b.txt");
             File.WriteAllText(fresh, "abc");
+            File.WriteAllText(other, "b");
             File.WriteAllText(exe, "MZ");
             File.WriteAllText(known, "12345");
             Held("试卷.doc", "54321");
@@ -91,9 +94,10 @@ namespace Tests
             center.startUploader("admin", fresh);
             center.startUploader("admin", exe);
             center.startUploader("admin", known);
-            string row = "张三's 资料.txt|.txt|3|0|" + fresh + "|Up|admin";
-            Assert.Equal(new[] { row }, LocalRows);
-            Assert.Equal(new[] { row }, ServiceRows);
+            center.startUploader("admin", other);
+            string[] rows = { "b.txt|.txt|1|0|" + other + "|Up|admin", "张三's 资料.txt|.txt|3|0|" + fresh + "|Up|admin" };
+            Assert.Equal(rows, LocalRows);
+            Assert.Equal(rows, ServiceRows);
         }
 
         [Fact]
@@ -113,6 +117,8 @@ namespace Tests
         {
             Held("a.txt", "first");
             Held("b.txt", "second");
+            new FileCenter().SendDownRequest("admin", "c.txt");
+            Assert.Empty(LocalRows);
             new FileCenter().SendDownRequest("admin", "a.txt|b.txt");
             string[] row = Assert.Single(LocalRows).Split('|');
             string package = Path.Combine(service, "files", row[0]);

@@ -111,7 +111,7 @@ namespace UpDownCenter
         {
             string strExecutionPath = this.GetType().Assembly.GetLoadedModules()[0].FullyQualifiedName;
             strExecutionPath = Path.GetDirectoryName(strExecutionPath);
-            string strCon = "Data Source=" + Path.Combine(strExecutionPath, "FileStore.db3");
+            string strCon = "Data Source=" + strExecutionPath + "\\FileStore.db3";
             DataBaseService.connectionString = strCon;
             int Result = DataBaseService.ExecuteSql(Sql);
 
@@ -159,7 +159,7 @@ namespace UpDownCenter
             {
                 string strExecutionPath = this.GetType().Assembly.GetLoadedModules()[0].FullyQualifiedName;
                 strExecutionPath = Path.GetDirectoryName(strExecutionPath);
-                string strCon = "Data Source=" + Path.Combine(strExecutionPath, "FileStore.db3");
+                string strCon = "Data Source=" + strExecutionPath + "\\FileStore.db3";
                 DataBaseService.connectionString = strCon;
                 int Result = DataBaseService.ExecuteSql(Sql);
                 Hashtable Ht = new Hashtable();
