@@ -1,11 +1,10 @@
-using System;
 using System.IO;
 using Mono.Data.Sqlite;
 
 namespace FileUtility
 {
     /// <summary>Runs SQL on the SQLite file that connectionString names. A missing file is created with the
-    /// tables of FileStore.sql, which ships beside the program.</summary>
+    /// tables of FileStore.sql, which ships beside the program (as FileCenter, it looks in its assembly's folder).</summary>
     public static class DataBaseService
     {
         public static string connectionString;
@@ -18,7 +17,7 @@ namespace FileUtility
                 connection.Open();
                 if (missing)
                 {
-                    string schema = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FileStore.sql");
+                    string schema = Path.Combine(Path.GetDirectoryName(typeof(DataBaseService).Assembly.Location), "FileStore.sql");
                     using (SqliteCommand create = new SqliteCommand(File.ReadAllText(schema), connection)) create.ExecuteNonQuery();
                 }
                 using (SqliteCommand command = new SqliteCommand(sql, connection))
