@@ -1,13 +1,10 @@
 using System;
-using System.CodeDom.Compiler;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using Microsoft.CSharp;
 using FileService;
 using Mono.Data.Sqlite;
 using UpDownCenter;
@@ -135,18 +132,8 @@ namespace Tests
         [Fact]
         public void ConnectionStringComesFromTheService()
         {
-            // CommonUpLoader reads FileServices.xml in Application.StartupPath, the folder of the process's program:
-            // it runs in a small program beside ePaperDemo.exe.
-            string exe = Path.Combine(program, "ConnString.exe");
-            CompilerResults built = new CSharpCodeProvider().CompileAssemblyFromSource(
-                new CompilerParameters(new[] { Path.Combine(program, "ePaperDemo.exe") }, exe) { GenerateExecutable = true },
-                "class P { static void Main() { System.Console.Write(Common.CommonUpLoader.GetSerDBCOnfigStr()); } }");
-            Assert.Empty(built.Errors);
-            using (Process run = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, RedirectStandardOutput = true }))
-            {
-                Assert.Equal("Data Source=" + Path.Combine(service, "FileStore.db3"), run.StandardOutput.ReadToEnd());
-                run.WaitForExit();
-            }
+            File.Copy(Path.Combine(program, "FileServices.xml"), Path.Combine(System.Windows.Forms.Application.StartupPath, "FileServices.xml"), true);
+            Assert.Equal("Data Source=" + Path.Combine(service, "FileStore.db3"), Common.CommonUpLoader.GetSerDBCOnfigStr());
         }
     }
 }
