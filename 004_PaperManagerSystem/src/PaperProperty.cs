@@ -1,12 +1,14 @@
+using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace PaperManagerSystem
 {
     /// <summary>
-    /// Dialog for paper properties; only size and title are set here, all behaviour comes from the
-    /// base form.
+    /// 试卷属性设置: the paper types of the dictionary (module bit 1).
     /// </summary>
     public class PaperProperty : Common.DictionryForm
     {
@@ -18,6 +20,22 @@ namespace PaperManagerSystem
         public PaperProperty()
         {
             InitializeComponent();
+        }
+
+        private void PaperProperty_Load(object sender, EventArgs e)
+        {
+            LoadDictionaryType("1");
+        }
+
+        /// <summary>
+        /// A code is in use while a paper's COL_NRM_TYPE starts with it.
+        /// </summary>
+        public override bool IsReference(string DicCode)
+        {
+            List<IDataParameter> parameters = new List<IDataParameter>();
+            parameters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_TYPE", DicCode + "%"));
+            object obj = dataService.ExcuteScalar("Select Count(ID) From BIZ_NRM_PAPER Where COL_NRM_TYPE like @COL_NRM_TYPE", parameters);
+            return Convert.ToString(obj) != "0";
         }
 
         protected override void Dispose(bool disposing)
@@ -45,6 +63,7 @@ namespace PaperManagerSystem
             this.ClientSize = new System.Drawing.Size(562, 405);
             this.Name = "PaperProperty";
             this.Text = "试卷属性设置";
+            this.Load += new System.EventHandler(this.PaperProperty_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -385,7 +385,7 @@ namespace ePaperDemo
             }
             else if (sender == PaperTypeItem)
             {
-                Dictionary frm = new Dictionary();
+                PaperProperty frm = new PaperProperty();
                 frm.ShowDialog(this);
             }
             else if (sender == ColumnsButton)

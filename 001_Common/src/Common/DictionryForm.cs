@@ -15,9 +15,11 @@ namespace Common
             dataService = new DataService(GlobalConstants.ServerName, GlobalConstants.DBaseName, GlobalConstants.UserName, GlobalConstants.Password);
         }
         protected DataService dataService;
+        private string moduleIndex = "-1";
 
         protected void LoadDictionaryType(string WhereConditon)
         {
+            moduleIndex = WhereConditon;
             LsbDictionaryType.Items.Clear();
             StringBuilder sbSql = new StringBuilder();
             // Only six-digit codes are types; item codes are the type code followed by six more
@@ -161,13 +163,15 @@ namespace Common
             string order = nextcode;
 
             sbSql = new StringBuilder();
-            sbSql.Append("Insert into BIZ_NRM_DICTIONARY(COL_NRM_CODE,COL_NRM_NAME,COL_NRM_ORDERNO,COL_NRM_ISREFERENCE) Values(");
-            sbSql.Append("@COL_NRM_CODE,@COL_NRM_NAME,@COL_NRM_ORDERNO,@COL_NRM_ISREFERENCE)");
+            sbSql.Append("Insert into BIZ_NRM_DICTIONARY(COL_NRM_CODE,COL_NRM_NAME,COL_NRM_ORDERNO,COL_NRM_ISREFERENCE,COL_NRM_ModuleIndex) Values(");
+            sbSql.Append("@COL_NRM_CODE,@COL_NRM_NAME,@COL_NRM_ORDERNO,@COL_NRM_ISREFERENCE,@COL_NRM_ModuleIndex)");
             List<IDataParameter> parameters = new List<IDataParameter>();
             parameters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_CODE", nextcode));
             parameters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_NAME", tBoxDictionaryType.Text));
             parameters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_ORDERNO", order));
             parameters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_ISREFERENCE", "0"));
+            // A new type carries this window's module bit, so its filtered list shows it.
+            parameters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_ModuleIndex", int.Parse(moduleIndex)));
 
             // Uniqueness is checked after the next code has been computed but before the insert,
             // and no lock is taken between the Max query and the insert.
@@ -176,9 +180,9 @@ namespace Common
                 int i = dataService.ExcuteCommand(sbSql.ToString(), parameters);
                 if (i == 1)
                 {
-                    // Reloads without a module filter and selects the last row, which is the new
-                    // type because its order number is the highest.
-                    LoadDictionaryType("-1");
+                    // Reloads with this window's module filter and selects the last row, which is
+                    // the new type because its order number is the highest.
+                    LoadDictionaryType(moduleIndex);
                     if (LsbDictionaryType.Items.Count > 0)
                         LsbDictionaryType.SelectedIndex = LsbDictionaryType.Items.Count - 1;
                 }
@@ -408,19 +412,15 @@ namespace Common
                 {
                     TreeNode node1 = tViewDictionaryItems.SelectedNode;
                     TreeNode node2 = tViewDictionaryItems.SelectedNode.PrevNode;
-                    string _nameTem_1 = node1.Text;
                     int _indexTem_1 = node1.Index;
-                    string _name1_0 = node2.Text;
-                    // Rows are found by name rather than code, so the swap relies on item names
-                    // being unique across the whole table.
-                    node1.Name = dataService.ExcuteScalar("select ID from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '" + _nameTem_1.Replace("'", "''") + "'") as string;
-                    object _order1 = dataService.ExcuteScalar("select COL_NRM_ORDERNO from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '" + _nameTem_1.Replace("'", "''") + "'");
-                    object _order0 = dataService.ExcuteScalar("select COL_NRM_ORDERNO from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '" + _name1_0.Replace("'", "''") + "'");
+                    // Rows are found by the codes the nodes keep in Tag.
+                    object _order1 = dataService.ExcuteScalar(SelectOrder, CodeParameters(node1, null));
+                    object _order0 = dataService.ExcuteScalar(SelectOrder, CodeParameters(node2, null));
 
                     // The two order numbers are swapped in two separate statements, with no
                     // transaction and no check of the affected row counts.
-                    int _record1 = dataService.ExcuteCommand("update BIZ_NRM_DICTIONARY set COL_NRM_ORDERNO = '" + _order0 + "' where COL_NRM_NAME = '" + _nameTem_1.Replace("'", "''") + "'");
-                    int _record_1 = dataService.ExcuteCommand("update BIZ_NRM_DICTIONARY set COL_NRM_ORDERNO = '" + _order1 + "' where COL_NRM_NAME = '" + _name1_0.Replace("'", "''") + "'");
+                    int _record1 = dataService.ExcuteCommand(UpdateOrder, CodeParameters(node1, _order0));
+                    int _record_1 = dataService.ExcuteCommand(UpdateOrder, CodeParameters(node2, _order1));
                     // The tree is then rearranged to match: the earlier neighbour is removed and
                     // reinserted at the selected node's old index, which moves the selected node
                     // up one place.
@@ -450,15 +450,11 @@ namespace Common
                     TreeNode node1 = tViewDictionaryItems.SelectedNode;
                     TreeNode node2 = tViewDictionaryItems.SelectedNode.NextNode;
                     int _indexTem_1 = node1.Index;
-                    string _name1_1 = tViewDictionaryItems.SelectedNode.Text;
-                    // The next node is taken from the root collection by index, so this assumes
-                    // the tree holds only top-level nodes.
-                    string _name1_0 = tViewDictionaryItems.Nodes[_indexTem_1 + 1].Text;
-                    object _order1 = dataService.ExcuteScalar("select COL_NRM_ORDERNO from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '" + _name1_1.Replace("'", "''") + "'");
-                    object _order0 = dataService.ExcuteScalar("select COL_NRM_ORDERNO from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '" + _name1_0.Replace("'", "''") + "'");
+                    object _order1 = dataService.ExcuteScalar(SelectOrder, CodeParameters(node1, null));
+                    object _order0 = dataService.ExcuteScalar(SelectOrder, CodeParameters(node2, null));
 
-                    int _record1 = dataService.ExcuteCommand("update BIZ_NRM_DICTIONARY set COL_NRM_ORDERNO = '" + _order0 + "' where COL_NRM_NAME = '" + _name1_1.Replace("'", "''") + "'");
-                    int _record_1 = dataService.ExcuteCommand("update BIZ_NRM_DICTIONARY set COL_NRM_ORDERNO = '" + _order1 + "' where COL_NRM_NAME = '" + _name1_0.Replace("'", "''") + "'");
+                    int _record1 = dataService.ExcuteCommand(UpdateOrder, CodeParameters(node1, _order0));
+                    int _record_1 = dataService.ExcuteCommand(UpdateOrder, CodeParameters(node2, _order1));
                     tViewDictionaryItems.SelectedNode = node1;
                     tViewDictionaryItems.Nodes.Remove(node2);
                     tViewDictionaryItems.Nodes.Insert(_indexTem_1, node2);
@@ -469,6 +465,16 @@ namespace Common
             }
         }
 
+        private const string SelectOrder = "select COL_NRM_ORDERNO from BIZ_NRM_DICTIONARY where COL_NRM_CODE = @COL_NRM_CODE";
+        private const string UpdateOrder = "update BIZ_NRM_DICTIONARY set COL_NRM_ORDERNO = @COL_NRM_ORDERNO where COL_NRM_CODE = @COL_NRM_CODE";
 
+        private List<IDataParameter> CodeParameters(TreeNode node, object order)
+        {
+            List<IDataParameter> parameters = new List<IDataParameter>();
+            parameters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_CODE", node.Tag.ToString()));
+            if (order != null)
+                parameters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_ORDERNO", order));
+            return parameters;
+        }
     }
 }
