@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Common;
@@ -136,6 +137,24 @@ namespace Tests
                 Ui.Click(resources, "BtnDeleteItem");
                 Assert.Equal(new[] { "文档", "图片", "音频", "课件" }, ItemNames(resources));
                 Assert.Empty(Ui.Messages);
+            });
+        }
+
+        [Fact]
+        public void TheEditorsShowTheirButtonsInsideTheWindowAndUncovered()
+        {
+            Ui.Run(() =>
+            {
+                foreach (Form form in new Form[] { Open<QuestionsManagerSystem.Dictionary>(), Open<PaperManagerSystem.PaperProperty>(), Open<ResourceManageSystem.Dictoinary>() })
+                {
+                    Rectangle types = Ui.Field<GroupBox>(form, "groupBox1").Bounds;
+                    foreach (string name in new[] { "tBoxDictionaryType", "BtnAddType", "BtnModifyType", "BtnDeteleType", "BtnAddItem", "BtnModifyItem", "BtnDeleteItem" })
+                    {
+                        Rectangle bounds = Ui.Field<Control>(form, name).Bounds;
+                        Assert.True(form.ClientRectangle.Contains(bounds), form.Text + " " + name);
+                        Assert.False(types.IntersectsWith(bounds), form.Text + " " + name);
+                    }
+                }
             });
         }
     }

@@ -91,7 +91,7 @@ namespace Common
             this.groupBox1.Controls.Add(this.LsbDictionaryType);
             this.groupBox1.Location = new System.Drawing.Point(12, 12);
             this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(242, 376);
+            this.groupBox1.Size = new System.Drawing.Size(242, 314);
             this.groupBox1.TabIndex = 6;
             this.groupBox1.TabStop = false;
             this.groupBox1.Text = "类型设置";

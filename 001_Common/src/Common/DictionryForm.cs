@@ -16,6 +16,21 @@ namespace Common
         }
         protected DataService dataService;
         private string moduleIndex = "-1";
+        private bool childrenScaled;
+
+        /// <summary>
+        /// A derived form's designer code asks for scaling again. .NET scales each control once;
+        /// Mono would scale the children twice, so they are scaled the first time only.
+        /// </summary>
+        protected override bool ScaleChildren
+        {
+            get
+            {
+                bool first = !childrenScaled;
+                childrenScaled = true;
+                return first;
+            }
+        }
 
         protected void LoadDictionaryType(string WhereConditon)
         {
