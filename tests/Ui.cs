@@ -22,6 +22,8 @@ namespace Tests
         static readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
         public static readonly List<string> Messages = new List<string>();
         public static Action<Form> OnModal;
+        /// <summary>The button message boxes are answered with; None just closes them.</summary>
+        public static DialogResult Answer;
 
         static Ui()
         {
@@ -45,7 +47,8 @@ namespace Tests
                 {
                     FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     Messages.Add((string)text.GetValue(form));
-                    form.Close();
+                    if (Answer != DialogResult.None) form.DialogResult = Answer;
+                    else form.Close();
                 }
                 else if (form.Modal && OnModal != null)
                 {
@@ -70,6 +73,7 @@ namespace Tests
                 {
                     Messages.Clear();
                     OnModal = null;
+                    Answer = DialogResult.None;
                     try { action(); } catch (Exception e) { error = e; }
                     foreach (Form form in new List<Form>(Application.OpenForms.Cast())) form.Dispose();
                     done.Set();

@@ -113,13 +113,13 @@ namespace ePaperDemo
 		{
 			switch (persistString)
 			{
-				case "KnowledgeManager":
+				case "CourseManagerSystem.KnowledgeManager":
 					KnowledgeManager = new CourseManagerSystem.KnowledgeManager();
 					return KnowledgeManager;
-				case "PaperColumnsManager":
+				case "CourseManagerSystem.PaperColumnsManager":
 					PaperColumnsManager = new CourseManagerSystem.PaperColumnsManager();
 					return PaperColumnsManager;
-				case "QuestionColumnsManager":
+				case "CourseManagerSystem.QuestionColumnsManager":
 					QuestionColumnsManager = new CourseManagerSystem.QuestionColumnsManager();
 					// Activated on reload so that this tab is the active one, as in the basic
 					// layout.

@@ -158,7 +158,7 @@ namespace ePaperDemo
         private void MDIChild_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
             tabPag.Dispose();
-             dockPanelBase.SaveAsXml(Path.Combine(Application.StartupPath, "DockingConfig\\ResourceDockPanel.config"));
+            dockPanelBase.SaveAsXml(ConfigFilename);
      
         }
 

@@ -9,8 +9,10 @@ namespace ePaperDemo
     /// </summary>
     public class MainForm : Form
     {
+        public static new MainForm ParentForm;
         private MenuStrip mainMenu;
         private TabControl tabWindows;
+        private ToolStripMenuItem knowledgeMenu;
 
         public MainForm()
         {
@@ -21,13 +23,26 @@ namespace ePaperDemo
         {
             this.mainMenu = new MenuStrip();
             this.tabWindows = new TabControl();
+            this.knowledgeMenu = new ToolStripMenuItem();
             this.SuspendLayout();
+            // 
+            // mainMenu
+            // 
+            this.mainMenu.Items.Add(this.knowledgeMenu);
+            this.mainMenu.Name = "mainMenu";
+            // 
+            // knowledgeMenu
+            // 
+            this.knowledgeMenu.Name = "knowledgeMenu";
+            this.knowledgeMenu.Text = "栏目及知识点管理";
+            this.knowledgeMenu.Click += new EventHandler(this.knowledgeMenu_Click);
             // 
             // tabWindows
             // 
             this.tabWindows.Dock = DockStyle.Top;
             this.tabWindows.Height = 24;
             this.tabWindows.Name = "tabWindows";
+            this.tabWindows.SelectedIndexChanged += new EventHandler(this.tabWindows_SelectedIndexChanged);
             // 
             // MainForm
             // 
@@ -41,6 +56,42 @@ namespace ePaperDemo
             this.WindowState = FormWindowState.Maximized;
             this.ResumeLayout(false);
             this.PerformLayout();
+        }
+
+        private void knowledgeMenu_Click(object sender, EventArgs e)
+        {
+            ShowWindow(typeof(KnowledgeForm), "栏目及知识点管理", knowledgeMenu);
+        }
+
+        /// <summary>
+        /// 打开菜单命令的窗口（已打开时激活它），并为它在选项卡中添加一页
+        /// </summary>
+        public void ShowWindow(Type formType, string caption, ToolStripMenuItem menu)
+        {
+            MDIChild child = menu.Tag as MDIChild;
+            if (child != null && !child.IsDisposed)
+            {
+                child.Activate();
+                return;
+            }
+            child = (MDIChild)Activator.CreateInstance(formType);
+            menu.Tag = child;
+            TabPage page = new TabPage(caption);
+            tabWindows.TabPages.Add(page);
+            child.Text = caption;
+            child.MdiParent = this;
+            child.TabCtrl = tabWindows;
+            child.TabPag = page;
+            child.WindowState = FormWindowState.Maximized;
+            child.Show();
+        }
+
+        private void tabWindows_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            foreach (Form form in MdiChildren)
+            {
+                if (((MDIChild)form).TabPag == tabWindows.SelectedTab) form.Activate();
+            }
         }
     }
 }

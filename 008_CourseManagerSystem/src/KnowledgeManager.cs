@@ -401,10 +401,7 @@ namespace CourseManagerSystem
                 {
                     #region 加载控件参数
                     KnowledgePoint KP = new KnowledgePoint();
-                    // The caption is taken from the untrimmed text, while the duplicate check
-                    // above used the trimmed name, so text with surrounding spaces passes the
-                    // check and is stored with its spaces.
-                    KP.Caption = tBoxKnowledgeText.Text;
+                    KP.Caption = NewKnowName;
                     KP.ParentID = tn.Tag.ToString();
                     KP.KnowledgeID = getID(tn.Tag.ToString(), 18);
                     // The order number is set to the new code itself, so a new point sorts by its
@@ -613,14 +610,14 @@ namespace CourseManagerSystem
                     int moveItemIndex = lbxkonw.SelectedIndex;
                     object movedDownItemName = lbxkonw.Items[moveItemIndex - 1];
 
-                    string moveItemNo = GetOrderNo(moveItemName.ToString());
-                    string movedDownItemNo = GetOrderNo(movedDownItemName.ToString());
+                    string moveItemNo = GetOrderNo(moveItemName.ToString(), tn.Tag.ToString());
+                    string movedDownItemNo = GetOrderNo(movedDownItemName.ToString(), tn.Tag.ToString());
 
                     // The two order numbers are swapped by name, so both must be read before
                     // either update runs. Updating first would read back a value that has already
                     // been changed.
-                    UpdateOrderNo(movedDownItemNo, moveItemName.ToString());
-                    UpdateOrderNo(moveItemNo, movedDownItemName.ToString());
+                    UpdateOrderNo(movedDownItemNo, moveItemName.ToString(), tn.Tag.ToString());
+                    UpdateOrderNo(moveItemNo, movedDownItemName.ToString(), tn.Tag.ToString());
 
                     // 更新输入树菜单
                     #region 更新输入树
@@ -666,14 +663,14 @@ namespace CourseManagerSystem
                     object movedUpItemName = lbxkonw.Items[moveItemIndex + 1];
 
                     //获取将下移的项的排序号
-                    string moveItemNo = GetOrderNo(moveItemName.ToString());
+                    string moveItemNo = GetOrderNo(moveItemName.ToString(), tn.Tag.ToString());
 
                     //获取被上移的项的排序号
-                    string movedUpItemNo = GetOrderNo(movedUpItemName.ToString());
+                    string movedUpItemNo = GetOrderNo(movedUpItemName.ToString(), tn.Tag.ToString());
 
                     //互换两个项的排序号
-                    UpdateOrderNo(movedUpItemNo, moveItemName.ToString());
-                    UpdateOrderNo(moveItemNo, movedUpItemName.ToString());
+                    UpdateOrderNo(movedUpItemNo, moveItemName.ToString(), tn.Tag.ToString());
+                    UpdateOrderNo(moveItemNo, movedUpItemName.ToString(), tn.Tag.ToString());
 
                     // 更新输入树菜单
                     #region 更新输入树
@@ -692,16 +689,17 @@ namespace CourseManagerSystem
         /// <summary>
         /// 获取知识点的排序号
         /// </summary>
-        private string GetOrderNo(string ItemName)
+        private string GetOrderNo(string ItemName, string ParentID)
         {
             StringBuilder SqlText = new StringBuilder();
-            // The lookup matches on name alone, across every category. When the same name exists
-            // under several categories, the scalar is taken from whichever row comes back first,
-            // and if no row matches, obj is null and ToString throws.
+            // The point is found by its name within the category; if no row matches, obj is null
+            // and ToString throws.
             SqlText.Append("select COL_NRM_ORDERNO from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_NAME = @COL_NRM_NAME and COL_NRM_ISKNOWLEDGE = '是'");
+            SqlText.Append(" and COL_NRM_PARENTID = @COL_NRM_PARENTID");
 
             List<IDataParameter> Paramters = new List<IDataParameter>();
             Paramters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_NAME", ItemName));
+            Paramters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_PARENTID", ParentID));
             object obj = Data.ExcuteScalar(SqlText.ToString(), Paramters);
 
             return obj.ToString();
@@ -710,14 +708,14 @@ namespace CourseManagerSystem
         /// <summary>
         /// 更新知识点的排序号
         /// </summary>
-        private int UpdateOrderNo(string ItemNo, string ItemName)
+        private int UpdateOrderNo(string ItemNo, string ItemName, string ParentID)
         {
             StringBuilder SqlText = new StringBuilder();
-            // This update also matches on name alone, so it rewrites the order number of every
-            // knowledge point with this name in every category.
             SqlText.Append("update BIZ_NRM_KNOWLEDGEPOINT set COL_NRM_ORDERNO = @COL_NRM_ORDERNO  where COL_NRM_NAME = @COL_NRM_NAME and COL_NRM_ISKNOWLEDGE = '是'");
+            SqlText.Append(" and COL_NRM_PARENTID = @COL_NRM_PARENTID");
 
             List<IDataParameter> Paramters = new List<IDataParameter>();
+            Paramters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_PARENTID", ParentID));
             Paramters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_ORDERNO", ItemNo));
             Paramters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_NAME", ItemName));
 
@@ -731,7 +729,6 @@ namespace CourseManagerSystem
         {
             StringBuilder SqlText = new StringBuilder();
             SqlText.Append("select COL_NRM_CODE,COL_NRM_NAME from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_CODE like @COL_NRM_CODE");
-            SqlText.Append(" and COL_NRM_ISKNOWLEDGE = '是'");
 
             List<IDataParameter> Paramters = new List<IDataParameter>();
             Paramters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_CODE", p_id + "[0-9]%"));

@@ -12,7 +12,8 @@ namespace CourseManagerSystem
     public partial class QuestionColumnsManager : DockContent
     {
 
-        TreeNode Root = new TreeNode("试题栏目库");
+        protected TreeNode Root = new TreeNode("试题栏目库");
+        protected string Table = "BIZ_NRM_KNOWLEDGEPOINT";
         DataService Data = new global::Common.DataService(GlobalConstants.ServerName, GlobalConstants.DBaseName, GlobalConstants.UserName, GlobalConstants.Password);
 
         public QuestionColumnsManager()
@@ -39,7 +40,7 @@ namespace CourseManagerSystem
             // First-level rows are those whose parent id is the root tag, sorted by their order
             // number.
             foreach (DataRow r in Data.GetDataTable("select  Col_Nrm_Name,Col_Nrm_Code from  " +
-                "BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_PARENTID = '" + Root.Tag.ToString() + "' order by COL_NRM_ORDERNO"
+                Table + " where COL_NRM_PARENTID = '" + Root.Tag.ToString() + "' order by COL_NRM_ORDERNO"
                 ).Rows)
             {
                 TreeNode Node = new TreeNode();
@@ -64,15 +65,13 @@ namespace CourseManagerSystem
             string text = tbxPaperOne.Text.Trim();
             StringBuilder strbud = new StringBuilder();
             //检查试题栏目是否已存在         
-            strbud.Append("select count(ID) from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_NAME = @COL_NRM_NAME" +
+            strbud.Append("select count(ID) from " + Table + " where COL_NRM_NAME = @COL_NRM_NAME" +
                 " and COL_NRM_PARENTID = @COL_NRM_PARENTID");
             List<IDataParameter> _params = new List<IDataParameter>();
             _params.Add(new SqlParameter("@COL_NRM_NAME", tbxPaperOne.Text.Trim()));
             _params.Add(new SqlParameter("@COL_NRM_PARENTID", Root.Tag.ToString()));
             object o = Data.ExcuteScalar(strbud.ToString(), _params);
-            // A duplicate is refused only when exactly one row with this name already exists under
-            // the root id.
-            if ((int)o == 1)
+            if ((int)o >= 1)
             {
                 MessageBox.Show("一级目录 ‘" + text + "’ 已存在。");
                 tbxPaperOne.Focus();
@@ -80,7 +79,7 @@ namespace CourseManagerSystem
                 return;
             }
             TreeNode node = new TreeNode();
-            node.Text = tbxPaperOne.Text;
+            node.Text = text;
             // The new code comes from the numbers already shown in the tree, not from the table.
             node.Tag = GetCurrID(TvwOne.TopNode);
             // The node is added to the tree before the insert is attempted. The insert's failure
@@ -98,7 +97,7 @@ namespace CourseManagerSystem
             try
             {
                 StringBuilder strbu = new StringBuilder();
-                strbu.Append("insert into BIZ_NRM_KNOWLEDGEPOINT " +
+                strbu.Append("insert into " + Table + " " +
                 "(COL_NRM_CODE,COL_NRM_NAME,COL_NRM_PARENTID,COL_NRM_ORDERNO,COL_NRM_ISKNOWLEDGE)" +
                 " values(");
                 strbu.Append("@COL_NRM_CODE,@COL_NRM_NAME,@COL_NRM_PARENTID,@COL_NRM_ORDERNO,@COL_NRM_ISKNOWLEDGE)");
@@ -157,26 +156,26 @@ namespace CourseManagerSystem
             if (curr_node != null && curr_node.Level == 1)
             {
                 StringBuilder strbud = new StringBuilder();
-                strbud.Append("select Count(ID) from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_NAME = @COL_NRM_NAME" +
+                strbud.Append("select Count(ID) from " + Table + " where COL_NRM_NAME = @COL_NRM_NAME" +
                     " and COL_NRM_PARENTID = @COL_NRM_PARENTID and COL_NRM_ISKNOWLEDGE = '否'");
                 List<IDataParameter> _params = new List<IDataParameter>();
                 _params.Add(new SqlParameter("@COL_NRM_NAME", tbxPaperTwo.Text.Trim()));
                 _params.Add(new SqlParameter("@COL_NRM_PARENTID", curr_node.Tag.ToString()));
                 object o = Data.ExcuteScalar(strbud.ToString(), _params);
-                if ((int)o == 1)
+                if ((int)o >= 1)
                 {
                     MessageBox.Show("二级目录 ‘" + tbxPaperTwo.Text.Trim() + "’ 已存在！");
                     return;
                 }
                 KnowledgePoint kg = new KnowledgePoint();
-                kg.Caption = tbxPaperTwo.Text;
+                kg.Caption = tbxPaperTwo.Text.Trim();
                 kg.ParentID = curr_node.Tag.ToString();
                 // The new second-level code is the parent code followed by a six-digit suffix, 18
                 // characters in all, as produced by getID.
                 kg.KnowledgeID = getID(curr_node.Tag.ToString(), 18);
                 string ord_no = kg.KnowledgeID;
                 StringBuilder strbu = new StringBuilder();
-                strbu.Append("insert into BIZ_NRM_KNOWLEDGEPOINT" +
+                strbu.Append("insert into " + Table +
                     " (COL_NRM_CODE,COL_NRM_NAME,COL_NRM_PARENTID,COL_NRM_ORDERNO,COL_NRM_ISKNOWLEDGE)" +
                     " values(");
                 strbu.Append("@COL_NRM_CODE,@COL_NRM_NAME,@COL_NRM_PARENTID,@COL_NRM_ORDERNO,@COL_NRM_ISKNOWLEDGE)");
@@ -202,7 +201,7 @@ namespace CourseManagerSystem
         private string GetNodeID(string ItemName)
         {
             StringBuilder strbud = new StringBuilder();
-            strbud.Append("select ID from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_NAME = @COL_NRM_NAME and COL_NRM_ISKNOWLEDGE = '否'");
+            strbud.Append("select ID from " + Table + " where COL_NRM_NAME = @COL_NRM_NAME and COL_NRM_ISKNOWLEDGE = '否'");
             List<IDataParameter> _params = new List<IDataParameter>();
             _params.Add(new SqlParameter("@COL_NRM_NAME", ItemName));
             object o = Data.ExcuteScalar(strbud.ToString(), _params);
@@ -214,12 +213,14 @@ namespace CourseManagerSystem
         /// </summary>
         /// <param name="ItemName"></param>
         /// <returns></returns>
-        private string GetOrderNo(string ItemName)
+        private string GetOrderNo(string ItemName, string ParentID)
         {
             StringBuilder strbud = new StringBuilder();
-            strbud.Append("select COL_NRM_ORDERNO from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_NAME = @COL_NRM_NAME and COL_NRM_ISKNOWLEDGE = '否'");
+            strbud.Append("select COL_NRM_ORDERNO from " + Table + " where COL_NRM_NAME = @COL_NRM_NAME and COL_NRM_ISKNOWLEDGE = '否'");
+            strbud.Append(" and COL_NRM_PARENTID = @COL_NRM_PARENTID");
             List<IDataParameter> _params = new List<IDataParameter>();
             _params.Add(new SqlParameter("@COL_NRM_NAME", ItemName));
+            _params.Add(new SqlParameter("@COL_NRM_PARENTID", ParentID));
             object o = Data.ExcuteScalar(strbud.ToString(), _params);
             return o.ToString();
         }
@@ -230,12 +231,14 @@ namespace CourseManagerSystem
         /// <param name="ItemNo"></param>
         /// <param name="ItemName"></param>
         /// <returns></returns>
-        private int UpdateOrderNo(string ItemNo, string ItemName)
+        private int UpdateOrderNo(string ItemNo, string ItemName, string ParentID)
         {
             StringBuilder strbud = new StringBuilder();
-            strbud.Append("update BIZ_NRM_KNOWLEDGEPOINT set COL_NRM_ORDERNO = @COL_NRM_ORDERNO " +
+            strbud.Append("update " + Table + " set COL_NRM_ORDERNO = @COL_NRM_ORDERNO " +
                 " where COL_NRM_NAME = @COL_NRM_NAME and COL_NRM_ISKNOWLEDGE = '否'");
+            strbud.Append(" and COL_NRM_PARENTID = @COL_NRM_PARENTID");
             List<IDataParameter> _params = new List<IDataParameter>();
+            _params.Add(new SqlParameter("@COL_NRM_PARENTID", ParentID));
             _params.Add(new SqlParameter("@COL_NRM_ORDERNO", ItemNo));
             _params.Add(new SqlParameter("@COL_NRM_NAME", ItemName));
             return Data.ExcuteCommand(strbud.ToString(), _params);
@@ -261,10 +264,10 @@ namespace CourseManagerSystem
                     // Moving swaps the stored order numbers of the two neighbouring rows, which
                     // are looked up by name. After that the list is reloaded and the moved item is
                     // selected again at its new index.
-                    string ordo1 = GetOrderNo(o1.ToString());
-                    string ordo2 = GetOrderNo(o2.ToString());
-                    UpdateOrderNo(ordo2, o1.ToString());
-                    UpdateOrderNo(ordo1, o2.ToString());
+                    string ordo1 = GetOrderNo(o1.ToString(), curr_node.Tag.ToString());
+                    string ordo2 = GetOrderNo(o2.ToString(), curr_node.Tag.ToString());
+                    UpdateOrderNo(ordo2, o1.ToString(), curr_node.Tag.ToString());
+                    UpdateOrderNo(ordo1, o2.ToString(), curr_node.Tag.ToString());
                     RefreshItems(18, curr_node, LsbTwo);
                     LsbTwo.SelectedItem = LsbTwo.Items[i - 1];
                 }
@@ -292,10 +295,10 @@ namespace CourseManagerSystem
                     object o1 = LsbTwo.SelectedItem;
                     int i = LsbTwo.SelectedIndex;
                     object o2 = LsbTwo.Items[i + 1];
-                    string ordo1 = GetOrderNo(o1.ToString());
-                    string ordo2 = GetOrderNo(o2.ToString());
-                    UpdateOrderNo(ordo2, o1.ToString());
-                    UpdateOrderNo(ordo1, o2.ToString());
+                    string ordo1 = GetOrderNo(o1.ToString(), curr_node.Tag.ToString());
+                    string ordo2 = GetOrderNo(o2.ToString(), curr_node.Tag.ToString());
+                    UpdateOrderNo(ordo2, o1.ToString(), curr_node.Tag.ToString());
+                    UpdateOrderNo(ordo1, o2.ToString(), curr_node.Tag.ToString());
                     RefreshItems(18, curr_node, LsbTwo);
                     LsbTwo.SelectedItem = LsbTwo.Items[i + 1];
                 }
@@ -324,15 +327,13 @@ namespace CourseManagerSystem
                         // from view whatever the delete returns.
                         currnode.Parent.Nodes.Remove(currnode);
                         StringBuilder strbud = new StringBuilder();
-                        strbud.Append("delete from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_CODE like @COL_NRM_CODE");
+                        strbud.Append("delete from " + Table + " where COL_NRM_CODE like @COL_NRM_CODE");
                         List<IDataParameter> _params = new List<IDataParameter>();
                         // The trailing % makes this remove the first-level row and every row whose
                         // code starts with it, which includes all its second-level children.
                         _params.Add(new SqlParameter("@COL_NRM_CODE", currnode.Tag.ToString() + "%"));
                         int i = Data.ExcuteCommand(strbud.ToString(), _params);
-                        // The selection is moved only when exactly one row was deleted, meaning a
-                        // first-level entry with no children.
-                        if (i == 1)
+                        if (i >= 1)
                         {
                             if (prevnode != null)
                             {
@@ -388,7 +389,7 @@ namespace CourseManagerSystem
                 //检查试题栏目是否已存在
 
                 StringBuilder strbud = new StringBuilder();
-                strbud.Append("select count(ID) from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_NAME = @COL_NRM_NAME" +
+                strbud.Append("select count(ID) from " + Table + " where COL_NRM_NAME = @COL_NRM_NAME" +
                     " and COL_NRM_PARENTID = @COL_NRM_PARENTID and COL_NRM_ISKNOWLEDGE = '否'");
                 List<IDataParameter> _params = new List<IDataParameter>();
                 _params.Add(new SqlParameter("@COL_NRM_NAME", newLable));
@@ -396,7 +397,7 @@ namespace CourseManagerSystem
                 // always the root id.
                 _params.Add(new SqlParameter("@COL_NRM_PARENTID", Root.Tag.ToString()));
                 object o = Data.ExcuteScalar(strbud.ToString(), _params);
-                if ((int)o == 1)
+                if ((int)o >= 1)
                 {
                     MessageBox.Show("一级目录 ‘" + newLable + "’ 已存在！");
                     // Cancelling puts the node's previous text back in the tree, so the tree and
@@ -405,7 +406,7 @@ namespace CourseManagerSystem
                     return;
                 }
                 StringBuilder strbu = new StringBuilder();
-                strbu.Append("update BIZ_NRM_KNOWLEDGEPOINT set COL_NRM_NAME = @COL_NRM_NAME " +
+                strbu.Append("update " + Table + " set COL_NRM_NAME = @COL_NRM_NAME " +
                 " where COL_NRM_CODE = @COL_NRM_CODE and COL_NRM_ISKNOWLEDGE = '否'");
                 _params = new List<IDataParameter>();
                 _params.Add(new SqlParameter("@COL_NRM_NAME", newLable));
@@ -433,11 +434,14 @@ namespace CourseManagerSystem
                 if (LsbTwo.SelectedItem != null)
                 {
                     StringBuilder strbud = new StringBuilder();
-                    strbud.Append("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_NAME = @COL_NRM_NAME" +
+                    strbud.Append("select COL_NRM_CODE from " + Table + " where COL_NRM_NAME = @COL_NRM_NAME" +
                         " and COL_NRM_ISKNOWLEDGE = '否'");
+                    strbud.Append(" and COL_NRM_PARENTID = @COL_NRM_PARENTID");
                     List<IDataParameter> _params = new List<IDataParameter>();
                     _params.Add(new SqlParameter("@COL_NRM_NAME", LsbTwo.SelectedItem.ToString()));
-                    // The code is fetched by name before the user confirms. Its value with %
+                    _params.Add(new SqlParameter("@COL_NRM_PARENTID", TvwOne.SelectedNode.Tag.ToString()));
+                    // The code is fetched by name under the selected first-level entry before the
+                    // user confirms. Its value with %
                     // appended becomes the prefix of the delete.
                     object o = Data.ExcuteScalar(strbud.ToString(), _params);
                     if (MessageBox.Show("你确认要删除二级目录 ‘" + LsbTwo.SelectedItem.ToString() + "’ 吗？",
@@ -445,7 +449,7 @@ namespace CourseManagerSystem
                     {
                         _params = new List<IDataParameter>();
                         _params.Add(new SqlParameter("@COL_NRM_CODE", o.ToString() + "%"));
-                        int i = Data.ExcuteCommand("delete from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_CODE" +
+                        int i = Data.ExcuteCommand("delete from " + Table + " where COL_NRM_CODE" +
                             " like @COL_NRM_CODE", _params);
                         // The item leaves the list only when exactly one row was deleted.
                         if (i == 1)
@@ -492,7 +496,7 @@ namespace CourseManagerSystem
                         {
 
                             StringBuilder strbud = new StringBuilder();
-                            strbud.Append("select Count(ID) from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_NAME = @COL_NRM_NAME" +
+                            strbud.Append("select Count(ID) from " + Table + " where COL_NRM_NAME = @COL_NRM_NAME" +
                                 " and COL_NRM_PARENTID = @COL_NRM_PARENTID and COL_NRM_ISKNOWLEDGE = '否'");
                             List<IDataParameter> _params = new List<IDataParameter>();
                             _params.Add(new SqlParameter("@COL_NRM_NAME", consummary1Form.textBox1.Text));
@@ -506,8 +510,8 @@ namespace CourseManagerSystem
                                 // The row is found by its old name and must also belong to the
                                 // selected parent, so a same-named entry under a different parent
                                 // is left unchanged.
-                                strbu.Append("update BIZ_NRM_KNOWLEDGEPOINT set COL_NRM_NAME = @COL_NRM_NAME where" +
-                                    " COL_NRM_CODE in (select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT" +
+                                strbu.Append("update " + Table + " set COL_NRM_NAME = @COL_NRM_NAME where" +
+                                    " COL_NRM_CODE in (select COL_NRM_CODE from " + Table +
                                 " where COL_NRM_NAME = @COL_NRM_NAME1 and COL_NRM_ISKNOWLEDGE = '否')" +
                                 " and COL_NRM_PARENTID = @COL_NRM_PARENTID and COL_NRM_ISKNOWLEDGE = '否'");
                                 _params = new List<IDataParameter>();
@@ -556,12 +560,12 @@ namespace CourseManagerSystem
                 // Node names hold the row ID, although ordering relies only on the order numbers
                 // swapped below.
                 node_now.Name = GetNodeID(node_now.Text);
-                string ord_no1 = GetOrderNo(node_now.Text);
-                string ord_no2 = GetOrderNo(node_pro.Text);
+                string ord_no1 = GetOrderNo(node_now.Text, Root.Tag.ToString());
+                string ord_no2 = GetOrderNo(node_pro.Text, Root.Tag.ToString());
                 // The stored order numbers of the two rows are swapped, with each row found by its
-                // name.
-                UpdateOrderNo(ord_no2, node_now.Text);
-                UpdateOrderNo(ord_no1, node_pro.Text);
+                // name under the root.
+                UpdateOrderNo(ord_no2, node_now.Text, Root.Tag.ToString());
+                UpdateOrderNo(ord_no1, node_pro.Text, Root.Tag.ToString());
                 #endregion
                 // The selection is set before the tree is rearranged, so the selected node keeps
                 // its place as the moved item.
@@ -596,10 +600,10 @@ namespace CourseManagerSystem
                 string str2 = Root.Nodes[index + 1].Text;
 
                 // 解决节点编号的问题
-                string ordno1 = GetOrderNo(str1);
-                string ordno2 = GetOrderNo(str2);
-                UpdateOrderNo(ordno2, str1);
-                UpdateOrderNo(ordno1, str2);
+                string ordno1 = GetOrderNo(str1, Root.Tag.ToString());
+                string ordno2 = GetOrderNo(str2, Root.Tag.ToString());
+                UpdateOrderNo(ordno2, str1, Root.Tag.ToString());
+                UpdateOrderNo(ordno1, str2, Root.Tag.ToString());
                 TvwOne.SelectedNode = node_now;
                 Root.Nodes.Remove(node_next);
                 // After the next node is removed, it is inserted at the current node's index, so
@@ -627,9 +631,9 @@ namespace CourseManagerSystem
 
             StringBuilder strbud = new StringBuilder();
             DataTable dt;
-            strbud.Append("select COL_NRM_CODE,COL_NRM_NAME from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_CODE like '");
+            strbud.Append("select COL_NRM_CODE,COL_NRM_NAME from " + Table + " where COL_NRM_CODE like '");
             strbud.Append(p_id);
-            strbud.Append("[0-9]%' and COL_NRM_ISKNOWLEDGE = '否'");
+            strbud.Append("[0-9]%'");
             dt = Data.GetDataTable(strbud.ToString());
             List<int> strID = new List<int>();
             foreach (DataRow dr in dt.Rows)
@@ -661,7 +665,7 @@ namespace CourseManagerSystem
         {
             l.Items.Clear();
             StringBuilder strbud = new StringBuilder();
-            strbud.Append("select COL_NRM_CODE,COL_NRM_NAME from BIZ_NRM_KNOWLEDGEPOINT " +
+            strbud.Append("select COL_NRM_CODE,COL_NRM_NAME from " + Table + " " +
                 "where COL_NRM_CODE like '");
             // The LIKE prefix on the parent code combined with the length test keeps only the
             // 18-character codes, which are the direct second-level children of this first-level

@@ -1,0 +1,151 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CourseManagerSystem;
+using ePaperDemo;
+using WeifenLuo.WinFormsUI.Docking;
+using Xunit;
+
+namespace Tests
+{
+    public class KnowledgeTests
+    {
+        static readonly string Layout = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "DockingConfig", "ColumnsDockPanel.config");
+
+        public KnowledgeTests()
+        {
+            TestDb.Create();
+            File.Delete(Layout);
+        }
+
+        /// <summary>Opens 栏目及知识点管理 from the main window's menu.</summary>
+        static KnowledgeForm Open(MainForm main)
+        {
+            Ui.Field<ToolStripMenuItem>(main, "knowledgeMenu").PerformClick();
+            Ui.Pump();
+            return (KnowledgeForm)main.MdiChildren.Single(f => !f.IsDisposed);
+        }
+
+        static KnowledgeForm Open()
+        {
+            MainForm main = new MainForm();
+            main.Show();
+            return Open(main);
+        }
+
+        /// <summary>A pane of the window, brought to the front as a click on its tab does.</summary>
+        static T Pane<T>(KnowledgeForm form) where T : DockContent
+        {
+            T pane = Ui.Field<T>(form, typeof(T).Name);
+            pane.Activate();
+            Ui.Pump();
+            return pane;
+        }
+
+        static string[] Items(object pane, string list)
+        {
+            return Ui.Field<ListBox>(pane, list).Items.Cast<object>().Select(o => o.ToString()).ToArray();
+        }
+
+        static string[] Nodes(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+        }
+
+        /// <summary>The names stored under a parent (all rows when null), in their order.</summary>
+        static string[] Names(string table, string parent)
+        {
+            string sql = "select COL_NRM_NAME from " + table + (parent == null ? "" : " where COL_NRM_PARENTID = '" + parent + "'") + " order by COL_NRM_ORDERNO";
+            return new Common.DataService(TestDb.Folder, "test", "", "").GetDataTable(sql).Rows.Cast<System.Data.DataRow>().Select(r => r[0].ToString()).ToArray();
+        }
+
+        static TreeNode Node(TreeView tree, string text)
+        {
+            TreeNode node = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == text);
+            tree.SelectedNode = node;
+            return node;
+        }
+
+        static void Type(object pane, string box, string text, string button)
+        {
+            Ui.Field<TextBox>(pane, box).Text = text;
+            Ui.Click(pane, button);
+        }
+
+        /// <summary>The rename dialog of a list item gets the new name and OK.</summary>
+        static void Rename(object pane, string list, int index, string name, string button)
+        {
+            Ui.Field<ListBox>(pane, list).SelectedIndex = index;
+            Ui.OnModal = dialog => { Ui.Field<TextBox>(dialog, "tbxNewKnowName").Text = name; Ui.Click(dialog, "btnOK"); };
+            Ui.Click(pane, button);
+        }
+
+        /// <summary>Label editing of a first-level node, typed and confirmed.</summary>
+        static void EditLabel(object pane, TreeNode node, string name)
+        {
+            Ui.Click(pane, "BtnOneUpdate");
+            Ui.Pump();
+            node.TreeView.Controls.OfType<TextBox>().Single().Text = name;
+            node.EndEdit(false);
+        }
+
+        static void ColumnsJob(QuestionColumnsManager pane, string table)
+        {
+            TreeView tree = Ui.Field<TreeView>(pane, "TvwOne");
+            Type(pane, "tbxPaperOne", "语文", "BtnOneOK");
+            Type(pane, "tbxPaperOne", "数学", "BtnOneOK");
+            Node(tree, "数学");
+            Ui.Click(pane, "BtnTreeUp");
+            Assert.Equal(new[] { "数学", "语文" }, Nodes(tree.Nodes[0].Nodes));
+            Assert.Equal(new[] { "数学", "语文" }, Names(table, "000000"));
+            Node(tree, "数学");
+            Ui.Click(pane, "BtnTreeDown");
+            Assert.Equal(new[] { "语文", "数学" }, Nodes(tree.Nodes[0].Nodes));
+            Assert.Equal(new[] { "语文", "数学" }, Names(table, "000000"));
+            EditLabel(pane, Node(tree, "数学"), "英语");
+
+            Node(tree, "语文");
+            Type(pane, "tbxPaperTwo", "阅读", "BtnTwoOk");
+            Type(pane, "tbxPaperTwo", "写作", "BtnTwoOk");
+            Ui.Field<ListBox>(pane, "LsbTwo").SelectedIndex = 1;
+            Ui.Click(pane, "BtnTwoUp");
+            Assert.Equal(new[] { "写作", "阅读" }, Items(pane, "LsbTwo"));
+            Ui.Click(pane, "BtnTwoDown");
+            Assert.Equal(new[] { "阅读", "写作" }, Items(pane, "LsbTwo"));
+            Rename(pane, "LsbTwo", 0, "现代文阅读", "BtnTwoUpdate");
+            Ui.Field<ListBox>(pane, "LsbTwo").SelectedIndex = 1;
+            Ui.Answer = DialogResult.Yes;
+            Ui.Click(pane, "BtnTwoDel");
+            Assert.Equal(new[] { "现代文阅读" }, Items(pane, "LsbTwo"));
+
+            Node(tree, "语文");
+            Ui.Click(pane, "BtnOneDel");
+            Assert.Empty(Items(pane, "LsbTwo"));
+            Assert.Equal(new[] { "英语" }, Nodes(tree.Nodes[0].Nodes));
+            Assert.Equal(new[] { "英语" }, Names(table, null));
+        }
+
+        [Fact]
+        public void QuestionColumnsAreAddedRenamedMovedAndDeletedAtBothLevels()
+        {
+            Ui.Run(() =>
+            {
+                QuestionColumnsManager pane = Pane<QuestionColumnsManager>(Open());
+                ColumnsJob(pane, "BIZ_NRM_KNOWLEDGEPOINT");
+            });
+        }
+
+        [Fact]
+        public void PaperColumnsAreKeptTheSameWayInTheirOwnTable()
+        {
+            Ui.Run(() =>
+            {
+                PaperColumnsManager pane = Pane<PaperColumnsManager>(Open());
+                Assert.Equal("试卷栏目库", Ui.Field<TreeView>(pane, "TvwOne").Nodes[0].Text);
+                ColumnsJob(pane, "BIZ_NRM_PAPERCATLOG");
+                Assert.Equal(0, TestDb.Scalar("select count(*) from BIZ_NRM_KNOWLEDGEPOINT"));
+            });
+        }
+    }
+}
