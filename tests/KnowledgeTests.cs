@@ -147,5 +147,63 @@ namespace Tests
                 Assert.Equal(0, TestDb.Scalar("select count(*) from BIZ_NRM_KNOWLEDGEPOINT"));
             });
         }
+
+        [Fact]
+        public void KnowledgePointsAreAddedRenamedMovedAndDeletedForAChosenColumn()
+        {
+            Ui.Run(() =>
+            {
+                KnowledgeForm form = Open();
+                QuestionColumnsManager columns = Pane<QuestionColumnsManager>(form);
+                Type(columns, "tbxPaperOne", "语文", "BtnOneOK");
+                Type(columns, "tbxPaperOne", "数学", "BtnOneOK");
+                KnowledgeManager pane = Pane<KnowledgeManager>(form);
+                TreeView tree = Ui.Field<TreeView>(pane, "TvwColumns");
+                Assert.Equal(new[] { "语文", "数学" }, Nodes(tree.Nodes));
+                tree.SelectedNode = tree.Nodes[1];
+                Type(pane, "tBoxKnowledgeText", "函数", "AppendKnowledge");
+                tree.SelectedNode = tree.Nodes[0];
+                Type(pane, "tBoxKnowledgeText", "字词", "AppendKnowledge");
+                Type(pane, "tBoxKnowledgeText", "语法", "AppendKnowledge");
+                Assert.Equal(new[] { "语法", "字词" }, Items(pane, "lbxkonw"));
+                Ui.Field<ListBox>(pane, "lbxkonw").SelectedIndex = 1;
+                Ui.Click(pane, "MoveUpButton");
+                Assert.Equal(new[] { "字词", "语法" }, Items(pane, "lbxkonw"));
+                Ui.Click(pane, "MoveDownButton");
+                Assert.Equal(new[] { "语法", "字词" }, Items(pane, "lbxkonw"));
+                Rename(pane, "lbxkonw", 0, "修辞", "ModifyKnowledge");
+                Assert.Equal(new[] { "修辞", "字词" }, Items(pane, "lbxkonw"));
+                Ui.Field<ListBox>(pane, "lbxkonw").SelectedIndex = 1;
+                Ui.Answer = DialogResult.OK;
+                Ui.Click(pane, "DelKnowledge");
+                Assert.Equal(new[] { "修辞" }, Items(pane, "lbxkonw"));
+                tree.SelectedNode = tree.Nodes[1];
+                Assert.Equal(new[] { "函数" }, Items(pane, "lbxkonw"));
+            });
+        }
+
+        [Fact]
+        public void ThePaneLayoutIsSavedOnCloseAndRestoredOnReopen()
+        {
+            Ui.Run(() =>
+            {
+                MainForm main = new MainForm();
+                main.Show();
+                KnowledgeForm form = Open(main);
+                DockPanel panel = Ui.Field<DockPanel>(form, "dockPanelBase");
+                Assert.IsType<QuestionColumnsManager>(panel.ActiveDocument);
+                Pane<PaperColumnsManager>(form);
+                form.Close();
+                Assert.Empty(Ui.Field<TabControl>(main, "tabWindows").TabPages);
+
+                form = Open(main);
+                panel = Ui.Field<DockPanel>(form, "dockPanelBase");
+                Assert.Same(Ui.Field<PaperColumnsManager>(form, "PaperColumnsManager"), panel.ActiveDocument);
+                Assert.Equal(new[] { "试题栏目管理", "试卷栏目管理", "知识点管理" }, panel.Controls.Cast<TabControl>().First().TabPages.Cast<TabPage>().Select(p => p.Text));
+                Assert.Equal(DockState.Document, Ui.Field<KnowledgeManager>(form, "KnowledgeManager").DockState);
+                Assert.Contains("CourseManagerSystem.KnowledgeManager", File.ReadAllText(Layout));
+                Assert.Single(Ui.Field<TabControl>(main, "tabWindows").TabPages);
+            });
+        }
     }
 }

@@ -44,7 +44,9 @@ namespace SqlServer
             {
                 foreach (IDataParameter p in parameters)
                 {
-                    object value = p.Value ?? DBNull.Value;
+                    // SQL Server refuses a parameter whose value is null (DBNull.Value is NULL).
+                    if (p.Value == null) throw new ArgumentException("The parameterized query expects the parameter '" + p.ParameterName + "', which was not supplied.");
+                    object value = p.Value;
                     if (value is DateTime) value = ((DateTime)value).ToString("yyyy-MM-dd HH:mm:ss");
                     command.Parameters.Add(new SqliteParameter(p.ParameterName, value));
                 }
@@ -52,10 +54,11 @@ namespace SqlServer
             return command;
         }
 
-        /// <summary>The rows of a query, without keys or constraints, as SqlDataAdapter.Fill gives them.</summary>
+        /// <summary>The rows of a query, without keys or constraints, in a table named "Table" as
+        /// SqlDataAdapter.Fill(DataSet) gives them (a DataView binds only to a named table).</summary>
         public static DataTable Fill(IDbCommand command)
         {
-            DataTable table = new DataTable();
+            DataTable table = new DataTable("Table");
             new SqliteDataAdapter((SqliteCommand)command).Fill(table);
             return table;
         }

@@ -57,7 +57,7 @@ namespace WeifenLuo.WinFormsUI.Docking
         /// <summary>The document on the selected document tab.</summary>
         public IDockContent ActiveDocument
         {
-            get { return Content(panes[DockState.Document].SelectedTab); }
+            get { return Content(Selected(panes[DockState.Document])); }
         }
 
         public void SuspendLayout(bool allWindows)
@@ -82,6 +82,12 @@ namespace WeifenLuo.WinFormsUI.Docking
             if (ActiveDocument == activeDocument) return;
             activeDocument = ActiveDocument;
             if (ActiveDocumentChanged != null) ActiveDocumentChanged(this, EventArgs.Empty);
+        }
+
+        /// <summary>The selected tab; Mono's TabControl may keep an index past the last tab after one is removed.</summary>
+        static TabPage Selected(TabControl pane)
+        {
+            return pane.SelectedIndex >= 0 && pane.SelectedIndex < pane.TabCount ? pane.TabPages[pane.SelectedIndex] : null;
         }
 
         static DockContent Content(TabPage page)
@@ -129,7 +135,7 @@ namespace WeifenLuo.WinFormsUI.Docking
                         writer.WriteStartElement("Content");
                         writer.WriteAttributeString("PersistString", Content(page).GetPersistString());
                         writer.WriteAttributeString("DockState", pane.Key.ToString());
-                        writer.WriteAttributeString("Selected", (page == pane.Value.SelectedTab).ToString());
+                        writer.WriteAttributeString("Selected", (page == Selected(pane.Value)).ToString());
                         writer.WriteEndElement();
                     }
                 }
