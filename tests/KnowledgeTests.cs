@@ -205,5 +205,90 @@ namespace Tests
                 Assert.Single(Ui.Field<TabControl>(main, "tabWindows").TabPages);
             });
         }
+
+        /// <summary>Second-level columns and knowledge points of one column take codes from one sequence.</summary>
+        [Fact]
+        public void DeletingASecondLevelColumnLeavesTheKnowledgePointsOfItsColumn()
+        {
+            Ui.Run(() =>
+            {
+                KnowledgeForm form = Open();
+                QuestionColumnsManager columns = Pane<QuestionColumnsManager>(form);
+                Type(columns, "tbxPaperOne", "语文", "BtnOneOK");
+                KnowledgeManager points = Pane<KnowledgeManager>(form);
+                Type(points, "tBoxKnowledgeText", "字词", "AppendKnowledge");
+                Pane<QuestionColumnsManager>(form);
+                Node(Ui.Field<TreeView>(columns, "TvwOne"), "语文");
+                Type(columns, "tbxPaperTwo", "阅读", "BtnTwoOk");
+                Pane<KnowledgeManager>(form);
+                Type(points, "tBoxKnowledgeText", "语法", "AppendKnowledge");
+                Assert.Equal(4, TestDb.Scalar("select count(distinct COL_NRM_CODE) from BIZ_NRM_KNOWLEDGEPOINT"));
+                Pane<QuestionColumnsManager>(form);
+                Ui.Field<ListBox>(columns, "LsbTwo").SelectedIndex = 0;
+                Ui.Answer = DialogResult.Yes;
+                Ui.Click(columns, "BtnTwoDel");
+                Assert.Empty(Items(columns, "LsbTwo"));
+                Assert.Equal(new[] { "语法", "字词" }, Items(Pane<KnowledgeManager>(form), "lbxkonw"));
+            });
+        }
+
+        [Fact]
+        public void MovingAndDeletingLeaveTheSameNamesUnderAnotherColumnAlone()
+        {
+            Ui.Run(() =>
+            {
+                KnowledgeForm form = Open();
+                QuestionColumnsManager columns = Pane<QuestionColumnsManager>(form);
+                TreeView tree = Ui.Field<TreeView>(columns, "TvwOne");
+                foreach (string column in new[] { "语文", "英语" })
+                {
+                    Type(columns, "tbxPaperOne", column, "BtnOneOK");
+                    Node(tree, column);
+                    Type(columns, "tbxPaperTwo", "阅读", "BtnTwoOk");
+                    Type(columns, "tbxPaperTwo", "写作", "BtnTwoOk");
+                }
+                Ui.Field<ListBox>(columns, "LsbTwo").SelectedIndex = 0;
+                Ui.Click(columns, "BtnTwoDown");
+                Ui.Answer = DialogResult.Yes;
+                Ui.Click(columns, "BtnTwoDel");
+                Assert.Equal(new[] { "写作" }, Items(columns, "LsbTwo"));
+                Node(tree, "语文");
+                Assert.Equal(new[] { "阅读", "写作" }, Items(columns, "LsbTwo"));
+
+                KnowledgeManager points = Pane<KnowledgeManager>(form);
+                TreeView columnTree = Ui.Field<TreeView>(points, "TvwColumns");
+                foreach (TreeNode column in columnTree.Nodes)
+                {
+                    columnTree.SelectedNode = column;
+                    Type(points, "tBoxKnowledgeText", "字词", "AppendKnowledge");
+                    Type(points, "tBoxKnowledgeText", "语法", "AppendKnowledge");
+                }
+                Ui.Field<ListBox>(points, "lbxkonw").SelectedIndex = 1;
+                Ui.Click(points, "MoveUpButton");
+                Assert.Equal(new[] { "字词", "语法" }, Items(points, "lbxkonw"));
+                columnTree.SelectedNode = columnTree.Nodes[0];
+                Assert.Equal(new[] { "语法", "字词" }, Items(points, "lbxkonw"));
+            });
+        }
+
+        [Fact]
+        public void ANameIsStoredTrimmedAndRefusedWhenItIsTakenAtItsLevel()
+        {
+            Ui.Run(() =>
+            {
+                KnowledgeForm form = Open();
+                QuestionColumnsManager columns = Pane<QuestionColumnsManager>(form);
+                Type(columns, "tbxPaperOne", " 语文 ", "BtnOneOK");
+                Type(columns, "tbxPaperOne", "语文", "BtnOneOK");
+                Node(Ui.Field<TreeView>(columns, "TvwOne"), "语文");
+                Type(columns, "tbxPaperTwo", "阅读 ", "BtnTwoOk");
+                Type(columns, "tbxPaperTwo", "阅读", "BtnTwoOk");
+                KnowledgeManager points = Pane<KnowledgeManager>(form);
+                Type(points, "tBoxKnowledgeText", " 字词", "AppendKnowledge");
+                Type(points, "tBoxKnowledgeText", "字词", "AppendKnowledge");
+                Assert.Equal(new[] { "一级目录 ‘语文’ 已存在。", "二级目录 ‘阅读’ 已存在！", "知识点 ‘字词’ 已存在！" }, Ui.Messages.ToArray());
+                Assert.Equal(new[] { "语文", "阅读", "字词" }, Names("BIZ_NRM_KNOWLEDGEPOINT", null));
+            });
+        }
     }
 }
