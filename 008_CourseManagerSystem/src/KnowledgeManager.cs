@@ -715,9 +715,9 @@ namespace CourseManagerSystem
             SqlText.Append(" and COL_NRM_PARENTID = @COL_NRM_PARENTID");
 
             List<IDataParameter> Paramters = new List<IDataParameter>();
-            Paramters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_PARENTID", ParentID));
             Paramters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_ORDERNO", ItemNo));
             Paramters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_NAME", ItemName));
+            Paramters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_PARENTID", ParentID));
 
             return Data.ExcuteCommand(SqlText.ToString(), Paramters);
         }

@@ -238,9 +238,9 @@ namespace CourseManagerSystem
                 " where COL_NRM_NAME = @COL_NRM_NAME and COL_NRM_ISKNOWLEDGE = '否'");
             strbud.Append(" and COL_NRM_PARENTID = @COL_NRM_PARENTID");
             List<IDataParameter> _params = new List<IDataParameter>();
-            _params.Add(new SqlParameter("@COL_NRM_PARENTID", ParentID));
             _params.Add(new SqlParameter("@COL_NRM_ORDERNO", ItemNo));
             _params.Add(new SqlParameter("@COL_NRM_NAME", ItemName));
+            _params.Add(new SqlParameter("@COL_NRM_PARENTID", ParentID));
             return Data.ExcuteCommand(strbud.ToString(), _params);
         }
 
