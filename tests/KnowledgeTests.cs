@@ -192,6 +192,7 @@ namespace Tests
                 KnowledgeForm form = Open(main);
                 DockPanel panel = Ui.Field<DockPanel>(form, "dockPanelBase");
                 Assert.IsType<QuestionColumnsManager>(panel.ActiveDocument);
+                Ui.Field<KnowledgeManager>(form, "KnowledgeManager").Show(panel, DockState.DockRight);
                 Pane<PaperColumnsManager>(form);
                 form.Close();
                 Assert.Empty(Ui.Field<TabControl>(main, "tabWindows").TabPages);
@@ -199,9 +200,10 @@ namespace Tests
                 form = Open(main);
                 panel = Ui.Field<DockPanel>(form, "dockPanelBase");
                 Assert.Same(Ui.Field<PaperColumnsManager>(form, "PaperColumnsManager"), panel.ActiveDocument);
-                Assert.Equal(new[] { "试题栏目管理", "试卷栏目管理", "知识点管理" }, panel.Controls.Cast<TabControl>().First().TabPages.Cast<TabPage>().Select(p => p.Text));
-                Assert.Equal(DockState.Document, Ui.Field<KnowledgeManager>(form, "KnowledgeManager").DockState);
-                Assert.Contains("CourseManagerSystem.KnowledgeManager", File.ReadAllText(Layout));
+                Assert.Equal(new[] { "试题栏目管理", "试卷栏目管理" }, panel.Controls.Cast<TabControl>().First().TabPages.Cast<TabPage>().Select(p => p.Text));
+                KnowledgeManager points = Ui.Field<KnowledgeManager>(form, "KnowledgeManager");
+                Assert.Equal(DockState.DockRight, points.DockState);
+                Assert.True(points.Visible);
                 Assert.Single(Ui.Field<TabControl>(main, "tabWindows").TabPages);
             });
         }

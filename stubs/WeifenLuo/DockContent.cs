@@ -48,6 +48,7 @@ namespace WeifenLuo.WinFormsUI.Docking
         {
             if (page != null)
             {
+                base.Hide();
                 page.Controls.Remove(this);
                 page.Dispose();
             }
