@@ -17,9 +17,9 @@ namespace Common
             foreach (string raw in File.ReadAllLines(file, Encoding.UTF8))
             {
                 string line = raw.Trim();
-                if (line.StartsWith("[") && line.EndsWith("]"))
-                    inSection = string.Equals(line.Substring(1, line.Length - 2).Trim(), section, StringComparison.OrdinalIgnoreCase);
-                else if (inSection && line.IndexOf('=') > 0 && string.Equals(line.Substring(0, line.IndexOf('=')).Trim(), key, StringComparison.OrdinalIgnoreCase))
+                if (IsSection(line))
+                    inSection = IsSection(line, section);
+                else if (inSection && IsKey(line, key))
                     return line.Substring(line.IndexOf('=') + 1).Trim();
             }
             return defaultValue;
@@ -32,13 +32,13 @@ namespace Common
             for (int i = 0; i < lines.Count; i++)
             {
                 string line = lines[i].Trim();
-                if (line.StartsWith("[") && line.EndsWith("]"))
+                if (IsSection(line))
                 {
                     if (sectionAt >= 0) break;
-                    if (string.Equals(line.Substring(1, line.Length - 2).Trim(), section, StringComparison.OrdinalIgnoreCase))
+                    if (IsSection(line, section))
                         sectionAt = insertAt = i + 1;
                 }
-                else if (sectionAt >= 0 && line.IndexOf('=') > 0 && string.Equals(line.Substring(0, line.IndexOf('=')).Trim(), key, StringComparison.OrdinalIgnoreCase))
+                else if (sectionAt >= 0 && IsKey(line, key))
                 {
                     lines[i] = key + "=" + value;
                     File.WriteAllLines(file, lines.ToArray(), Encoding.UTF8);
@@ -51,6 +51,21 @@ namespace Common
                 lines.Add("[" + section + "]");
             lines.Insert(sectionAt < 0 ? lines.Count : insertAt, key + "=" + value);
             File.WriteAllLines(file, lines.ToArray(), Encoding.UTF8);
+        }
+
+        private static bool IsSection(string line)
+        {
+            return line.StartsWith("[") && line.EndsWith("]");
+        }
+
+        private static bool IsSection(string line, string section)
+        {
+            return string.Equals(line.Substring(1, line.Length - 2).Trim(), section, StringComparison.OrdinalIgnoreCase);
+        }
+
+        private static bool IsKey(string line, string key)
+        {
+            return line.IndexOf('=') > 0 && string.Equals(line.Substring(0, line.IndexOf('=')).Trim(), key, StringComparison.OrdinalIgnoreCase);
         }
     }
 }
