@@ -1,7 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
-using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -32,10 +30,7 @@ namespace PaperManagerSystem
         /// </summary>
         public override bool IsReference(string DicCode)
         {
-            List<IDataParameter> parameters = new List<IDataParameter>();
-            parameters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_TYPE", DicCode + "%"));
-            object obj = dataService.ExcuteScalar("Select Count(ID) From BIZ_NRM_PAPER Where COL_NRM_TYPE like @COL_NRM_TYPE", parameters);
-            return Convert.ToString(obj) != "0";
+            return IsTypeUsedIn("BIZ_NRM_PAPER", DicCode);
         }
 
         protected override void Dispose(bool disposing)

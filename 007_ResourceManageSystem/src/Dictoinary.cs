@@ -1,7 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Data;
-using System.Text;
 using System.Windows.Forms;
 using Common;
 
@@ -27,10 +24,7 @@ namespace ResourceManageSystem
         /// </summary>
         public override bool IsReference(string DicCode)
         {
-            List<IDataParameter> parameters = new List<IDataParameter>();
-            parameters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_TYPE", DicCode + "%"));
-            object obj = dataService.ExcuteScalar("Select Count(ID) From BIZ_NRM_Resource Where COL_NRM_TYPE like @COL_NRM_TYPE", parameters);
-            return Convert.ToString(obj) != "0";
+            return IsTypeUsedIn("BIZ_NRM_Resource", DicCode);
         }
     }
 }

@@ -102,6 +102,17 @@ namespace Common
             return true;
         }
 
+        /// <summary>
+        /// Whether a row of the table has a COL_NRM_TYPE that starts with the code.
+        /// </summary>
+        protected bool IsTypeUsedIn(string table, string DicCode)
+        {
+            List<IDataParameter> parameters = new List<IDataParameter>();
+            parameters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_TYPE", DicCode + "%"));
+            object obj = dataService.ExcuteScalar("Select Count(ID) From " + table + " Where COL_NRM_TYPE like @COL_NRM_TYPE", parameters);
+            return Convert.ToString(obj) != "0";
+        }
+
         private void LsbDictionaryType_SelectedIndexChanged(object sender, EventArgs e)
         {
             try
