@@ -13,6 +13,7 @@ namespace ePaperDemo
         private MenuStrip mainMenu;
         private TabControl tabWindows;
         private ToolStripMenuItem knowledgeMenu;
+        private ToolStripMenuItem questionMenu;
 
         public MainForm()
         {
@@ -24,11 +25,13 @@ namespace ePaperDemo
             this.mainMenu = new MenuStrip();
             this.tabWindows = new TabControl();
             this.knowledgeMenu = new ToolStripMenuItem();
+            this.questionMenu = new ToolStripMenuItem();
             this.SuspendLayout();
             // 
             // mainMenu
             // 
             this.mainMenu.Items.Add(this.knowledgeMenu);
+            this.mainMenu.Items.Add(this.questionMenu);
             this.mainMenu.Name = "mainMenu";
             // 
             // knowledgeMenu
@@ -36,6 +39,12 @@ namespace ePaperDemo
             this.knowledgeMenu.Name = "knowledgeMenu";
             this.knowledgeMenu.Text = "栏目及知识点管理";
             this.knowledgeMenu.Click += new EventHandler(this.knowledgeMenu_Click);
+            // 
+            // questionMenu
+            // 
+            this.questionMenu.Name = "questionMenu";
+            this.questionMenu.Text = "试题管理";
+            this.questionMenu.Click += new EventHandler(this.questionMenu_Click);
             // 
             // tabWindows
             // 
@@ -61,6 +70,11 @@ namespace ePaperDemo
         private void knowledgeMenu_Click(object sender, EventArgs e)
         {
             ShowWindow(typeof(KnowledgeForm), "栏目及知识点管理", knowledgeMenu);
+        }
+
+        private void questionMenu_Click(object sender, EventArgs e)
+        {
+            ShowWindow(typeof(QuestionsForm), "试题管理", questionMenu);
         }
 
         /// <summary>

@@ -1,0 +1,4 @@
+// EditQuestionForm imports this namespace; nothing in it is used.
+namespace DockingWindow.DockWindow
+{
+}

@@ -1,0 +1,56 @@
+using System;
+using System.Windows.Forms;
+using Common;
+
+namespace QuestionsManagerSystem
+{
+    /// <summary>
+    /// 试题编辑框：RTF 文本，工具栏的“特殊字符”从 CharForm 插入字符
+    /// </summary>
+    public class QuestionEditBox : UserControl
+    {
+        private ToolStrip toolStrip = new ToolStrip();
+        private ToolStripButton btnChar = new ToolStripButton("特殊字符");
+        private RichTextBox richText = new RichTextBox();
+
+        public QuestionEditBox()
+        {
+            toolStrip.GripStyle = ToolStripGripStyle.Hidden;
+            toolStrip.RenderMode = ToolStripRenderMode.System;
+            toolStrip.Items.Add(btnChar);
+            btnChar.Click += new EventHandler(btnChar_Click);
+            richText.Dock = DockStyle.Fill;
+            Controls.Add(richText);
+            Controls.Add(toolStrip);
+        }
+
+        public string Rtf
+        {
+            get { return richText.Rtf; }
+            set { richText.Rtf = value; }
+        }
+
+        /// <summary>
+        /// 纯文本
+        /// </summary>
+        public string Texts
+        {
+            get { return richText.Text; }
+        }
+
+        private void btnChar_Click(object sender, EventArgs e)
+        {
+            CharForm frm = new CharForm();
+            frm.SpecialCharExcute += new SpecialCharAction(frm_SpecialCharExcute);
+            frm.ShowDialog(this);
+        }
+
+        private void frm_SpecialCharExcute(object sender, SpecialCharActionArgs e)
+        {
+            if (e.Selecteditem != null)
+            {
+                richText.SelectedText = e.SpecialString;
+            }
+        }
+    }
+}
