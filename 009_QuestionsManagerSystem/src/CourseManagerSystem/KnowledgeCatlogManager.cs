@@ -55,8 +55,8 @@ namespace CourseManagerSystem
             treeCatlog.Nodes.Clear();
             treeCatlog.Nodes.Add(RootNode);
             InitTree();
-            // TopNode is the root here, so the first-level categories show expanded.
-            treeCatlog.TopNode.Expand();
+            // The first-level categories show expanded.
+            RootNode.Expand();
  
         }
         //加载知识点目录树
@@ -138,8 +138,8 @@ namespace CourseManagerSystem
         private void treeCatlog_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
         {
             selectNode = e.Node;
-            // There is nothing to refresh until Columns has been assigned.
-            if (Columns == null) return;
+            // There is nothing to refresh until Columns and its view have been assigned.
+            if (Columns == null || Columns.View == null || Columns.View.IsDisposed) return;
             TagInfo info = e.Node.Tag as TagInfo;
             // The root node carries no TagInfo, so clicking it empties the question grid.
             if (info == null)

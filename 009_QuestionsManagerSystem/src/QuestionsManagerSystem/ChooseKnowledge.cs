@@ -65,6 +65,7 @@ namespace QuestionsManagerSystem
         internal static List<CellInfo> CellList = new List<CellInfo>();
         DataService dataService = new DataService(GlobalConstants.ServerName, GlobalConstants.DBaseName, GlobalConstants.UserName, GlobalConstants.Password);
         ObjectListView objectListView = new ObjectListView();
+        private List<string> openCodes;
         /// <summary>
         /// 选择知识点
         /// </summary>
@@ -83,6 +84,7 @@ namespace QuestionsManagerSystem
         /// </summary>
         private void ChooseKnowledge_Load(object sender, EventArgs e)
         {
+            openCodes = new List<string>(KnowCodeList);
             InitLbxOneBar();
         }
 
@@ -136,10 +138,10 @@ namespace QuestionsManagerSystem
                         int i = 1;
                         if (dtable.Rows.Count > 0)
                         {
-                            // Four children per row, rounded up, with at least one row even when
+                            // Five children per row, rounded up, with at least one row even when
                             // there are none. The extra row below is the category header; for
-                            // example, 9 children give 3 + 1 = 4 rows.
-                            i = (int)Math.Ceiling(dtable.Rows.Count * 1.0 / 4.0);
+                            // example, 9 children give 2 + 1 = 3 rows.
+                            i = (int)Math.Ceiling(dtable.Rows.Count * 1.0 / 5.0);
                         }
                         KnowledgeList_Sheet.Rows.Add(0, i + 1);
                         KnowledgeList_Sheet.Cells[0, 0].Text = onename;
@@ -187,8 +189,8 @@ namespace QuestionsManagerSystem
         #endregion
         #region 初始化栏目列表
         /// <summary>
-        /// Lists the 12-character categories as checkable nodes. A node is pre-checked when its
-        /// code occurs inside any already selected code.
+        /// Lists the 12-character categories as checkable nodes. A node is pre-checked when an
+        /// already selected code starts with its code.
         /// </summary>
         public void InitLbxOneBar()
         {
@@ -200,7 +202,7 @@ namespace QuestionsManagerSystem
                 treeView7.Nodes.Add(node1);
                 foreach (string code in KnowCodeList)
                 {
-                    if (code.Contains(row["COL_NRM_CODE"].ToString()))
+                    if (code.StartsWith(row["COL_NRM_CODE"].ToString()))
                     {
                         node1.Checked = true;
                     }
@@ -245,22 +247,28 @@ namespace QuestionsManagerSystem
 
         /// <summary>
         /// Rebuilds CellList from KnowCodeList, looking up each code's name among knowledge points
-        /// ('是'). State is set true for every entry.
+        /// ('是'); codes no longer there are left out. State is set true for every entry. Cancel
+        /// restores the codes the dialog opened with.
         /// </summary>
         private void ChooseKnowledge_FormClosing(object sender, FormClosingEventArgs e)
         {
-            IComparer<CellInfo> ici = new CellComparer() as IComparer<CellInfo>;
-            if (ici != null)
-                CellList.Sort(ici);
+            if (DialogResult != DialogResult.OK)
+            {
+                KnowCodeList = openCodes;
+                return;
+            }
             CellList.Clear();
             foreach (string code in KnowCodeList)
             {
                 CellInfo ci = new CellInfo();
-                ci.Text = dataService.ExcuteScalar("Select COL_NRM_NAME From BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_ISKNOWLEDGE = '是' and COL_NRM_CODE = '" + (code ?? "").Replace("'", "''") + "'").ToString();
+                object name = dataService.ExcuteScalar("Select COL_NRM_NAME From BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_ISKNOWLEDGE = '是' and COL_NRM_CODE = '" + (code ?? "").Replace("'", "''") + "'");
+                if (name == null) continue;
+                ci.Text = name.ToString();
                 ci.Code = code;
                 ci.State = true;
                 CellList.Add(ci);
             }
+            CellList.Sort(new CellInfo().Compare);
         }
         /// <summary>
         /// 清空列表

@@ -54,8 +54,7 @@ namespace QuestionsManagerSystem
             cmdText.Append("COL_NRM_KNOWLEDGELIST = @COL_NRM_KNOWLEDGELIST,");
             cmdText.Append("COL_NRM_OWNER = @COL_NRM_OWNER,");
             cmdText.Append("COL_NRM_COL_QuesAddress = @COL_NRM_COL_QuesAddress,");
-            // Every save stamps the current time and resets the upload flag to "0".
-            cmdText.Append("COL_NRM_CREATEDATE = @COL_NRM_CREATEDATE,");
+            // Every save resets the upload flag to "0".
             cmdText.Append("COL_NRM_UPLOAD = @COL_NRM_UPLOAD,");
             cmdText.Append("COL_NRM_ONEBARNAME = @COL_NRM_ONEBARNAME,");
             cmdText.Append("COL_NRM_TWOBARNAME = @COL_NRM_TWOBARNAME,");
@@ -82,7 +81,6 @@ namespace QuestionsManagerSystem
             listParams.Add(new SqlParameter("@COL_NRM_KNOWLEDGELIST", strKnowCode));
             listParams.Add(new SqlParameter("@COL_NRM_OWNER", this.txtZSDName.Text));
             listParams.Add(new SqlParameter("@COL_NRM_COL_QuesAddress", this.textBox10.Text));
-            listParams.Add(new SqlParameter("@COL_NRM_CREATEDATE", GlobalConstants.GetDateTimeFormat(DateTime.Now)));
             listParams.Add(new SqlParameter("@COL_NRM_UPLOAD", "0"));
             // A top-level node is stored as ONEBARNAME with an empty TWOBARNAME. A child node
             // stores its parent's tag and its own tag. InitForm reverses this by trying TWOBARNAME
@@ -101,7 +99,7 @@ namespace QuestionsManagerSystem
             // then. The form closes whether or not the update worked.
             if (result == 1)
             {
-                CourseManagerSystem.TagInfo info = View.Columns.SelectedNode.Tag as CourseManagerSystem.TagInfo;
+                CourseManagerSystem.TagInfo info = View.Columns == null || View.Columns.SelectedNode == null ? null : View.Columns.SelectedNode.Tag as CourseManagerSystem.TagInfo;
                 if (info != null)
                 {
                     View.RefreshView(info.Code);//刷新右侧
@@ -165,8 +163,8 @@ namespace QuestionsManagerSystem
                 this.tboxKeywords.Text = keys;
                 this.txtZSDName.Text = owner;
                 this.textBox10.Text = quesAddress;
-                // The stored year must parse as a date, otherwise Convert.ToDateTime throws.
-                this.DataYear.Text = Convert.ToDateTime(year).ToString();
+                // An empty year leaves the picker as it is.
+                if (year.Length > 0) this.DataYear.Text = Convert.ToDateTime(year).ToString();
                 //初始化目录
                 DropDownNode Node;
                 // If no node carries the stored tag, GetDropDownNode returns null and the category

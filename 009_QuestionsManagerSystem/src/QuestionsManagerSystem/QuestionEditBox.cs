@@ -26,7 +26,24 @@ namespace QuestionsManagerSystem
 
         public string Rtf
         {
-            get { return richText.Rtf; }
+            get
+            {
+                // Mono writes a character above 127 as \' and its hex code, which no reader takes
+                // back; each one becomes \uN? here, in the order of the text.
+                string rtf = richText.Rtf;
+                int at = 0;
+                foreach (char c in richText.Text)
+                {
+                    if (c < 128) continue;
+                    string code = "\\'" + ((int)c).ToString("X");
+                    at = rtf.IndexOf(code, at);
+                    if (at < 0) break;
+                    string u = "\\u" + (short)c + "?";
+                    rtf = rtf.Remove(at, code.Length).Insert(at, u);
+                    at += u.Length;
+                }
+                return rtf;
+            }
             set { richText.Rtf = value; }
         }
 

@@ -533,11 +533,10 @@ namespace QuestionsManagerSystem
                         // cell counts as checked, even before it is committed.
                         if (dr.Cells["Choose"].EditedFormattedValue.ToString().ToLower() == "true")
                         {
-                            // Deletion keys on the visible question number in the QuestionCode
-                            // cell, not on the row Tag, which holds the ID.
-                            string code = dr.Cells["QuestionCode"].Value.ToString();
+                            // Deletion keys on the row Tag, which holds the ID.
+                            string code = dr.Tag.ToString();
                             StringBuilder sb = new StringBuilder();
-                            sb.Append("Delete From BIZ_NRM_QUESTIONS Where COL_NRM_QUESNUM='");
+                            sb.Append("Delete From BIZ_NRM_QUESTIONS Where ID='");
                             sb.Append(code.Replace("'", "''"));
                             sb.Append("'");
                             int delresult = dataService.ExcuteCommand(sb.ToString());
@@ -671,7 +670,8 @@ namespace QuestionsManagerSystem
                 txtCurrentPage.Text = (_Index + 1).ToString();
 
                 // Selecting the first row raises SelectionChanged, which fills the content and
-                // answer previews.
+                // answer previews; the selection made while adding rows (before their Tag) is cleared.
+                QuestionGridView.ClearSelection();
                 if (QuestionGridView.Rows.Count > 0)
                 {
                     QuestionGridView.Rows[0].Selected = true;
@@ -731,11 +731,11 @@ namespace QuestionsManagerSystem
                 if (_ColumnCode.Length == 12)//父栏目
                 {
                     // Paging is built from nested TOP queries, because the statement has no offset
-                    // clause. The inner TOP grows with the page index. For example, with _Index 1
-                    // and RowCount 40 it is 1*40+40-1 = 79, and the outer TOP then takes RowCount
-                    // rows from that set. The t2 result is re-sorted by ID ascending for display.
-                    sb.Append("SELECT * FROM ( SELECT Top " + RowCount + " * FROM " +
-                                   "(SELECT Top " + (_Index * RowCount + RowCount - 1) + " * FROM ");
+                    // clause. The inner TOP takes the newest (_Index+1)*RowCount rows, and the
+                    // middle TOP the oldest of them that belong to this page (fewer on the last
+                    // page). The t2 result is re-sorted by ID ascending for display.
+                    sb.Append("SELECT * FROM ( SELECT Top " + Math.Min(RowCount, Count - _Index * RowCount) + " * FROM " +
+                                   "(SELECT Top " + (_Index * RowCount + RowCount) + " * FROM ");
                     sb.Append("(");
                     sb.Append(@"select ID,COL_NRM_QUESNUM,COL_NRM_CODE,COL_NRM_OWNER");
                     sb.Append(",");
@@ -750,13 +750,13 @@ namespace QuestionsManagerSystem
                     // class.
                     sb.Append(_ColumnCode.Replace("'", "''"));
                     sb.Append("')  as t0 ");
-                    sb.Append("Order by t0.ID desc) as t1 ) " +
+                    sb.Append("Order by t0.ID desc) as t1 Order by t1.ID asc) " +
                                     "as t2 Order by t2.ID asc");
                 }
                 else if (_ColumnCode.Length == 18)//子栏目，二级栏目
                 {
-                    sb.Append("SELECT * FROM ( SELECT Top " + RowCount + " * FROM " +
-                                                           "(SELECT Top " + (_Index * RowCount + RowCount - 1) + " * FROM ");
+                    sb.Append("SELECT * FROM ( SELECT Top " + Math.Min(RowCount, Count - _Index * RowCount) + " * FROM " +
+                                                           "(SELECT Top " + (_Index * RowCount + RowCount) + " * FROM ");
                     sb.Append("(");
                     sb.Append(@"select ID,COL_NRM_QUESNUM,COL_NRM_CODE,COL_NRM_OWNER");
                     sb.Append(",");
@@ -768,7 +768,7 @@ namespace QuestionsManagerSystem
                     "where  COL_NRM_TWOBARNAME = '");
                     sb.Append(_ColumnCode.Replace("'", "''"));
                     sb.Append("') as t0 ");
-                    sb.Append("Order by t0.ID desc) as t1 ) " +
+                    sb.Append("Order by t0.ID desc) as t1 Order by t1.ID asc) " +
                                     "as t2 Order by t2.ID asc");
                 }
                 return dataService.GetDataTable(sb.ToString());
@@ -854,8 +854,6 @@ namespace QuestionsManagerSystem
             }
             else if (sender == toolStripLastPage)
             {
-                // With PageCount 0 this gives -1. GetCurrentPage still builds its query from that
-                // index.
                 _Index = (PageCount - 1);
             }
             else if (sender == toolStripNextPage)
@@ -964,10 +962,10 @@ namespace QuestionsManagerSystem
             {
                 // With no selected row this throws, and the empty catch leaves the previous
                 // preview text in place.
-                string code = QuestionGridView.SelectedRows[0].Cells["QuestionCode"].Value.ToString();
-                // Content and answer are read as RTF by question number, in two separate queries.
-                Object sContent = dataService.ExcuteScalar("select COL_NRM_RTFCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM = '" + code.Replace("'", "''") + "'");
-                Object sAnwser = dataService.ExcuteScalar("select COL_NRM_ANSWER from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM = '" + code.Replace("'", "''") + "'");
+                string code = QuestionGridView.SelectedRows[0].Tag.ToString();
+                // Content and answer are read as RTF by the row's ID, in two separate queries.
+                Object sContent = dataService.ExcuteScalar("select COL_NRM_RTFCONTENT from BIZ_NRM_QUESTIONS where ID = '" + code.Replace("'", "''") + "'");
+                Object sAnwser = dataService.ExcuteScalar("select COL_NRM_ANSWER from BIZ_NRM_QUESTIONS where ID = '" + code.Replace("'", "''") + "'");
                 rboxQuestionAnswer.Rtf = sAnwser.ToString();
                 rboxQuestionContent.Rtf = sContent.ToString();
             }

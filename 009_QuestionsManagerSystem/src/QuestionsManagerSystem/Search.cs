@@ -115,7 +115,7 @@ namespace QuestionsManagerSystem
                         // Each knowledge-point row must have both a relation and a point chosen;
                         // an empty cell throws here and the outer catch ends the whole search
                         // without a message.
-                        string selectKnow = d.Cells["SelectKnow"].Value.ToString();
+                        string selectKnow = ((CellInfo)d.Cells["SelectKnow"].Value).Code;
                         // The row index keeps the parameter names unique when several rows are
                         // added, e.g. rows 0 and 2 give @COL_NRM_KNOWLEDGE0 and
                         // @COL_NRM_KNOWLEDGE2.
@@ -127,19 +127,19 @@ namespace QuestionsManagerSystem
                             // The stored list is matched with bars on both sides of the code, so
                             // code 12 gives the pattern %|12|%, which does not match a list that
                             // holds only 123.
-                            paramv = "%|" + GetKnowCode(selectKnow) + "|%";
+                            paramv = "%|" + selectKnow + "|%";
                         }
                         else if (d.Cells["KnowRelaShip"].Value.ToString() == "仅包含")
                         {
                             strWhere.Add("COL_NRM_KNOWLEDGELIST = " + param);
                             // Exact match: the question's whole list must be this single code
                             // wrapped in bars, e.g. |12|.
-                            paramv = "|" + GetKnowCode(selectKnow) + "|";
+                            paramv = "|" + selectKnow + "|";
                         }
                         else if (d.Cells["KnowRelaShip"].Value.ToString() == "不包含")
                         {
                             strWhere.Add("COL_NRM_KNOWLEDGELIST not like " + param);
-                            paramv = "%|" + GetKnowCode(selectKnow) + "|%";
+                            paramv = "%|" + selectKnow + "|%";
                         }
                         // Rows whose relation is 或者 leave paramv empty here and are handled in the
                         // second pass below, so they add no parameter in this loop.
@@ -153,26 +153,24 @@ namespace QuestionsManagerSystem
                 List<string> strWhereOr = new List<string>();
 
 
-                string orAndOr = "or";
+                string orAndOr = "and";
                 if (dgvConfigKnowPoint.Rows.Count > 0)
                 {
                     for (int i = 0; i < dgvConfigKnowPoint.Rows.Count; i++)
                     {
                         DataGridViewRow d = dgvConfigKnowPoint.Rows[i];
-                        string selectKnow = d.Cells["SelectKnow"].Value.ToString();
+                        string selectKnow = ((CellInfo)d.Cells["SelectKnow"].Value).Code;
                         if (d.Cells["KnowRelaShip"].Value.ToString() == "或者")
                         {
                             if (d.Index == 0)
                             {
-                                // When the first row is an 或者 row, the or-group is joined to the
-                                // other conditions with "and" instead of "or".
                                 orAndOr = "and";
                             }
                             // Uses the "OR" infix with the loop index, so these names cannot clash
                             // with the @COL_NRM_KNOWLEDGE names from the first pass.
                             string orParam = "@COL_NRM_KNOWLEDGEOR" + i;
                             strWhereOr.Add("  COL_NRM_KNOWLEDGELIST like " + orParam + " ");
-                            paraList.Add(new SqlParameter(orParam, "%|" + GetKnowCode(selectKnow) + "|%"));
+                            paraList.Add(new SqlParameter(orParam, "%|" + selectKnow + "|%"));
                         } 
                         
                     }
@@ -190,8 +188,8 @@ namespace QuestionsManagerSystem
                 else
                 {
 
-                    // Only the or-group gets parentheses. The and-part is left bare, so with "or"
-                    // the result reads as (all and-conditions) or (any or-condition).
+                    // Only the or-group gets parentheses: (all and-conditions) and (any
+                    // or-condition).
                     text = sss + " " + orAndOr + @" ( " + sss2 + ")";
                 }
 
