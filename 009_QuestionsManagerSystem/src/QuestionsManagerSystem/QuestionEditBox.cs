@@ -7,7 +7,7 @@ namespace QuestionsManagerSystem
     /// <summary>
     /// 试题编辑框：RTF 文本，工具栏的“特殊字符”从 CharForm 插入字符
     /// </summary>
-    public class QuestionEditBox : UserControl
+    public class QuestionEditBox : Panel
     {
         private ToolStrip toolStrip = new ToolStrip();
         private ToolStripButton btnChar = new ToolStripButton("特殊字符");
@@ -20,6 +20,8 @@ namespace QuestionsManagerSystem
             toolStrip.Items.Add(btnChar);
             btnChar.Click += new EventHandler(btnChar_Click);
             richText.Dock = DockStyle.Fill;
+            // Under Mono a click after a dialog has closed does not give the box the keys by itself.
+            richText.MouseDown += delegate { richText.Focus(); };
             Controls.Add(richText);
             Controls.Add(toolStrip);
         }
