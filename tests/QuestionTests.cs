@@ -219,7 +219,7 @@ namespace Tests
         {
             Question("甲题");
             Question("乙题", date: "2026-01-05 10:00:01");
-            Question("丙题", date: "2026-01-05 10:00:02");
+            Question("丙题", date: "2026-01-05 10:00:02", year: "2010-05-01 00:00:00");
             Ui.Run(() =>
             {
                 QuestionsForm form = Open();
@@ -234,6 +234,7 @@ namespace Tests
                     Message key = Message.Create(IntPtr.Zero, 0x0100, IntPtr.Zero, IntPtr.Zero);
                     Call(edit, "ProcessCmdKey", key, Keys.PageDown);
                     Assert.Equal("丙题", content.Text.Trim());
+                    Assert.Equal(2010, Ui.Field<DateTimePicker>(edit, "DataYear").Value.Year);
                     Call(edit, "ProcessCmdKey", key, Keys.PageUp);
                     Call(edit, "ProcessCmdKey", key, Keys.PageUp);
                     Assert.Equal("甲题", content.Text.Trim());

@@ -163,8 +163,8 @@ namespace QuestionsManagerSystem
                 this.tboxKeywords.Text = keys;
                 this.txtZSDName.Text = owner;
                 this.textBox10.Text = quesAddress;
-                // An empty year leaves the picker as it is.
-                if (year.Length > 0) this.DataYear.Text = Convert.ToDateTime(year).ToString();
+                // An empty year leaves the picker as it is; Value, as Mono's picker parses Text only in its own format.
+                if (year.Length > 0) this.DataYear.Value = Convert.ToDateTime(year);
                 //初始化目录
                 DropDownNode Node;
                 // If no node carries the stored tag, GetDropDownNode returns null and the category

@@ -53,6 +53,8 @@ namespace QuestionsManagerSystem
         public Search()
         {
             InitializeComponent();
+            // The font scaling (Mono's fallback for 宋体) grows the panel but not the scroll size.
+            AutoScrollMinSize = panel1.Size;
             StartDateTime.Value = DateTime.Now.AddMonths(-1);
             checkBox1.Checked = false;
             dateTimePicker1.Enabled = false;
