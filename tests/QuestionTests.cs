@@ -325,12 +325,13 @@ namespace Tests
                 Ui.OnModal = choose => { Pick(choose, "数学", "方程", "函数"); Ui.Click(choose, "button41"); };
                 Ui.Click(search, "button1");
                 DataGridView points = Ui.Field<DataGridView>(search, "dgvConfigKnowPoint");
+                // The grid keeps the text of the chosen point, as Mono's combo cell does.
                 Func<string, string, string[]> relation = (kind, name) =>
                 {
                     Ui.Click(search, "BtnAdd");
                     DataGridViewRow row = points.Rows[points.Rows.Count - 1];
                     row.Cells["KnowRelaShip"].Value = kind;
-                    row.Cells["SelectKnow"].Value = Picked.First(c => c.Text == name);
+                    row.Cells["SelectKnow"].Value = name;
                     return find(() => { });
                 };
                 Assert.Equal(new[] { "二次方程", "勾股定理" }, relation("包含", "方程"));

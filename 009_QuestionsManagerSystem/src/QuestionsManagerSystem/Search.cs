@@ -117,7 +117,7 @@ namespace QuestionsManagerSystem
                         // Each knowledge-point row must have both a relation and a point chosen;
                         // an empty cell throws here and the outer catch ends the whole search
                         // without a message.
-                        string selectKnow = ((CellInfo)d.Cells["SelectKnow"].Value).Code;
+                        string selectKnow = KnowCode(d.Cells["SelectKnow"].Value);
                         // The row index keeps the parameter names unique when several rows are
                         // added, e.g. rows 0 and 2 give @COL_NRM_KNOWLEDGE0 and
                         // @COL_NRM_KNOWLEDGE2.
@@ -161,7 +161,7 @@ namespace QuestionsManagerSystem
                     for (int i = 0; i < dgvConfigKnowPoint.Rows.Count; i++)
                     {
                         DataGridViewRow d = dgvConfigKnowPoint.Rows[i];
-                        string selectKnow = ((CellInfo)d.Cells["SelectKnow"].Value).Code;
+                        string selectKnow = KnowCode(d.Cells["SelectKnow"].Value);
                         if (d.Cells["KnowRelaShip"].Value.ToString() == "或者")
                         {
                             if (d.Index == 0)
@@ -256,6 +256,21 @@ namespace QuestionsManagerSystem
 
             }
         }
+        /// <summary>
+        /// The code of a chosen point: the cell holds its CellInfo, or (under Mono) its text, which
+        /// is looked for among the points picked in ChooseKnowledge first.
+        /// </summary>
+        private string KnowCode(object value)
+        {
+            CellInfo info = value as CellInfo;
+            if (info != null) return info.Code;
+            foreach (CellInfo item in cbxKnow.Items)
+            {
+                if (item.Text == value.ToString()) return item.Code;
+            }
+            return GetKnowCode(value.ToString());
+        }
+
         /// <summary>
         /// Looks up the code of a knowledge point by its display name, counting only rows marked as
         /// a knowledge point (是). Duplicate names give the first row's code. With no match, Rows[0]
