@@ -325,7 +325,8 @@ namespace Tests
                 Ui.OnModal = choose => { Pick(choose, "数学", "方程", "函数"); Ui.Click(choose, "button41"); };
                 Ui.Click(search, "button1");
                 DataGridView points = Ui.Field<DataGridView>(search, "dgvConfigKnowPoint");
-                // The grid keeps the text of the chosen point, as Mono's combo cell does.
+                // The grid keeps the text of the chosen point, as Mono's combo cell does; a row left
+                // empty is passed over.
                 Func<string, string, string[]> relation = (kind, name) =>
                 {
                     Ui.Click(search, "BtnAdd");
@@ -334,6 +335,7 @@ namespace Tests
                     row.Cells["SelectKnow"].Value = name;
                     return find(() => { });
                 };
+                Ui.Click(search, "BtnAdd");
                 Assert.Equal(new[] { "二次方程", "勾股定理" }, relation("包含", "方程"));
                 clear();
                 Assert.Equal(new[] { "勾股定理" }, relation("仅包含", "方程"));

@@ -114,9 +114,8 @@ namespace QuestionsManagerSystem
                 {
                     foreach (DataGridViewRow d in dgvConfigKnowPoint.Rows)
                     {
-                        // Each knowledge-point row must have both a relation and a point chosen;
-                        // an empty cell throws here and the outer catch ends the whole search
-                        // without a message.
+                        // A row without both a relation and a point chosen is left out.
+                        if (d.Cells["SelectKnow"].Value == null || d.Cells["KnowRelaShip"].Value == null) continue;
                         string selectKnow = KnowCode(d.Cells["SelectKnow"].Value);
                         // The row index keeps the parameter names unique when several rows are
                         // added, e.g. rows 0 and 2 give @COL_NRM_KNOWLEDGE0 and
@@ -161,6 +160,7 @@ namespace QuestionsManagerSystem
                     for (int i = 0; i < dgvConfigKnowPoint.Rows.Count; i++)
                     {
                         DataGridViewRow d = dgvConfigKnowPoint.Rows[i];
+                        if (d.Cells["SelectKnow"].Value == null || d.Cells["KnowRelaShip"].Value == null) continue;
                         string selectKnow = KnowCode(d.Cells["SelectKnow"].Value);
                         if (d.Cells["KnowRelaShip"].Value.ToString() == "或者")
                         {
