@@ -22,7 +22,6 @@ namespace Cyroto.Controls
         private TextBox txtValue = new TextBox();
         private Button btnDrop = new Button();
         private TreeView tree = new TreeView();
-        private ToolStripDropDown dropDown = new ToolStripDropDown();
         private DropDownNode _value;
 
         public event EventHandler ValueChanged;
@@ -37,14 +36,11 @@ namespace Cyroto.Controls
             btnDrop.Width = 21;
             btnDrop.Dock = DockStyle.Right;
             btnDrop.Click += new EventHandler(btnDrop_Click);
-            tree.BorderStyle = BorderStyle.None;
+            tree.BorderStyle = BorderStyle.FixedSingle;
             tree.HideSelection = false;
+            tree.Visible = false;
             tree.NodeMouseClick += new TreeNodeMouseClickEventHandler(tree_NodeMouseClick);
-            ToolStripControlHost host = new ToolStripControlHost(tree);
-            host.Margin = Padding.Empty;
-            host.AutoSize = false;
-            dropDown.Padding = Padding.Empty;
-            dropDown.Items.Add(host);
+            tree.Leave += delegate { tree.Visible = false; };
             Controls.Add(txtValue);
             Controls.Add(btnDrop);
             Height = 21;
@@ -73,19 +69,30 @@ namespace Cyroto.Controls
             }
         }
 
+        /// <summary>
+        /// 树放在窗体上、本控件之下
+        /// </summary>
         private void btnDrop_Click(object sender, EventArgs e)
         {
-            tree.Size = new Size(Math.Max(Width, 200), 240);
-            dropDown.Items[0].Size = tree.Size;
+            Form form = FindForm();
+            if (tree.Visible || form == null)
+            {
+                tree.Visible = false;
+                return;
+            }
+            tree.Parent = form;
+            tree.Bounds = form.RectangleToClient(RectangleToScreen(new Rectangle(0, Height, Math.Max(Width, 200), 240)));
             tree.ExpandAll();
-            dropDown.Show(this, new Point(0, Height));
+            tree.Visible = true;
+            tree.BringToFront();
+            tree.Focus();
         }
 
         private void tree_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
         {
             if (e.X < e.Node.Bounds.Left) return;
             Value = e.Node;
-            dropDown.Close();
+            tree.Visible = false;
         }
     }
 }
