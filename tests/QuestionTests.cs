@@ -199,14 +199,22 @@ namespace Tests
                     When<ChooseKnowledge>(choose => { Pick(choose, "数学", "方程", "函数"); Ui.Click(choose, "button41"); });
                     Ui.Click(add, "btnKnowledge");
                     Assert.Equal(new[] { "方程", "函数" }.OrderBy(s => s), Ui.Field<ListBox>(add, "LsbKnowledge").Items.Cast<object>().Select(o => o.ToString()).OrderBy(s => s));
-                    Ui.Field<RichTextBox>(Ui.Field<QuestionEditBox>(add, "QuestionEditor"), "richText").Text = "解方程 x+1=2";
+                    RichTextBox content = Ui.Field<RichTextBox>(Ui.Field<QuestionEditBox>(add, "QuestionEditor"), "richText");
+                    content.Text = "解方程 x+1=2";
+                    content.Select(content.TextLength, 0);
+                    When<Common.CharForm>(chars =>
+                    {
+                        Ui.Field<ListView>(chars, "MainlistView").Items[2].Selected = true;
+                        Ui.Click(chars, "btn_Submit");
+                    });
+                    Ui.Field<ToolStripButton>(Ui.Field<QuestionEditBox>(add, "QuestionEditor"), "btnChar").PerformClick();
                     Ui.Field<RichTextBox>(Ui.Field<QuestionEditBox>(add, "AnswerEditor"), "richText").Text = "x=1";
                     Ui.Click(add, "button4");
                 };
                 Ui.Field<ToolStripButton>(form, "AddQuestionItem").PerformClick();
                 Assert.Equal(new[] { "添加试题成功！" }, Ui.Messages);
                 Assert.Equal(1, Grid(form).Rows.Count);
-                Assert.Equal("解方程 x+1=2", Preview(form, "rboxQuestionContent"));
+                Assert.Equal("解方程 x+1=2。", Preview(form, "rboxQuestionContent"));
                 Assert.Equal("000001000003|000002000002|王五|" + Col1 + "|" + Sub1 + "|0",
                     TestDb.Scalar("select COL_NRM_TYPE || '|' || COL_NRM_DIFFICULTY || '|' || COL_NRM_OWNER || '|' || COL_NRM_ONEBARNAME || '|' || COL_NRM_TWOBARNAME || '|' || COL_NRM_UPLOAD from BIZ_NRM_QUESTIONS"));
                 string points = (string)TestDb.Scalar("select COL_NRM_KNOWLEDGELIST from BIZ_NRM_QUESTIONS");
