@@ -7,7 +7,8 @@ using Lucene.Net.Analysis.Standard;
 using Lucene.Net.Documents;
 using Lucene.Net.Index;
 using Lucene.Net.Search;
-using Lucene.Net.QueryParsers;
+using Lucene.Net.Store;
+using Lucene.Net.Util;
 using System.Threading;
 
 namespace IndexService
@@ -67,15 +68,15 @@ namespace IndexService
             string path = Application.StartupPath + "\\Index";
             // Passing true creates the index anew and drops every earlier entry in
             // StartupPath\Index.
-            indexWriter = new IndexWriter(path, new StandardAnalyzer(), true);
+            indexWriter = new IndexWriter(FSDirectory.Open(path), new IndexWriterConfig(LuceneVersion.LUCENE_48, new StandardAnalyzer(LuceneVersion.LUCENE_48)) { OpenMode = OpenMode.CREATE });
             bytesTotal = 0;
             countTotal = 0;
             countSkipped = 0;
             DirectoryInfo folder = new DirectoryInfo(m_Path);
             DateTime start = DateTime.Now;
             addFolder(folder);
-            indexWriter.Optimize();
-            indexWriter.Close();
+            indexWriter.ForceMerge(1);
+            indexWriter.Dispose();
             status("索引更新完成.更新时间于" + System.DateTime.Now.ToString());
 
             m_IsBusy = false;
@@ -98,10 +99,10 @@ namespace IndexService
             string path = Application.StartupPath + "\\Index";
             // Passing false opens the existing index and adds to it, so BuildIndex must have run
             // at least once.
-            indexWriter = new IndexWriter(path, new StandardAnalyzer(), false);            
+            indexWriter = new IndexWriter(FSDirectory.Open(path), new IndexWriterConfig(LuceneVersion.LUCENE_48, new StandardAnalyzer(LuceneVersion.LUCENE_48)) { OpenMode = OpenMode.APPEND });            
             addFolder(directory);
-            indexWriter.Optimize();
-            indexWriter.Close();
+            indexWriter.ForceMerge(1);
+            indexWriter.Dispose();
             status("索引更新完成.更新时间于" + System.DateTime.Now.ToString());
 
             m_IsBusy = false;
@@ -163,9 +164,9 @@ namespace IndexService
             string title = Path.GetFileName(path);
             // Text is indexed but not stored. Path is stored as one untokenized term for exact
             // lookup. Title is tokenized and stored.
-            doc.Add(Field.UnStored(DocField.Text.ToString(), OfficeParser.Parse(path)));
-            doc.Add(Field.Keyword(DocField.Path.ToString(), path));
-            doc.Add(Field.Text(DocField.Title.ToString(), title));
+            doc.Add(new TextField(DocField.Text.ToString(), OfficeParser.Parse(path), Field.Store.NO));
+            doc.Add(new StringField(DocField.Path.ToString(), path, Field.Store.YES));
+            doc.Add(new TextField(DocField.Title.ToString(), title, Field.Store.YES));
             indexWriter.AddDocument(doc);
         }
 
@@ -177,9 +178,9 @@ namespace IndexService
         {
             Document doc = new Document();
             string title = Path.GetFileName(path);
-            doc.Add(Field.UnStored(DocField.Text.ToString(), pdfParser.parseUsingPDFBox(path)));
-            doc.Add(Field.Keyword(DocField.Path.ToString(), path));
-            doc.Add(Field.Text(DocField.Title.ToString(), title));
+            doc.Add(new TextField(DocField.Text.ToString(), pdfParser.parseUsingPDFBox(path), Field.Store.NO));
+            doc.Add(new StringField(DocField.Path.ToString(), path, Field.Store.YES));
+            doc.Add(new TextField(DocField.Title.ToString(), title, Field.Store.YES));
             indexWriter.AddDocument(doc);
         }
         
@@ -188,8 +189,8 @@ namespace IndexService
         {
             try
             {
-                searcher = new IndexSearcher(m_Path);
-                searcher.Close();
+                searcher = new IndexSearcher(DirectoryReader.Open(FSDirectory.Open(m_Path)));
+                searcher.IndexReader.Dispose();
             }
             catch (IOException)
             { }

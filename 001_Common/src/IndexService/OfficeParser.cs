@@ -1,0 +1,33 @@
+using System;
+using System.IO;
+using HtmlAgilityPack;
+using NPOI.HSSF.Extractor;
+using NPOI.HSSF.UserModel;
+
+namespace IndexService
+{
+    /// <summary>
+    /// Office 等文件的文本提取；读不了的种类抛出异常，由索引器跳过
+    /// </summary>
+    public static class OfficeParser
+    {
+        public static string Parse(string path)
+        {
+            switch (Path.GetExtension(path).ToLower())
+            {
+                case ".txt":
+                    return File.ReadAllText(path);
+                case ".htm":
+                case ".html":
+                    HtmlDocument html = new HtmlDocument();
+                    html.Load(path);
+                    return HtmlEntity.DeEntitize(html.DocumentNode.InnerText);
+                case ".xls":
+                    using (FileStream stream = File.OpenRead(path))
+                        return new ExcelExtractor(new HSSFWorkbook(stream)).Text;
+                default:
+                    throw new NotSupportedException(path);
+            }
+        }
+    }
+}
