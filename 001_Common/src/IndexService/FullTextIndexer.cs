@@ -66,7 +66,7 @@ namespace IndexService
             m_IsBusy = true;
 
             string path = Application.StartupPath + "\\Index";
-            // Passing true creates the index anew and drops every earlier entry in
+            // OpenMode.CREATE makes the index anew and drops every earlier entry in
             // StartupPath\Index.
             indexWriter = new IndexWriter(FSDirectory.Open(path), new IndexWriterConfig(LuceneVersion.LUCENE_48, new StandardAnalyzer(LuceneVersion.LUCENE_48)) { OpenMode = OpenMode.CREATE });
             bytesTotal = 0;
@@ -97,7 +97,7 @@ namespace IndexService
 
             DirectoryInfo directory = param as DirectoryInfo;
             string path = Application.StartupPath + "\\Index";
-            // Passing false opens the existing index and adds to it, so BuildIndex must have run
+            // OpenMode.APPEND opens the existing index and adds to it, so BuildIndex must have run
             // at least once.
             indexWriter = new IndexWriter(FSDirectory.Open(path), new IndexWriterConfig(LuceneVersion.LUCENE_48, new StandardAnalyzer(LuceneVersion.LUCENE_48)) { OpenMode = OpenMode.APPEND });            
             addFolder(directory);
