@@ -55,6 +55,7 @@ namespace Tests
             File.WriteAllText(Path.Combine(folder, "a.txt"), "apple tree");
             File.WriteAllText(Path.Combine(folder, "b.htm"), "<html><body><p>banana</p><script>var x;</script></body></html>");
             File.WriteAllText(Path.Combine(folder, "~c.txt"), "temporary");
+            File.WriteAllText(Path.Combine(folder, "d.doc"), @"{\rtf1\ansi durian \b cake\b0\par}");
             PdfDocumentBuilder pdf = new PdfDocumentBuilder();
             pdf.AddPage(PageSize.A4).AddText("cherry pie", 12, new PdfPoint(50, 700), pdf.AddStandard14Font(Standard14Font.Helvetica));
             File.WriteAllBytes(Path.Combine(folder, "c.pdf"), pdf.Build());
@@ -77,17 +78,18 @@ namespace Tests
                 indexer.BuildIndex();
                 WaitDone(strip.Items[0]);
                 Assert.Contains("正在创建文件索引:" + Path.Combine(folder, "c.pdf"), shown);
-                Assert.Equal(3, Ui.Field<int>(indexer, "countTotal"));
+                Assert.Equal(4, Ui.Field<int>(indexer, "countTotal"));
                 Assert.Equal(new[] { "a.txt" }, Search("apple"));
                 Assert.Equal(new[] { "b.htm" }, Search("banana"));
                 Assert.Equal(new[] { "c.pdf" }, Search("cherry"));
+                Assert.Equal(new[] { "d.doc" }, Search("cake"));
                 Assert.Empty(Search("temporary"));
                 Assert.Empty(Search("html"));
 
                 strip.Items[0].Text = "";
                 indexer.AppendIndex(new DirectoryInfo(more));
                 WaitDone(strip.Items[0]);
-                Assert.Equal(4, Ui.Field<int>(indexer, "countTotal"));
+                Assert.Equal(5, Ui.Field<int>(indexer, "countTotal"));
                 Assert.Equal(1, Ui.Field<int>(indexer, "countSkipped"));
                 Assert.Equal(new[] { "e.xls" }, Search("grape"));
                 Assert.Equal(new[] { "a.txt" }, Search("apple"));

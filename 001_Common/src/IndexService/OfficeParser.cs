@@ -1,8 +1,10 @@
 using System;
 using System.IO;
+using System.Reflection;
 using HtmlAgilityPack;
 using NPOI.HSSF.Extractor;
 using NPOI.HSSF.UserModel;
+using Microsoft.Office.Interop.Word;
 
 namespace IndexService
 {
@@ -22,6 +24,15 @@ namespace IndexService
                     HtmlDocument html = new HtmlDocument();
                     html.Load(path);
                     return HtmlEntity.DeEntitize(html.DocumentNode.InnerText);
+                case ".doc":
+                    object file = path, no = false, missing = Missing.Value;
+                    ApplicationClass word = new ApplicationClass();
+                    Document document = word.Documents.Open(ref file, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing,
+                        ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
+                    string text = document.Content.Text;
+                    document.Close(ref no, ref missing, ref missing);
+                    word.Quit(ref no, ref missing, ref missing);
+                    return text;
                 case ".xls":
                     using (FileStream stream = File.OpenRead(path))
                         return new ExcelExtractor(new HSSFWorkbook(stream)).Text;
