@@ -274,6 +274,7 @@ namespace Cyroto.Service
                             {
                                 err = "行数不一致，原始：" + upddata.Tables[0].Rows.Count.ToString() + "行；目标：" + af.Tables[0].Rows.Count.ToString() + "行";
                             }
+                            intErrCount--;
                             TransferArgs arg = new TransferArgs();
                             arg.Finished = false;
                             arg.HaveErr = true;
@@ -324,7 +325,7 @@ namespace Cyroto.Service
                                             "；列名称：" + strCulName +
                                             "；原始数据：" + upddata.Tables[0].Rows[r1][j].ToString() +
                                             "；目标数据：" + dr[0][strCulName].ToString() +
-                                            "列的类型：" + af.Tables[0].Columns[j].DataType.FullName;
+                                            "列的类型：" + af.Tables[0].Columns[strCulName].DataType.FullName;
                                         if (upddata.Tables[0].Rows[r1][j].ToString() == "" && dr[0][strCulName].ToString() != "")
                                         {
                                             tab = false;
@@ -425,6 +426,7 @@ namespace Cyroto.Service
                             }
                             if (!tab)
                             {
+                                intErrCount--;
                                 TransferArgs arg = new TransferArgs();
                                 arg.Finished = false;
                                 arg.HaveErr = true;
@@ -519,6 +521,8 @@ namespace Cyroto.Service
                     {
                         if (r < -1)
                             intErrCount += r;
+                        else
+                            intErrCount--;
 
                         TransferArgs arg = new TransferArgs();
                         arg.Finished = false;
@@ -553,6 +557,8 @@ namespace Cyroto.Service
                 {
                 }
                 #endregion
+                if (intErrCount < 0)
+                    return intErrCount;
                 ////有失败计划的，已经返回。
                 return 1;
             }
@@ -794,6 +800,8 @@ namespace Cyroto.Service
                 }
                 DataSet ds = DACClient.GetDataSet(sql);
                 //如果某个版本的修改未返回数据，表示跳过此版本的修改。
+                if (ds == null)
+                    return -1;
                 if (ds.Tables[0].Rows.Count == 0)
                 {
                     return 0;
@@ -1005,7 +1013,7 @@ namespace Cyroto.Service
                 for (int i = 0; i < tbl.Length; i++)
                 {
                     string strTableName = tbl[i];
-                    Cyroto.Interfaces.Interfaces.TableProperty tp = Tables[strTableName];
+                    TableProperty tp = Tables[strTableName];
 
                     string Condition = tp.Condition;
                     List<string> LongDataColumns = tp.LongDataColumns;
@@ -1376,7 +1384,7 @@ namespace Cyroto.Service
                                             "；列名称：" + strCulName +
                                             "；原始数据：" + upddata.Tables[0].Rows[r1][j].ToString() +
                                             "；目标数据：" + dr[0][strCulName].ToString() +
-                                            "列的类型：" + af.Tables[0].Columns[j].DataType.FullName;
+                                            "列的类型：" + af.Tables[0].Columns[strCulName].DataType.FullName;
                                         if (upddata.Tables[0].Rows[r1][j].ToString() == "" && dr[0][strCulName].ToString() != "")
                                         {
                                             tab = false;
@@ -1477,6 +1485,7 @@ namespace Cyroto.Service
                             }
                             if (!tab)
                             {
+                                intErrCount--;
                                 TransferArgs arg = new TransferArgs();
                                 arg.Finished = false;
                                 arg.HaveErr = true;
@@ -1576,6 +1585,7 @@ namespace Cyroto.Service
                             {
                                 err = "行数不一致，原始：" + upddata.Tables[0].Rows.Count.ToString() + "行；目标：" + af.Tables[0].Rows.Count.ToString() + "行";
                             }
+                            intErrCount--;
                             TransferArgs arg = new TransferArgs();
                             arg.Finished = false;
                             arg.HaveErr = true;
@@ -1598,6 +1608,8 @@ namespace Cyroto.Service
                     {
                         if (r < -1)
                             intErrCount += r;
+                        else
+                            intErrCount--;
 
                         TransferArgs arg = new TransferArgs();
                         arg.Finished = false;
@@ -1632,6 +1644,8 @@ namespace Cyroto.Service
                 {
                 }
                 #endregion
+                if (intErrCount < 0)
+                    return intErrCount;
                 ////有失败计划的，已经返回。
                 return 1;
             }
@@ -1966,6 +1980,8 @@ namespace Cyroto.Service
 
                     DataSet ds2 = DACClient.GetDataSetRemote(sql2);
 
+                    if (ds2 == null)
+                        return -1;
                     if (ds2.Tables[0].Rows.Count == 0)
                     {
                         continue;
@@ -2031,7 +2047,7 @@ namespace Cyroto.Service
                                             "；列名称：" + strCulName +
                                             "；原始数据：" + ds2.Tables[0].Rows[r1][j].ToString() +
                                             "；目标数据：" + dr[0][strCulName].ToString() +
-                                            "列的类型：" + af.Tables[0].Columns[j].DataType.FullName;
+                                            "列的类型：" + af.Tables[0].Columns[strCulName].DataType.FullName;
                                         if (ds2.Tables[0].Rows[r1][j].ToString() == "" && dr[0][strCulName].ToString() != "")
                                         {
                                             tab = false;
@@ -2132,11 +2148,12 @@ namespace Cyroto.Service
                             }
                             if (!tab)
                             {
+                                intErrCount--;
                                 TransferArgs arg = new TransferArgs();
                                 arg.Finished = false;
                                 arg.HaveErr = true;
                                 arg.SQL = sql2;
-                                arg.Action = UpDownType.UPLOAD;
+                                arg.Action = UpDownType.DOWNLOAD;
                                 arg.ExceptionString = err;
                                 arg.Data = ds2;
                                 arg.TableName = ds2.Tables[0].TableName;
@@ -2221,11 +2238,12 @@ namespace Cyroto.Service
                             {
                                 err = "行数不一致，原始：" + ds2.Tables[0].Rows.Count.ToString() + "行；目标：" + af.Tables[0].Rows.Count.ToString() + "行";
                             }
+                            intErrCount--;
                             TransferArgs arg = new TransferArgs();
                             arg.Finished = false;
                             arg.HaveErr = true;
                             arg.SQL = sql2;
-                            arg.Action = UpDownType.UPLOAD;
+                            arg.Action = UpDownType.DOWNLOAD;
                             arg.ExceptionString = err;
                             arg.Data = ds2;
                             arg.TableName = ds2.Tables[0].TableName;
@@ -2242,6 +2260,8 @@ namespace Cyroto.Service
                     {
                         if (r < -1)
                             intErrCount += r;
+                        else
+                            intErrCount--;
                         TransferArgs arg = new TransferArgs();
                         arg.Finished = false;
                         arg.HaveErr = true;
@@ -2263,7 +2283,7 @@ namespace Cyroto.Service
                 pa.CurrentValue = 0;
                 OnProgressing(null, pa);
                 //有失败计划的，已经返回。
-                if (intErrCount < -1)
+                if (intErrCount < 0)
                     return intErrCount;
                 return 1;
             }
@@ -2565,6 +2585,8 @@ namespace Cyroto.Service
 
                     DataSet ds2 = DACClient.GetDataSet(sql2);
 
+                    if (ds2 == null)
+                        return -1;
                     if (ds2.Tables[0].Rows.Count == 0)
                     {
                         continue;
@@ -2629,7 +2651,7 @@ namespace Cyroto.Service
                                             "；列名称：" + strCulName +
                                             "；原始数据：" + source +
                                             "；目标数据：" + target +
-                                            "列的类型：" + af.Tables[0].Columns[j].DataType.FullName;
+                                            "列的类型：" + af.Tables[0].Columns[strCulName].DataType.FullName;
                                         if ((source == "" && target != "") || (source != "" && target == ""))
                                         {
                                             tab = false;
@@ -2683,6 +2705,7 @@ namespace Cyroto.Service
                             }
                             if (!tab)
                             {
+                                intErrCount--;
                                 TransferArgs arg = new TransferArgs();
                                 arg.Finished = false;
                                 arg.HaveErr = true;
@@ -2786,6 +2809,7 @@ namespace Cyroto.Service
                             {
                                 err = "行数不一致，原始：" + ds2.Tables[0].Rows.Count.ToString() + "行；目标：" + af.Tables[0].Rows.Count.ToString() + "行";
                             }
+                            intErrCount--;
                             TransferArgs arg = new TransferArgs();
                             arg.Finished = false;
                             arg.HaveErr = true;
@@ -2807,6 +2831,8 @@ namespace Cyroto.Service
                     {
                         if (r < -1)
                             intErrCount += r;
+                        else
+                            intErrCount--;
                         TransferArgs arg = new TransferArgs();
                         arg.Finished = false;
                         arg.HaveErr = true;
@@ -2827,7 +2853,7 @@ namespace Cyroto.Service
                 pa.Finished = true;
                 pa.CurrentValue = 0;
                 OnProgressing(null, pa);
-                if (intErrCount < -1)
+                if (intErrCount < 0)
                     return intErrCount;
                 return 1;
             }

@@ -816,12 +816,14 @@ namespace Cyroto.Service
                 catch { }
 
                 // Each entry is a separator line with the time, then the server login user name,
-                // then the SQL condition when the loader supplied one.
+                // then the SQL condition and the error text when the loader supplied them.
                 string errorMessage = "\r\n-------------------" + DateTime.Now.ToString() + "出现错误-------------------\r\n" + "当前用户：" + Cyroto.Common.ContextCache.ServerLoginInfos.ServerLoginInfo.UserName + ":" + DateTime.Now.ToString() + "---->\r\n";
                 if (!string.IsNullOrEmpty(e.SQL))
                 {
                     errorMessage += "传输出现错误，条件如下：" + e.SQL + "\r\n";
                 }
+                if (!string.IsNullOrEmpty(e.ExceptionString))
+                    errorMessage += "错误信息：" + e.ExceptionString + "\r\n";
 
                 errorMessage = errorMessage + "\r\n---------------------------------------------------------\r\n\r\n";
                 // Appended as UTF-8. A failure while writing is swallowed, so logging problems do
