@@ -10,9 +10,11 @@ namespace ePaperDemo
     public class MainForm : Form
     {
         public static new MainForm ParentForm;
+        public static ResourceForm PrevResourseForm;
         private MenuStrip mainMenu;
         private TabControl tabWindows;
         private ToolStripMenuItem knowledgeMenu;
+        public ToolStripMenuItem resoureMgrMenu;
 
         public MainForm()
         {
@@ -24,11 +26,13 @@ namespace ePaperDemo
             this.mainMenu = new MenuStrip();
             this.tabWindows = new TabControl();
             this.knowledgeMenu = new ToolStripMenuItem();
+            this.resoureMgrMenu = new ToolStripMenuItem();
             this.SuspendLayout();
             // 
             // mainMenu
             // 
             this.mainMenu.Items.Add(this.knowledgeMenu);
+            this.mainMenu.Items.Add(this.resoureMgrMenu);
             this.mainMenu.Name = "mainMenu";
             // 
             // knowledgeMenu
@@ -36,6 +40,12 @@ namespace ePaperDemo
             this.knowledgeMenu.Name = "knowledgeMenu";
             this.knowledgeMenu.Text = "栏目及知识点管理";
             this.knowledgeMenu.Click += new EventHandler(this.knowledgeMenu_Click);
+            // 
+            // resoureMgrMenu
+            // 
+            this.resoureMgrMenu.Name = "resoureMgrMenu";
+            this.resoureMgrMenu.Text = "资源管理";
+            this.resoureMgrMenu.Click += new EventHandler(this.resoureMgrMenu_Click);
             // 
             // tabWindows
             // 
@@ -63,11 +73,22 @@ namespace ePaperDemo
             ShowWindow(typeof(KnowledgeForm), "栏目及知识点管理", knowledgeMenu);
         }
 
+        private void resoureMgrMenu_Click(object sender, EventArgs e)
+        {
+            ShowWindow(typeof(ResourceForm), "资源管理", resoureMgrMenu);
+        }
+
         /// <summary>
         /// 打开菜单命令的窗口（已打开时激活它），并为它在选项卡中添加一页
         /// </summary>
         public void ShowWindow(Type formType, string caption, ToolStripMenuItem menu)
         {
+            // 按视图布局重开的资源窗口：旧窗口已释放，它的选项卡页还在
+            if (PrevResourseForm != null)
+            {
+                PrevResourseForm.TabPag.Dispose();
+                PrevResourseForm = null;
+            }
             MDIChild child = menu.Tag as MDIChild;
             if (child != null && !child.IsDisposed)
             {

@@ -328,7 +328,7 @@ namespace ePaperDemo
 
 			// Set before the panels are created, so the base form can decide between the saved
 			// layout and CreateBasicLayout.
-			ConfigFilename = configFilePath;
+			ConfigFilename = configFilePath ?? Path.Combine(Application.StartupPath, Path.Combine("DockingConfig", "ResourceDockPanel.config"));
 
 			Folder = new ResourceManageSystem.Folder();
 			Search = new ResourceManageSystem.Search();
@@ -573,8 +573,7 @@ namespace ePaperDemo
 		{
 			try 
 			{
-				// Deletes from whichever list is visible. If this throws for any reason, deletion
-				// through the folder tree is tried instead.
+				// Deletes from whichever list is visible.
 				if(ResourceView.listView1.Visible)
 				{
 					ResourceView.DeleteResource(ResourceView.listView1);
@@ -586,7 +585,6 @@ namespace ePaperDemo
 			}
 			catch 
 			{
-				Folder.treeCatlog1.DeleteResource();
 			}
 		}
 

@@ -408,6 +408,7 @@ namespace ResourceManageSystem
             this.treeCatlog.HideSelection = false;
             this.treeCatlog.LabelEdit = true;
             this.treeCatlog.LineColor = System.Drawing.Color.Black;
+            this.treeCatlog.PathSeparator = System.IO.Path.DirectorySeparatorChar.ToString();
             this.treeCatlog.Size = new System.Drawing.Size(170, 416);
             this.treeCatlog.GiveFeedback += new System.Windows.Forms.GiveFeedbackEventHandler(this.TreeView_GiveFeedback);
             this.treeCatlog.MouseClick += new System.Windows.Forms.MouseEventHandler(this.treeCatlog_MouseClick);
@@ -566,10 +567,11 @@ namespace ResourceManageSystem
                             // The target sits in the same parent directory, so MoveTo renames the
                             // folder in place.
                             di.MoveTo(newpath);
-                            SelectPath(e.Node, true);
                             // Arguments are parent, new name, old name, in UpdateDbProperty's
                             // parameter order.
                             UpdateDbProperty(ParentDir, e.Label, e.Node.Text);
+                            e.Node.Text = e.Label;
+                            SelectPath(e.Node, true);
                         }
                     }
                     else
@@ -599,7 +601,7 @@ namespace ResourceManageSystem
         /// <summary>
         /// p is the new folder name and p_3 the old one, as passed by treeCatlog_AfterLabelEdit.
         /// </summary>
-        void UpdateDbProperty(string ParentPath, string p, string p_3)
+        public void UpdateDbProperty(string ParentPath, string p, string p_3)
         {
             string oldPath = Path.Combine(ParentPath, p_3);
             string newPath = Path.Combine(ParentPath, p);
@@ -609,11 +611,16 @@ namespace ResourceManageSystem
             // The pattern matches every row whose path lies below the old folder; for parent "R"
             // and old name "A" it is "R\A\%". The value is sent as a parameter, not spliced into
             // the SQL text.
-            paramList.Add(new SqlParameter("@COL_NRM_FilePath", oldPath + "\\%"));
+            paramList.Add(new SqlParameter("@COL_NRM_FilePath", Path.Combine(oldPath, "%")));
             DataTable dt = dataService.GetDataTable(strBuild.ToString(), paramList);
-            foreach (DataRow dr in dt.Rows)
+            if (dt != null && dt.Rows.Count > 0)
             {
-                
+                // The records below the folder take the new folder path in place of the old one.
+                strBuild = new StringBuilder();
+                strBuild.Append("Update BIZ_NRM_Resource Set COL_NRM_FilePath = Replace(COL_NRM_FilePath, @OldPath, @NewPath) Where COL_NRM_FilePath like @COL_NRM_FilePath");
+                paramList.Add(new SqlParameter("@OldPath", oldPath + Path.DirectorySeparatorChar));
+                paramList.Add(new SqlParameter("@NewPath", newPath + Path.DirectorySeparatorChar));
+                dataService.ExcuteCommand(strBuild.ToString(), paramList);
             }
         }
 

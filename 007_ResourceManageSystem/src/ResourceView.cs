@@ -1038,10 +1038,10 @@ namespace ResourceManageSystem
                 // D:\\Res still counts as the source's own folder D:\Res.
                 if (System.IO.Path.GetDirectoryName(sPath[i]) == To.Replace("\\\\", "\\"))
                 {
-                    TargetFileList.Add(System.IO.Path.GetDirectoryName(sPath[i])+"\\复件 " + System.IO.Path.GetFileName(sPath[i]));
+                    TargetFileList.Add(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(sPath[i]), "复件 " + System.IO.Path.GetFileName(sPath[i])));
                 }
                 else {
-                    TargetFileList.Add(To + "\\" + System.IO.Path.GetFileName(sPath[i]));
+                    TargetFileList.Add(System.IO.Path.Combine(To, System.IO.Path.GetFileName(sPath[i])));
                 }
             }
             // pTo lists the destinations in the same order as pFrom, one for each source, in the
@@ -1060,9 +1060,11 @@ namespace ResourceManageSystem
         public static int Cut(string[] sPath, string To)  
         {
             // Moves every source into the single folder To; pTo holds only that folder, so moved
-            // items keep their names. An empty array returns -1, and TargetFileList is not
-            // changed.
+            // items keep their names, which TargetFileList records for Peast. An empty array
+            // returns -1 and leaves TargetFileList untouched.
             if (sPath.Length == 0) return -1;
+            TargetFileList.Clear();
+            foreach (string path in sPath) TargetFileList.Add(System.IO.Path.Combine(To, System.IO.Path.GetFileName(path)));
 
             SHFILEOPSTRUCT operation = new SHFILEOPSTRUCT();
             operation.hwnd = 0;
@@ -1124,6 +1126,10 @@ namespace ResourceManageSystem
                             DirectoryInfo DirInfo = new DirectoryInfo(path);
                             string FullPath = System.IO.Path.Combine(targetFolder, e.Label);
                             DirInfo.MoveTo(FullPath);
+                            // The records below the folder and the tree follow the new name.
+                            this.folder.treeCatlog1.UpdateDbProperty(targetFolder, e.Label, System.IO.Path.GetFileName(path));
+                            this.folder.treeCatlog1.ExpandNode(this.folder.treeCatlog1.SelectedNode);
+                            this.listView1.Items[e.Item].Tag = FullPath;
                         }
                         else
                         {
@@ -1138,6 +1144,14 @@ namespace ResourceManageSystem
                                 // After MoveTo the old path no longer exists, and File.Delete does
                                 // not throw for a missing file.
                                 System.IO.File.Delete(path);
+                                // The file's record follows it to the new path.
+                                StringBuilder sqlString = new StringBuilder();
+                                sqlString.Append("Update BIZ_NRM_Resource Set COL_NRM_FilePath = @NewPath Where COL_NRM_FilePath = @OldPath");
+                                List<IDataParameter> paralist = new List<IDataParameter>();
+                                paralist.Add(new System.Data.SqlClient.SqlParameter("@NewPath", FullPath));
+                                paralist.Add(new System.Data.SqlClient.SqlParameter("@OldPath", path));
+                                dataService.ExcuteCommand(sqlString.ToString(), paralist);
+                                this.listView1.Items[e.Item].Tag = FullPath;
                             }
                             catch
                             {
