@@ -674,7 +674,7 @@ namespace ResourceManageSystem
         /// <summary>
         /// Sequential layout makes the fields marshal in the order the Shell API structure expects.
         /// </summary>
-        [StructLayout(LayoutKind.Sequential)]
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
         private struct SHFILEOPSTRUCT
         {
             public int hwnd;
@@ -686,7 +686,7 @@ namespace ResourceManageSystem
             public int hNameMappings;
             public string lpszProgressTitle;
         }
-        [DllImport("shell32.dll")]
+        [DllImport("shell32.dll", CharSet = CharSet.Unicode)]
         private static extern int SHFileOperation(ref SHFILEOPSTRUCT FileOp);
 
         /// <summary>

@@ -54,12 +54,12 @@ namespace ResourceManageSystem
         public static List<string> TargetFileList = new List<string>();
 
         /// <summary>
-        /// Mirrors the shell's SHFILEOPSTRUCT field by field with ANSI strings so it can be passed
+        /// Mirrors the shell's SHFILEOPSTRUCT field by field with Unicode strings so it can be passed
         /// by reference to SHFileOperation. pFrom and pTo each hold a list of paths separated by
         /// null characters and closed by an extra null, which Delete, Copy and Cut build with
         /// string.Join plus a trailing "\0".
         /// </summary>
-        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)] 
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)] 
         private struct SHFILEOPSTRUCT 
         { 
             /// <summary>
@@ -79,7 +79,7 @@ namespace ResourceManageSystem
         /// Returns 0 when the shell operation succeeds and a nonzero code otherwise; Delete, Copy
         /// and Cut return that value unchanged to their callers.
         /// </summary>
-        [DllImport("shell32.dll", EntryPoint = "SHFileOperation")]
+        [DllImport("shell32.dll", EntryPoint = "SHFileOperation", CharSet = CharSet.Unicode)]
         private static extern int SHFileOperation(ref SHFILEOPSTRUCT FileOp);
 
         /// <summary>

@@ -87,8 +87,11 @@ namespace ExplorerControls
                 thumbs.Images.Clear();
                 thumbs.Images.Add(Thumb(null, true));
                 thumbs.Images.Add(Thumb(null, false));
-                foreach (string dir in Directory.GetDirectories(item.Path)) Add(new CShItem(dir));
-                foreach (string file in Directory.GetFiles(item.Path)) Add(new CShItem(file));
+                string[] dirs = Directory.GetDirectories(item.Path), files = Directory.GetFiles(item.Path);
+                Array.Sort(dirs, StringComparer.OrdinalIgnoreCase);
+                Array.Sort(files, StringComparer.OrdinalIgnoreCase);
+                foreach (string dir in dirs) Add(new CShItem(dir));
+                foreach (string file in files) Add(new CShItem(file));
             }
             else Add(item);
             EndUpdate();

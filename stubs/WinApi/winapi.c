@@ -22,25 +22,39 @@
 #define FOF_MULTIDESTFILES 0x1
 #define FOF_ALLOWUNDO 0x40
 
-/* As the program declares it: int hwnd and hNameMappings, strings as UTF-8. */
+typedef unsigned short WCHAR;
+
+/* As the program declares it: int hwnd and hNameMappings, Unicode (UTF-16) strings. */
 typedef struct {
     int hwnd;
     int wFunc;
-    const char *pFrom;
-    const char *pTo;
+    const WCHAR *pFrom;
+    const WCHAR *pTo;
     int fFlags;
     int fAnyOperationsAborted;
     int hNameMappings;
-    const char *lpszProgressTitle;
+    const WCHAR *lpszProgressTitle;
 } SHFILEOPSTRUCT;
 
-/* A Windows path as Linux takes it: '\' becomes '/'. */
-static void unix_path(char *out, const char *in)
+/* A Windows path as Linux takes it: UTF-8, '\\' becomes '/'. Returns the input past its null. */
+static const WCHAR *unix_path(char *out, const WCHAR *in)
 {
-    snprintf(out, PATH_MAX, "%s", in);
-    for (char *c = out; *c; c++) if (*c == '\\') *c = '/';
+    char *o = out, *end = out + PATH_MAX - 4;
+    for (; *in && o < end; in++) {
+        unsigned int c = *in;
+        if (c >= 0xD800 && c < 0xDC00 && in[1] >= 0xDC00 && in[1] < 0xE000)
+            c = 0x10000 + ((c - 0xD800) << 10) + (*++in - 0xDC00);
+        if (c == '\\') c = '/';
+        if (c < 0x80) *o++ = c;
+        else if (c < 0x800) { *o++ = 0xC0 | c >> 6; *o++ = 0x80 | (c & 0x3F); }
+        else if (c < 0x10000) { *o++ = 0xE0 | c >> 12; *o++ = 0x80 | (c >> 6 & 0x3F); *o++ = 0x80 | (c & 0x3F); }
+        else { *o++ = 0xF0 | c >> 18; *o++ = 0x80 | (c >> 12 & 0x3F); *o++ = 0x80 | (c >> 6 & 0x3F); *o++ = 0x80 | (c & 0x3F); }
+    }
+    *o = 0;
+    while (*in) in++;
     size_t n = strlen(out);
     while (n > 1 && out[n - 1] == '/') out[--n] = 0;
+    return in + 1;
 }
 
 static int is_dir(const char *path)
@@ -142,20 +156,17 @@ static int trash(const char *path)
 }
 
 /* Splits a list of paths ended by an empty one; returns their count. */
-static int split(const char *list, char paths[][PATH_MAX], int max)
+static int split(const WCHAR *list, char paths[][PATH_MAX], int max)
 {
     int n = 0;
-    while (list && *list && n < max) {
-        unix_path(paths[n++], list);
-        list += strlen(list) + 1;
-    }
+    while (list && *list && n < max) list = unix_path(paths[n++], list);
     return n;
 }
 
 #define MAXPATHS 256
 static char from[MAXPATHS][PATH_MAX], dest[MAXPATHS][PATH_MAX];
 
-int SHFileOperation(SHFILEOPSTRUCT *op)
+int SHFileOperationW(SHFILEOPSTRUCT *op)
 {
     int count = split(op->pFrom, from, MAXPATHS);
     int destCount = split(op->pTo, dest, MAXPATHS);
@@ -182,6 +193,8 @@ int SHFileOperation(SHFILEOPSTRUCT *op)
     if (rc != 0) op->fAnyOperationsAborted = 1;
     return rc;
 }
+
+int SHFileOperation(SHFILEOPSTRUCT *op) { return SHFileOperationW(op); }
 
 int ImageList_BeginDrag(void *himl, int i, int dx, int dy) { return 1; }
 void ImageList_EndDrag(void) { }

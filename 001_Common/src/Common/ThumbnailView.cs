@@ -73,18 +73,27 @@ namespace Common
             this.Items.Clear();
             if (Directory.Exists(folderPath))
             {
-                foreach (string dir in Directory.GetDirectories(folderPath))
+                foreach (string dir in Sorted(Directory.GetDirectories(folderPath)))
                 {
                     DirectoryInfo info = new DirectoryInfo(dir);
                     AddItem(info, "文件夹", "", 0);
                 }
-                foreach (string file in Directory.GetFiles(folderPath))
+                foreach (string file in Sorted(Directory.GetFiles(folderPath)))
                 {
                     FileInfo info = new FileInfo(file);
                     AddItem(info, info.Extension, (info.Length / 1024.0).ToString("0.##") + "KB", 1);
                 }
             }
             this.EndUpdate();
+        }
+
+        /// <summary>
+        /// 按名称排序（Linux 的目录不按名称列出）
+        /// </summary>
+        public static string[] Sorted(string[] paths)
+        {
+            Array.Sort(paths, StringComparer.OrdinalIgnoreCase);
+            return paths;
         }
 
         private void AddItem(FileSystemInfo info, string type, string size, int image)
