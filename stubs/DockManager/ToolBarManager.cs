@@ -19,6 +19,8 @@ namespace DockManager
         {
             control.Dock = style;
             dockStation.Controls.Add(control);
+            // Docked first, as the original's docking areas added behind the form's controls.
+            control.SendToBack();
             return control;
         }
     }
