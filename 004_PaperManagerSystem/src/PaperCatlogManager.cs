@@ -141,9 +141,7 @@ namespace PaperManagerSystem
         {
             get
             {
-                // Reads the PaperColumns field, not the Columns property, so it depends on that
-                // field being assigned.
-                return this.PaperColumns.View.dgvInfo;
+                return this.Columns.View.dgvInfo;
             }
         }
 

@@ -380,9 +380,8 @@ namespace PaperManagerSystem
                 if (item.Cells["CHOOCE"].EditedFormattedValue.ToString().ToLower() == "true")
                 {
 
-                    // Returns the shortened six-character number shown in the grid, not the full
-                    // ID from the Tag.
-                    paperNum.Add(item.Cells["PapersNumber"].Value.ToString());
+                    // The full ID kept in the row's Tag; the grid shows only its first six characters.
+                    paperNum.Add(item.Tag.ToString());
                 }
             }
 
@@ -400,9 +399,8 @@ namespace PaperManagerSystem
             {
                 // MultiSelect is off and full-row select is on, so at most one row is selected
                 // here.
-                string paperNum = dgvInfo.Rows[dgvInfo.SelectedRows[0].Index].Cells["PapersNumber"].Value.ToString();
-                // Prefix match on the six-character number shown, not on the full ID. ExcuteScalar
-                // returns the first match's document.
+                string paperNum = dgvInfo.Rows[dgvInfo.SelectedRows[0].Index].Tag.ToString();
+                // The full ID from the row's Tag, so only this paper's document is read.
                 object obj = dataService.ExcuteScalar("select COL_NRM_PAPERINFO from BIZ_NRM_PAPER where ID like '" + EscapeSql(paperNum) + "%'");
                 Byte[] bytes = (Byte[])obj;
                 // A new GUID in each file name keeps a second open from overwriting a document
@@ -428,8 +426,10 @@ namespace PaperManagerSystem
             fs.Close();
             fs = null;
             // Passing a document path makes the shell open it in the default program for .doc
-            // files.
-            psi.FileName = fileName;
+            // files. Mono's shell open does not hand a document on, so there the desktop's opener
+            // xdg-open is named.
+            psi.FileName = Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : fileName;
+            psi.Arguments = Environment.OSVersion.Platform == PlatformID.Unix ? "\"" + fileName + "\"" : "";
             pro.StartInfo = psi;
             pro.Start();
 
@@ -479,10 +479,11 @@ namespace PaperManagerSystem
             if (string.IsNullOrEmpty(_ColumnCode)) return new DataTable();
             StringBuilder SQL = new StringBuilder();
 
-            // Nested TOP paging. The inner query takes the first N rows by ID descending, the
-            // middle query keeps RowCount of them, and the outer query reorders them ascending.
-            // For example, _Index 2 with RowCount 30 gives an inner TOP of 89.
-            SQL.Append("SELECT * FROM ( SELECT Top "+this.RowCount.ToString()+" * FROM (SELECT Top "+((_Index*RowCount)+RowCount-1).ToString()+" * FROM ");
+            // Nested TOP paging. The inner query takes the first rows up to the end of this page by
+            // ID ascending, the middle query keeps the last ones of them (RowCount, fewer on the
+            // last page), and the outer query reorders them ascending. For example, _Index 2 with
+            // RowCount 30 gives an inner TOP of 90.
+            SQL.Append("SELECT * FROM ( SELECT Top "+Math.Min(RowCount, Count-(_Index*RowCount)).ToString()+" * FROM (SELECT Top "+((_Index*RowCount)+RowCount).ToString()+" * FROM ");
             SQL.Append("(");
             SQL.Append("select ID,COL_NRM_PAPERNAME,COL_NRM_PAPERCREATETIME");
             SQL.Append(",");
@@ -494,7 +495,7 @@ namespace PaperManagerSystem
             SQL.Append(",COL_NRM_UPLOAD from BIZ_NRM_PAPER  where  COL_NRM_PAPERBAR like '");
             SQL.Append(EscapeSql(_ColumnCode));
             SQL.Append("%')  as t0 ");
-            SQL.Append("Order by t0.ID desc) as t1 ) as t2 Order by t2.ID asc");
+            SQL.Append("Order by t0.ID asc) as t1 Order by t1.ID desc) as t2 Order by t2.ID asc");
 
             
             return dataService.GetDataTable(SQL.ToString());

@@ -13,6 +13,7 @@ namespace ePaperDemo
         private MenuStrip mainMenu;
         private TabControl tabWindows;
         private ToolStripMenuItem knowledgeMenu;
+        private ToolStripMenuItem paperMenu;
 
         public MainForm()
         {
@@ -24,11 +25,13 @@ namespace ePaperDemo
             this.mainMenu = new MenuStrip();
             this.tabWindows = new TabControl();
             this.knowledgeMenu = new ToolStripMenuItem();
+            this.paperMenu = new ToolStripMenuItem();
             this.SuspendLayout();
             // 
             // mainMenu
             // 
             this.mainMenu.Items.Add(this.knowledgeMenu);
+            this.mainMenu.Items.Add(this.paperMenu);
             this.mainMenu.Name = "mainMenu";
             // 
             // knowledgeMenu
@@ -36,6 +39,12 @@ namespace ePaperDemo
             this.knowledgeMenu.Name = "knowledgeMenu";
             this.knowledgeMenu.Text = "栏目及知识点管理";
             this.knowledgeMenu.Click += new EventHandler(this.knowledgeMenu_Click);
+            // 
+            // paperMenu
+            // 
+            this.paperMenu.Name = "paperMenu";
+            this.paperMenu.Text = "试卷管理";
+            this.paperMenu.Click += new EventHandler(this.paperMenu_Click);
             // 
             // tabWindows
             // 
@@ -61,6 +70,11 @@ namespace ePaperDemo
         private void knowledgeMenu_Click(object sender, EventArgs e)
         {
             ShowWindow(typeof(KnowledgeForm), "栏目及知识点管理", knowledgeMenu);
+        }
+
+        private void paperMenu_Click(object sender, EventArgs e)
+        {
+            ShowWindow(typeof(PapersForm), "试卷管理", paperMenu);
         }
 
         /// <summary>

@@ -334,13 +334,17 @@ namespace ePaperDemo
         {
             if (sender == PaperHand)
             {
+#if HAND_PAPERS_FORM
                 HandPapersForm frm = new HandPapersForm();
                 frm.ShowDialog();
+#endif
             }
             else if (sender == PaperAuto)
             {
+#if AUTO_PAPERS_FORM
                 AutoPapersForm frm = new AutoPapersForm();
                 frm.ShowDialog();
+#endif
             }
             else if (sender == PaperDetele)
             {
@@ -350,8 +354,10 @@ namespace ePaperDemo
             }
             else if(sender==PaperImport)
             {
+#if IMPORT_PAPER
                 ImportPaper frm = new ImportPaper();
                 frm.ShowDialog();
+#endif
             }
             else if (sender == PaperUpload)
             {
