@@ -33,7 +33,7 @@ namespace PaperManagerSystem
             // label1
             // 
             this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(12, 18);
+            this.label1.Location = new System.Drawing.Point(8, 10);
             this.label1.Name = "label1";
             this.label1.Size = new System.Drawing.Size(65, 12);
             this.label1.TabIndex = 0;
@@ -41,15 +41,15 @@ namespace PaperManagerSystem
             // 
             // tbxPaperName
             // 
-            this.tbxPaperName.Location = new System.Drawing.Point(83, 14);
+            this.tbxPaperName.Location = new System.Drawing.Point(8, 26);
             this.tbxPaperName.Name = "tbxPaperName";
-            this.tbxPaperName.Size = new System.Drawing.Size(125, 21);
+            this.tbxPaperName.Size = new System.Drawing.Size(155, 21);
             this.tbxPaperName.TabIndex = 1;
             // 
             // label2
             // 
             this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(12, 50);
+            this.label2.Location = new System.Drawing.Point(8, 54);
             this.label2.Name = "label2";
             this.label2.Size = new System.Drawing.Size(65, 12);
             this.label2.TabIndex = 2;
@@ -57,15 +57,15 @@ namespace PaperManagerSystem
             // 
             // tbxKeyWords
             // 
-            this.tbxKeyWords.Location = new System.Drawing.Point(83, 46);
+            this.tbxKeyWords.Location = new System.Drawing.Point(8, 70);
             this.tbxKeyWords.Name = "tbxKeyWords";
-            this.tbxKeyWords.Size = new System.Drawing.Size(125, 21);
+            this.tbxKeyWords.Size = new System.Drawing.Size(155, 21);
             this.tbxKeyWords.TabIndex = 3;
             // 
             // label3
             // 
             this.label3.AutoSize = true;
-            this.label3.Location = new System.Drawing.Point(12, 82);
+            this.label3.Location = new System.Drawing.Point(8, 98);
             this.label3.Name = "label3";
             this.label3.Size = new System.Drawing.Size(65, 12);
             this.label3.TabIndex = 4;
@@ -73,15 +73,15 @@ namespace PaperManagerSystem
             // 
             // tbxFounder
             // 
-            this.tbxFounder.Location = new System.Drawing.Point(83, 78);
+            this.tbxFounder.Location = new System.Drawing.Point(8, 114);
             this.tbxFounder.Name = "tbxFounder";
-            this.tbxFounder.Size = new System.Drawing.Size(125, 21);
+            this.tbxFounder.Size = new System.Drawing.Size(155, 21);
             this.tbxFounder.TabIndex = 5;
             // 
             // label4
             // 
             this.label4.AutoSize = true;
-            this.label4.Location = new System.Drawing.Point(12, 114);
+            this.label4.Location = new System.Drawing.Point(8, 142);
             this.label4.Name = "label4";
             this.label4.Size = new System.Drawing.Size(65, 12);
             this.label4.TabIndex = 6;
@@ -91,16 +91,16 @@ namespace PaperManagerSystem
             // 
             this.dtpStart.Checked = false;
             this.dtpStart.Format = System.Windows.Forms.DateTimePickerFormat.Short;
-            this.dtpStart.Location = new System.Drawing.Point(83, 110);
+            this.dtpStart.Location = new System.Drawing.Point(8, 158);
             this.dtpStart.Name = "dtpStart";
             this.dtpStart.ShowCheckBox = true;
-            this.dtpStart.Size = new System.Drawing.Size(125, 21);
+            this.dtpStart.Size = new System.Drawing.Size(155, 21);
             this.dtpStart.TabIndex = 7;
             // 
             // label5
             // 
             this.label5.AutoSize = true;
-            this.label5.Location = new System.Drawing.Point(12, 146);
+            this.label5.Location = new System.Drawing.Point(8, 186);
             this.label5.Name = "label5";
             this.label5.Size = new System.Drawing.Size(65, 12);
             this.label5.TabIndex = 8;
@@ -110,15 +110,15 @@ namespace PaperManagerSystem
             // 
             this.dtpEnd.Checked = false;
             this.dtpEnd.Format = System.Windows.Forms.DateTimePickerFormat.Short;
-            this.dtpEnd.Location = new System.Drawing.Point(83, 142);
+            this.dtpEnd.Location = new System.Drawing.Point(8, 202);
             this.dtpEnd.Name = "dtpEnd";
             this.dtpEnd.ShowCheckBox = true;
-            this.dtpEnd.Size = new System.Drawing.Size(125, 21);
+            this.dtpEnd.Size = new System.Drawing.Size(155, 21);
             this.dtpEnd.TabIndex = 9;
             // 
             // BtnSearch
             // 
-            this.BtnSearch.Location = new System.Drawing.Point(133, 178);
+            this.BtnSearch.Location = new System.Drawing.Point(88, 236);
             this.BtnSearch.Name = "BtnSearch";
             this.BtnSearch.Size = new System.Drawing.Size(75, 23);
             this.BtnSearch.TabIndex = 10;

@@ -19,6 +19,8 @@ namespace DockManager
         {
             control.Dock = style;
             dockStation.Controls.Add(control);
+            // Behind the other children, so it is docked before the window's filling panel.
+            control.SendToBack();
             return control;
         }
     }
