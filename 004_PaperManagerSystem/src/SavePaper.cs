@@ -132,7 +132,7 @@ namespace PaperManagerSystem
                 GlobalConstants.DBaseName, GlobalConstants.UserName, GlobalConstants.Password);
 
 
-            string commandText = "insert into BIZ_NRM_PAPER (COL_NRM_PAPERNAME,COL_NRM_PAPERFOUNDER,COL_NRM_PAPERCREATETIME, COL_NRM_PAPERFILENAME,COL_NRM_PAPERINFO,COL_NRM_PAPERBAR) values (@papername,@paperFounder,@paperCreatetime,@paperfilename,@file,@PaperBar)";
+            string commandText = "insert into BIZ_NRM_PAPER (COL_NRM_PAPERNAME,COL_NRM_PAPERFOUNDER,COL_NRM_PAPERCREATETIME, COL_NRM_PAPERFILENAME,COL_NRM_PAPERINFO,COL_NRM_PAPERBAR,COL_NRM_TEXTCONTENT) values (@papername,@paperFounder,@paperCreatetime,@paperfilename,@file,@PaperBar,@papercontent)";
             
             SqlParameter parm1 = new SqlParameter("@papername", SqlDbType.NVarChar, 50);
             SqlParameter parm2 = new SqlParameter("@paperFounder", SqlDbType.NVarChar, 50);
@@ -157,6 +157,8 @@ namespace PaperManagerSystem
             parms.Add(parm4);
             parms.Add(parm5);
             parms.Add(parm6);
+            // The paper's text, which the keyword search looks in.
+            parms.Add(new SqlParameter("@papercontent", SP.PaperContent ?? string.Empty));
 
             int i = dataService_Server.ExcuteCommand(commandText, parms);
 
@@ -274,9 +276,8 @@ namespace PaperManagerSystem
              stb.Append(" where COL_NRM_PAPERNAME = @papername");
              List<IDataParameter> parms = new List<IDataParameter>();
              parms.Add(new SqlParameter("@paperFounder", SP.PaperFounder ?? string.Empty));
-             // CreateTime is the current time as a plain ToString, not passed through
-             // GetDateTimeFormat as on insert.
-             parms.Add(new SqlParameter("@paperCreatetime", SP.CreateTime ?? string.Empty));
+             // The same text format as on insert, so the date search compares like with like.
+             parms.Add(new SqlParameter("@paperCreatetime", GlobalConstants.GetDateTimeFormat(Convert.ToDateTime(SP.CreateTime))));
              parms.Add(new SqlParameter("@paperfilename", SP.PaperFileName ?? string.Empty));
              parms.Add(new SqlParameter("@PaperBar", SP.PaperBar ?? string.Empty));
              parms.Add(new SqlParameter("@papername", SP.PaperName ?? string.Empty));

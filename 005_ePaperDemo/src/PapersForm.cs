@@ -354,10 +354,8 @@ namespace ePaperDemo
             }
             else if(sender==PaperImport)
             {
-#if IMPORT_PAPER
                 ImportPaper frm = new ImportPaper();
                 frm.ShowDialog();
-#endif
             }
             else if (sender == PaperUpload)
             {
