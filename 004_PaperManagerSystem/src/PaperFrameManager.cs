@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text;
 using Common;
+using PaperFrame = PaperManagerSystem.PaperScheme;
 
 
 namespace PaperManagerSystem

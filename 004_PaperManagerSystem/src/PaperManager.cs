@@ -1,5 +1,6 @@
 using System.Text;
 using Common;
+using Paper = PaperManagerSystem.SavePaper;
 
 namespace PaperManagerSystem
 {
@@ -15,8 +16,9 @@ namespace PaperManagerSystem
             // rather than adding a duplicate.
             Delete(Data);
             StringBuilder ExcuteCommandSB = new StringBuilder();
-            ExcuteCommandSB.Append("");
-            int ExcuteRowCount = dataService.ExcuteCommand(ExcuteCommandSB.ToString());
+            ExcuteCommandSB.Append("insert into BIZ_NRM_PAPER (COL_NRM_PAPERNAME,COL_NRM_PAPERFOUNDER,COL_NRM_PAPERCREATETIME,COL_NRM_PAPERFILENAME,COL_NRM_PAPERINFO,COL_NRM_PAPERBAR,COL_NRM_TEXTCONTENT)");
+            ExcuteCommandSB.Append(" values (@papername,@paperFounder,@paperCreatetime,@paperfilename,@file,@PaperBar,@papercontent)");
+            int ExcuteRowCount = dataService.ExcuteCommand(ExcuteCommandSB.ToString(), PaperParameters(Data));
             // Success means exactly one row was affected.
             return ExcuteRowCount == 1 ? true : false;
         }

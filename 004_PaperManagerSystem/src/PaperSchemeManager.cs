@@ -22,8 +22,9 @@ namespace PaperManagerSystem
             // Any existing scheme is removed first, so Create also acts as a replace.
             Delete(Data);
             StringBuilder Sql = new StringBuilder();
-            Sql.Append("");
-            int result = dataService.ExcuteCommand(Sql.ToString());
+            Sql.Append("insert into BIZ_NRM_PAPERSCHEME (COL_NRM_PAPERNAME,COL_NRM_ONENAME,COL_NRM_TWONAME,COL_NRM_PRIMARYTITLE,COL_NRM_SECONDARYTITLE,COL_NRM_TESTTIME,COL_NRM_CREATETIME,COL_NRM_SCORE,COL_NRM_TEMPLATETYPE)");
+            Sql.Append(" values (@COL_NRM_PAPERNAME,@COL_NRM_ONENAME,@COL_NRM_TWONAME,@COL_NRM_PRIMARYTITLE,@COL_NRM_SECONDARYTITLE,@COL_NRM_TESTTIME,@COL_NRM_CREATETIME,@COL_NRM_SCORE,@COL_NRM_TEMPLATETYPE)");
+            int result = dataService.ExcuteCommand(Sql.ToString(), SchemeParameters(Data));
 
             // Reports success only when exactly one row was affected.
             return result == 1;
