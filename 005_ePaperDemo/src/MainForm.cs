@@ -15,6 +15,7 @@ namespace ePaperDemo
         private TabControl tabWindows;
         private ToolStripMenuItem knowledgeMenu;
         public ToolStripMenuItem resoureMgrMenu;
+        private ToolStripMenuItem paperMenu;
 
         public MainForm()
         {
@@ -27,12 +28,14 @@ namespace ePaperDemo
             this.tabWindows = new TabControl();
             this.knowledgeMenu = new ToolStripMenuItem();
             this.resoureMgrMenu = new ToolStripMenuItem();
+            this.paperMenu = new ToolStripMenuItem();
             this.SuspendLayout();
             // 
             // mainMenu
             // 
             this.mainMenu.Items.Add(this.knowledgeMenu);
             this.mainMenu.Items.Add(this.resoureMgrMenu);
+            this.mainMenu.Items.Add(this.paperMenu);
             this.mainMenu.Name = "mainMenu";
             // 
             // knowledgeMenu
@@ -46,6 +49,12 @@ namespace ePaperDemo
             this.resoureMgrMenu.Name = "resoureMgrMenu";
             this.resoureMgrMenu.Text = "资源管理";
             this.resoureMgrMenu.Click += new EventHandler(this.resoureMgrMenu_Click);
+            // 
+            // paperMenu
+            // 
+            this.paperMenu.Name = "paperMenu";
+            this.paperMenu.Text = "试卷管理";
+            this.paperMenu.Click += new EventHandler(this.paperMenu_Click);
             // 
             // tabWindows
             // 
@@ -76,6 +85,11 @@ namespace ePaperDemo
         private void resoureMgrMenu_Click(object sender, EventArgs e)
         {
             ShowWindow(typeof(ResourceForm), "资源管理", resoureMgrMenu);
+        }
+
+        private void paperMenu_Click(object sender, EventArgs e)
+        {
+            ShowWindow(typeof(PapersForm), "试卷管理", paperMenu);
         }
 
         /// <summary>
