@@ -180,9 +180,3 @@ namespace QuestionsManagerSystem
         }
     }
 }
-
-// EditQuestionForm imports the Word interop namespace and uses nothing from it; the Word stand-in
-// (step 7) fills it.
-namespace Microsoft.Office.Interop.Word
-{
-}
