@@ -16,6 +16,7 @@ namespace ePaperDemo
         private ToolStripMenuItem knowledgeMenu;
         public ToolStripMenuItem resoureMgrMenu;
         private ToolStripMenuItem paperMenu;
+        private ToolStripMenuItem questionMenu;
 
         public MainForm()
         {
@@ -29,6 +30,7 @@ namespace ePaperDemo
             this.knowledgeMenu = new ToolStripMenuItem();
             this.resoureMgrMenu = new ToolStripMenuItem();
             this.paperMenu = new ToolStripMenuItem();
+            this.questionMenu = new ToolStripMenuItem();
             this.SuspendLayout();
             // 
             // mainMenu
@@ -36,6 +38,7 @@ namespace ePaperDemo
             this.mainMenu.Items.Add(this.knowledgeMenu);
             this.mainMenu.Items.Add(this.resoureMgrMenu);
             this.mainMenu.Items.Add(this.paperMenu);
+            this.mainMenu.Items.Add(this.questionMenu);
             this.mainMenu.Name = "mainMenu";
             // 
             // knowledgeMenu
@@ -55,6 +58,12 @@ namespace ePaperDemo
             this.paperMenu.Name = "paperMenu";
             this.paperMenu.Text = "试卷管理";
             this.paperMenu.Click += new EventHandler(this.paperMenu_Click);
+            // 
+            // questionMenu
+            // 
+            this.questionMenu.Name = "questionMenu";
+            this.questionMenu.Text = "试题管理";
+            this.questionMenu.Click += new EventHandler(this.questionMenu_Click);
             // 
             // tabWindows
             // 
@@ -90,6 +99,11 @@ namespace ePaperDemo
         private void paperMenu_Click(object sender, EventArgs e)
         {
             ShowWindow(typeof(PapersForm), "试卷管理", paperMenu);
+        }
+
+        private void questionMenu_Click(object sender, EventArgs e)
+        {
+            ShowWindow(typeof(QuestionsForm), "试题管理", questionMenu);
         }
 
         /// <summary>
