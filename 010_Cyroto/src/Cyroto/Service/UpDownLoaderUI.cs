@@ -575,8 +575,9 @@ namespace Cyroto.Service
         /// </summary>
         public void StartThread()
         {
-            // Every call makes a fresh thread. STA is required because Start shows SaveFileDialog
-            // and OpenFileDialog, and the Windows common dialogs need a single-threaded apartment.
+            // Every call makes a fresh thread. Start and the progress handlers touch the controls
+            // and show SaveFileDialog/OpenFileDialog on the form's own thread (Invoke): under Mono a
+            // window touched from this thread races the form's painting and can crash the process.
             th = new System.Threading.Thread(new System.Threading.ThreadStart(this.Start));
             th.SetApartmentState(System.Threading.ApartmentState.STA);
             th.Start();
@@ -590,7 +591,7 @@ namespace Cyroto.Service
         {
             // Public and virtual. When called directly it runs on the caller's thread. The report
             // button stays hidden until an operation that actually ran makes it visible.
-            this.button_Find.Visible = false;
+            this.Invoke(new MethodInvoker(delegate { this.button_Find.Visible = false; }));
 
             //执行工作
             UpDownLoader ud = new UpDownLoader();
@@ -648,7 +649,7 @@ namespace Cyroto.Service
                     SaveFileDialog sfd = new SaveFileDialog();
                     sfd.Filter = "备份文件(*.YBK)|*.YBK";
 
-                    if (sfd.ShowDialog() == DialogResult.OK)
+                    if ((DialogResult)this.Invoke(new Func<DialogResult>(sfd.ShowDialog)) == DialogResult.OK)
                     {
                         this.ExportFileName = sfd.FileName;
                         ud.ExportDataToFile(this.ExportTables, this.ExportFileName, this.OnlyAddedOrModified, RenewVersion, out tip);
@@ -664,7 +665,7 @@ namespace Cyroto.Service
                 OpenFileDialog ofd = new OpenFileDialog();
                 ofd.Filter = "备份文件(*.YBK)|*.YBK";
               
-                if (ofd.ShowDialog() == DialogResult.OK)
+                if ((DialogResult)this.Invoke(new Func<DialogResult>(ofd.ShowDialog)) == DialogResult.OK)
                 {
                     this.ImportFileName = ofd.FileName;
                     ud.ImportDataFromFile(this.ImportFileName, this.ImportNotCareVersion, out tip);
@@ -680,7 +681,7 @@ namespace Cyroto.Service
                 OpenFileDialog ofd = new OpenFileDialog();
                 ofd.Filter = "备份文件(*.YBK)|*.YBK";
 
-                if (ofd.ShowDialog() == DialogResult.OK)
+                if ((DialogResult)this.Invoke(new Func<DialogResult>(ofd.ShowDialog)) == DialogResult.OK)
                 {
                     this.ImportFileName = ofd.FileName;
                     ud.UpLoadFromFile(this.ImportFileName, this.ImportNotCareVersion, out tip);
@@ -840,6 +841,7 @@ namespace Cyroto.Service
         /// <param name="e"></param>
         protected void upd_Progressing(object sender, Cyroto.Interfaces.Interfaces.ProgressArgs e)
         {
+            if (this.InvokeRequired) { this.Invoke(new ProgressingHandler(upd_Progressing), sender, e); return; }
             OnProgressing(this, e);
             if (e.Handled)
             {
@@ -862,6 +864,7 @@ namespace Cyroto.Service
         /// <param name="e"></param>
         protected void upd_OuterProgressing(object sender, Cyroto.Interfaces.Interfaces.ProgressArgs e)
         {
+            if (this.InvokeRequired) { this.Invoke(new ProgressingHandler(upd_OuterProgressing), sender, e); return; }
             OnOuterProgressing(this, e);
             if (e.Handled)
             {
