@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace Microsoft.Office.Interop.Word
 {
@@ -22,6 +23,7 @@ namespace Microsoft.Office.Interop.Word
         /// <summary>Reads RTF into document positions; hyperlink addresses go into links.</summary>
         public static List<Ch> Read(string rtf, Dictionary<int, string> links, ref int nextLink)
         {
+            if (rtf.Contains("generator Mono RichTextBox")) rtf = Regex.Replace(rtf, @"\\'([0-9A-F]{2,4})", MonoChar);
             List<Ch> chars = new List<Ch>();
             Stack<State> stack = new Stack<State>();
             State st = new State();
@@ -217,6 +219,20 @@ namespace Microsoft.Office.Interop.Word
             }
             flush();
             return chars;
+        }
+
+        /// <summary>Mono's RichTextBox writes a non-ASCII character as \' and its code in as many hex
+        /// digits as it takes (\'4E00); where that is ambiguous the common character is taken.</summary>
+        static string MonoChar(Match m)
+        {
+            string hex = m.Groups[1].Value;
+            for (int k = hex.Length; k >= 2; k--)
+            {
+                int c = Convert.ToInt32(hex.Substring(0, k), 16);
+                if (k == 4 ? c >= 0x2000 && c < 0x3400 || c >= 0x4E00 && c < 0xA000 || c >= 0xAC00 && c < 0xD800 || c >= 0xF900 : k == 3 ? c >= 0x100 && c < 0x530 : c >= 0x80)
+                    return @"\u" + (short)c + "?" + hex.Substring(k);
+            }
+            return m.Value;
         }
 
         static int CodePage(int charset, int ansiCp)

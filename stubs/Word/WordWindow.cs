@@ -18,6 +18,8 @@ namespace Microsoft.Office.Interop.Word
         {
             this.document = document;
             Text = document.FullNameOrTitle();
+            StartPosition = FormStartPosition.Manual;
+            Location = new System.Drawing.Point(560, 0);
             Width = 700;
             Height = 600;
             box.Dock = DockStyle.Fill;
