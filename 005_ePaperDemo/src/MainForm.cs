@@ -15,6 +15,8 @@ namespace ePaperDemo
         private TabControl tabWindows;
         private ToolStripMenuItem knowledgeMenu;
         public ToolStripMenuItem resoureMgrMenu;
+        private ToolStripMenuItem paperMenu;
+        private ToolStripMenuItem questionMenu;
 
         public MainForm()
         {
@@ -27,12 +29,16 @@ namespace ePaperDemo
             this.tabWindows = new TabControl();
             this.knowledgeMenu = new ToolStripMenuItem();
             this.resoureMgrMenu = new ToolStripMenuItem();
+            this.paperMenu = new ToolStripMenuItem();
+            this.questionMenu = new ToolStripMenuItem();
             this.SuspendLayout();
             // 
             // mainMenu
             // 
             this.mainMenu.Items.Add(this.knowledgeMenu);
             this.mainMenu.Items.Add(this.resoureMgrMenu);
+            this.mainMenu.Items.Add(this.paperMenu);
+            this.mainMenu.Items.Add(this.questionMenu);
             this.mainMenu.Name = "mainMenu";
             // 
             // knowledgeMenu
@@ -46,6 +52,18 @@ namespace ePaperDemo
             this.resoureMgrMenu.Name = "resoureMgrMenu";
             this.resoureMgrMenu.Text = "资源管理";
             this.resoureMgrMenu.Click += new EventHandler(this.resoureMgrMenu_Click);
+            // 
+            // paperMenu
+            // 
+            this.paperMenu.Name = "paperMenu";
+            this.paperMenu.Text = "试卷管理";
+            this.paperMenu.Click += new EventHandler(this.paperMenu_Click);
+            // 
+            // questionMenu
+            // 
+            this.questionMenu.Name = "questionMenu";
+            this.questionMenu.Text = "试题管理";
+            this.questionMenu.Click += new EventHandler(this.questionMenu_Click);
             // 
             // tabWindows
             // 
@@ -76,6 +94,16 @@ namespace ePaperDemo
         private void resoureMgrMenu_Click(object sender, EventArgs e)
         {
             ShowWindow(typeof(ResourceForm), "资源管理", resoureMgrMenu);
+        }
+
+        private void paperMenu_Click(object sender, EventArgs e)
+        {
+            ShowWindow(typeof(PapersForm), "试卷管理", paperMenu);
+        }
+
+        private void questionMenu_Click(object sender, EventArgs e)
+        {
+            ShowWindow(typeof(QuestionsForm), "试题管理", questionMenu);
         }
 
         /// <summary>

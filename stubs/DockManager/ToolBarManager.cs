@@ -19,7 +19,7 @@ namespace DockManager
         {
             control.Dock = style;
             dockStation.Controls.Add(control);
-            // Docked first, as the original's docking areas added behind the form's controls.
+            // Behind the other children, so it is docked before the window's filling panel.
             control.SendToBack();
             return control;
         }
