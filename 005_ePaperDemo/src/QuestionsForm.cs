@@ -79,8 +79,7 @@ namespace ePaperDemo
             }
             else if (sender == ImportQuestionItem)
             {
-                // ImportQuestionForm 尚未进入编译（Word 替身）：
-                // new ImportQuestionForm().ShowDialog(this);
+                new ImportQuestionForm().Show();
             }
             else if (sender == UploadItem)
             {

@@ -621,7 +621,7 @@ namespace QuestionsManagerSystem {
                 this.PaperCheck();
 
             }
-            catch { }
+            catch { SplashScreen.Current.CloseSplashScreen(); }
         }
         private void AllGetQuestion_Click(object sender, EventArgs e)
         {
@@ -713,8 +713,8 @@ namespace QuestionsManagerSystem {
                 }
             }
             catch { }
-            // This assumes a form named "MainForm" is open, and it throws otherwise.
-            System.Windows.Forms.Application.OpenForms["MainForm"].WindowState = FormWindowState.Maximized;
+            Form mainForm = System.Windows.Forms.Application.OpenForms["MainForm"];
+            if (mainForm != null) mainForm.WindowState = FormWindowState.Maximized;
             GC.Collect();
         }
         //检测二级标题
@@ -1083,8 +1083,8 @@ namespace QuestionsManagerSystem {
                 }
             }
             // The faulty block ends just before the next first-level title, secondary title, bare
-            // number or answer marker, up to sentence Index.
-            for (int i = index + 1; i < Index; i++)
+            // number or answer marker.
+            for (int i = index + 1; i <= this._wordDocument.Sentences.Count; i++)
             {
                 Match match1 = Regex.Match(this._wordDocument.Sentences[i].Text, this.FirstTitlePattern);
                 Match match2 = Regex.Match(this._wordDocument.Sentences[i].Text, this.SecondTitlePattern);
@@ -1225,12 +1225,9 @@ namespace QuestionsManagerSystem {
                     ques.CreateDate = System.DateTime.Now;
                     ques.QuestionID = i.ToString();
                     ques.Content = this.QuestionDictionnary[key].ToString();
-                    // This drops the CutPattern prefix and the trailing 15 characters, which
-                    // leaves only the number group. For example, a key "二3" gives a first match of
-                    // "二" and a second match of "3", so section is "二3".
-                    Match matchFirst = Regex.Match(key, this.FirstTitlePattern.Substring(CutPattern.Length, FirstTitlePattern.Length-(CutPattern.Length+15 )));
-                    Match matchSecond = Regex.Match(key, this.SecondTitlePattern.Substring(CutPattern.Length, SecondTitlePattern.Length - (CutPattern.Length + 15)));
-                    string section = matchFirst.Value+matchSecond.Value;
+                    // Only the two number groups of the key. For example, a key "二|3" gives
+                    // section "二|3".
+                    string section = Section(key);
                     try
                     {
                         // Answers are looked up in this order: the exact question key, then the
@@ -1254,22 +1251,11 @@ namespace QuestionsManagerSystem {
                     {
                         try
                         {
-                            // This is the loose match. It takes the first answer key that contains
-                            // every character of the section, in any order and at any position.
-                            // "12" therefore also matches a key "21". If nothing matches, the
-                            // answer stays unset.
+                            // The first answer key with the same number groups. If nothing matches,
+                            // the answer stays unset.
                             foreach (string Akey in AnswerDictionary.Keys)
                             {
-                                int Rs = 0;
-                                for (int j = 0; j < section.Length; j++)
-                                {
-                                    if (Akey.Contains(section[j].ToString()))
-                                    {
-                                        Rs++;
-                                    }
-                                  
-                                }
-                                if (Rs == section.Length)
+                                if (Section(Akey) == section)
                                 {
                                     ques.Answer = AnswerDictionary[Akey].ToString();
                                     break;
@@ -1286,8 +1272,10 @@ namespace QuestionsManagerSystem {
                     // Word is closed without saving (o_false). This is needed because the import
                     // has cut the questions and answers out of the open document. Afterwards the
                     // buttons stay disabled until another paper is opened.
-                    _wordApplication.Documents.Close(ref o_false, ref Nothing, ref Nothing);
-                    _wordApplication.Quit(ref o_false, ref Nothing, ref Nothing);
+                    // Closing raises DocumentBeforeClose, which drops _wordApplication.
+                    Microsoft.Office.Interop.Word.Application word = _wordApplication;
+                    word.Documents.Close(ref o_false, ref Nothing, ref Nothing);
+                    word.Quit(ref o_false, ref Nothing, ref Nothing);
                     this.PatternChange.Enabled = false;
                     this.AllGetAnswer.Enabled = false;
                     this.AllGetQuestion.Enabled = false;
@@ -1688,7 +1676,7 @@ namespace QuestionsManagerSystem {
                             this._wordDocument.Range(ref ostart, ref oend).Cut();
                             richTextBox.Clear();
                             richTextBox.Paste();
-                            this.AddContent(this.AnswerDictionary, this.AnswerFirstTitle, this.AnswerSecondTitle);
+                            this.AddContent(this.QuestionDictionnary, this.QuestionFirstTitle, this.QuestionSecondTitle);
                         }
                         restart = true;
                         break;
@@ -1841,18 +1829,12 @@ namespace QuestionsManagerSystem {
                 if (FirstTitle != null && FirstTitle != "" && SecondTitle != null && SecondTitle != "")
                 {
                    
-                    // Keys are the two titles with separators and spaces trimmed. For example,
-                    // "三、" and "2." give "三2". A second block with the same key is stored as
-                    // "三2B". A third one would make Add throw, and the catch drops it silently.
-                    if (Dic.ContainsKey(FirstTitle.Trim(unusefulChar) + SecondTitle.Trim(unusefulChar)))
-                    {
-                        Dic.Add(FirstTitle.Trim(unusefulChar) + SecondTitle.Trim(unusefulChar) + "B", richTextBox.Rtf);
-
-                    }
-                    else
-                    {
-                        Dic.Add(FirstTitle.Trim(unusefulChar) + SecondTitle.Trim(unusefulChar), richTextBox.Rtf);
-                    }
+                    // Keys are the two titles with separators and spaces trimmed, joined by "|".
+                    // For example, "三、" and "2." give "三|2". Another block with the same key is
+                    // stored as "三|2B", the next as "三|2BB".
+                    string key = FirstTitle.Trim(unusefulChar) + "|" + SecondTitle.Trim(unusefulChar);
+                    while (Dic.ContainsKey(key)) key += "B";
+                    Dic.Add(key, richTextBox.Rtf);
                      
                 }
             }
@@ -1903,14 +1885,7 @@ namespace QuestionsManagerSystem {
                             _wordDocument.Tables[TableIndex].Cell(i + 1, j).Range.Copy();
                             this.richTextBox.Clear();
                             richTextBox.Paste();
-                            if (this.AnswerDictionary.ContainsKey(AnswerFirstTitle.Trim(unusefulChar) + AnswerSecondTitle.Trim(unusefulChar)))
-                            {
-                                this.AnswerDictionary.Add(AnswerFirstTitle.Trim(unusefulChar) + AnswerSecondTitle.Trim(unusefulChar) + "B", richTextBox.Rtf);
-                            }
-                            else
-                            {
-                                this.AnswerDictionary.Add(AnswerFirstTitle.Trim(unusefulChar) + AnswerSecondTitle.Trim(unusefulChar), richTextBox.Rtf);
-                            }
+                            this.AddContent(this.AnswerDictionary, this.AnswerFirstTitle, this.AnswerSecondTitle);
 
                         }
 
@@ -2195,8 +2170,9 @@ namespace QuestionsManagerSystem {
         private void SeparatorPart()
         {
             // QuestionsText covers positions from 0 up to Index, and AnswersText covers Index up
-            // to the end of the last sentence. Before any marker is set, Index is 0, so all text
-            // counts as answers.
+            // to the end of the last sentence. When no marker was set here, Index is the end of
+            // the last marker the paper holds.
+            if (Index == 0 && GetAnswerTagIndex() > 0) Index = _wordDocument.Sentences[GetAnswerTagIndex()].End;
             int oStart = 0;
             object ostart = oStart;
             object o_Index=Index;

@@ -6,8 +6,7 @@ using System.Windows.Forms;
 namespace QuestionsManagerSystem
 {
     /// <summary>
-    /// Single splash window whose message loop runs on its own background thread, so it keeps
-    /// animating while the main thread starts up.
+    /// Single splash window shown while the caller works.
     /// </summary>
     public class SplashScreen : Form
     {
@@ -32,8 +31,7 @@ namespace QuestionsManagerSystem
         }
 
         /// <summary>
-        /// Built lazily on first access. Read it before ShowSplashScreen, because ShowForm runs
-        /// whatever SplashScreenForm holds.
+        /// Built lazily on first access.
         /// </summary>
         public static SplashScreen Current
         {
@@ -48,18 +46,16 @@ namespace QuestionsManagerSystem
         #region 启动定义方法
         public void ShowSplashScreen()
         {
-            SplashScreenThread = new Thread(new ThreadStart(ShowForm));
-            // A background thread will not keep the process alive if the splash is never closed.
-            SplashScreenThread.IsBackground = true;
-            SplashScreenThread.Name = "SplashScreenThread";
-            SplashScreenThread.Start();
+            // Shown on the caller's thread: a window thread of its own could be closed before it
+            // had made the window, and under Mono it holds up the clipboard the import works with.
+            Show();
+            Refresh();
         }
         public void CloseSplashScreen()
         {
             if (SplashScreenForm != null)
             {
-                // The form was created for the splash thread, so a close from any other thread is
-                // marshalled onto it.
+                // A close from another thread is marshalled onto the window's thread.
                 if (this.InvokeRequired)
                 {
                     CloseSplash cs = new CloseSplash(HideSplash);
@@ -119,8 +115,7 @@ namespace QuestionsManagerSystem
         #region 设置处理方法
         private void HideSplash()
         {
-            // Clearing the static lets Current build a fresh form later. Disposing the form ends
-            // Application.Run on the splash thread.
+            // Clearing the static lets Current build a fresh form later.
             SplashScreenForm = null;
             Dispose();
         }
