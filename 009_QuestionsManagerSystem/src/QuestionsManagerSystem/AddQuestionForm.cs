@@ -44,8 +44,8 @@ namespace QuestionsManagerSystem
         /// </summary>
         protected virtual void InitForm()
         {
-            FillDic(cbxKCName, "题型");
-            FillDic(cbxGrade, "题型难度");
+            FillDic(dataService, cbxKCName, "题型");
+            FillDic(dataService, cbxGrade, "题型难度");
             LsbKnowledge.Items.Clear();
             tvwInitBar.DropDownControl.Nodes.Clear();
             DataTable dt = dataService.GetDataTable("select COL_NRM_CODE,COL_NRM_NAME from BIZ_NRM_KNOWLEDGEPOINT where Len(COL_NRM_CODE) = 12 and COL_NRM_ISKNOWLEDGE = '否' order by COL_NRM_ORDERNO");
@@ -78,7 +78,10 @@ namespace QuestionsManagerSystem
             return info == null ? null : info.Code;
         }
 
-        private void FillDic(ComboBox box, string typeName)
+        /// <summary>
+        /// 字典类型下的各项填入下拉框（导入试题的列表也用它）
+        /// </summary>
+        internal static void FillDic(DataService dataService, ComboBox box, string typeName)
         {
             box.Items.Clear();
             List<IDataParameter> paras = new List<IDataParameter>();

@@ -26,8 +26,8 @@ namespace QuestionsManagerSystem
 
         private void QuestionListForm_Load(object sender, EventArgs e)
         {
-            FillDic(cbxType, "题型");
-            FillDic(cbxDifficulty, "题型难度");
+            AddQuestionForm.FillDic(dataService, cbxType, "题型");
+            AddQuestionForm.FillDic(dataService, cbxDifficulty, "题型难度");
             DataTable dt = dataService.GetDataTable("select COL_NRM_CODE,COL_NRM_NAME from BIZ_NRM_KNOWLEDGEPOINT where Len(COL_NRM_CODE) = 12 and COL_NRM_ISKNOWLEDGE = '否' order by COL_NRM_ORDERNO");
             foreach (DataRow dr in dt.Rows)
             {
@@ -60,24 +60,6 @@ namespace QuestionsManagerSystem
                 lvwQuestions.Items.Add(item);
             }
             if (lvwQuestions.Items.Count > 0) lvwQuestions.Items[0].Selected = true;
-        }
-
-        private void FillDic(ComboBox box, string typeName)
-        {
-            List<IDataParameter> paras = new List<IDataParameter>();
-            paras.Add(new SqlParameter("@COL_NRM_NAME", typeName));
-            object code = dataService.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_NAME = @COL_NRM_NAME", paras);
-            paras = new List<IDataParameter>();
-            paras.Add(new SqlParameter("@COL_NRM_CODE", code + "[0-9]%"));
-            DataTable dt = dataService.GetDataTable("select COL_NRM_CODE,COL_NRM_NAME from BIZ_NRM_DICTIONARY where COL_NRM_CODE like @COL_NRM_CODE order by COL_NRM_ORDERNO", paras);
-            foreach (DataRow dr in dt.Rows)
-            {
-                DicItem item = new DicItem();
-                item.Code = dr["COL_NRM_CODE"].ToString();
-                item.Name = dr["COL_NRM_NAME"].ToString();
-                box.Items.Add(item);
-            }
-            if (box.Items.Count > 0) box.SelectedIndex = 0;
         }
 
         private void lvwQuestions_SelectedIndexChanged(object sender, EventArgs e)
