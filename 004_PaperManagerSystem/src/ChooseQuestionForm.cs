@@ -506,7 +506,9 @@ namespace PaperManagerSystem
                         }
                         else if (dgvr.Cells["col_RelShip"].Value.ToString() == "或者")
                         {
-                            listRel.Add("COL_NRM_KNOWLEDGELIST like '%|" + this.GetKnowCode(know) + "|%'");
+                            // 或者 joins the condition before it with OR.
+                            string or = "COL_NRM_KNOWLEDGELIST like '%|" + this.GetKnowCode(know) + "|%'";
+                            if (listRel.Count > 0) listRel[listRel.Count - 1] = "(" + listRel[listRel.Count - 1] + " or " + or + ")"; else listRel.Add(or);
                         }
                         else if (dgvr.Cells["col_RelShip"].Value.ToString() == "仅包含")
                         {
@@ -526,9 +528,10 @@ namespace PaperManagerSystem
                 {
                 }
             }
-            // Every condition row is joined with "and", so a "或者" row narrows the result just as a
-            // "包含" row does. The filter is wrapped in parentheses so that these conditions cannot
-            // bind with the type and difficulty conditions that follow.
+            // Condition rows are joined with "and". The filter is wrapped in parentheses so that
+            // these conditions cannot bind with the type and difficulty conditions that follow; with
+            // no condition read, no knowledge point narrows the list.
+            if (listRel.Count == 0) listRel.Add("1=1");
             string refStr = string.Join(" and ", listRel.ToArray());
             StringBuilder strBlr = new StringBuilder();
             strBlr.Append("select COL_NRM_QUESNUM code,");

@@ -289,7 +289,7 @@ namespace PaperManagerSystem
         private void InitDiffDic()
         {
             QuesDiffDic.Clear();
-            DataTable datatble = this.h_Data.GetDataTable("select COL_NRM_NAME from BIZ_NRM_DICTIONARY where COL_NRM_CODE like (select COL_NRM_ORDERNO from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '题型难度')+'%'");
+            DataTable datatble = this.h_Data.GetDataTable("select COL_NRM_NAME from BIZ_NRM_DICTIONARY where COL_NRM_CODE like (select COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '题型难度')+'%'");
             foreach (DataRow diffrows in datatble.Rows)
             {
                 if (diffrows.ItemArray[0].ToString() != "题型难度")
@@ -593,19 +593,19 @@ namespace PaperManagerSystem
         }
 
         /// <summary>
-        /// Merges the knowledge points picked in the dialog into the selected type's list, skipping
-        /// duplicates in both the list box and the dictionary.
+        /// Sets the selected type's knowledge points to those picked in the dialog.
         /// </summary>
         private void BtnEnter_Click(object sender, EventArgs e)
         {
             try
             {
                 PaperChooseKnowledge Frm = new PaperChooseKnowledge();
-                if (Frm.ShowDialog() == DialogResult.OK)
+                // The dialog changes the codes as they are clicked; a Cancel puts them back.
+                List<string> codes = new List<string>(QuestionKnowCodeDic[lbxSelectQues.SelectedItem.ToString()]);
+                if (Frm.ShowDialog() != DialogResult.OK) QuestionKnowCodeDic[lbxSelectQues.SelectedItem.ToString()] = codes;
+                else
                 {
-                    // The list box is cleared and then refilled only from the dialog's picks.
-                    // Earlier points stay in QuesAndKnowDictionary, but they are hidden until the
-                    // type is reselected.
+                    // The list box and the type's points become the dialog's picks.
                     lbxQuesSelectKnow.Items.Clear();
                     StringBuilder Builder = new StringBuilder();
                     string QuesCode = lbxSelectQues.SelectedItem.ToString();
@@ -629,24 +629,7 @@ namespace PaperManagerSystem
                         KnowList.Add(item.ToString());
                     }
 
-                    if (QuesAndKnowDictionary.ContainsKey(lbxSelectQues.SelectedItem.ToString()))
-                    {
-                        foreach (string item in KnowList)
-                        {
-                            if (QuesAndKnowDictionary[lbxSelectQues.SelectedItem.ToString()].Contains(item))
-                            {
-                                continue;
-                            }
-                            else
-                            {
-                                QuesAndKnowDictionary[lbxSelectQues.SelectedItem.ToString()].Add(item);
-                            }
-                        }
-                    }
-                    else
-                    {
-                        QuesAndKnowDictionary.Add(lbxSelectQues.SelectedItem.ToString(), KnowList);
-                    }
+                    QuesAndKnowDictionary[lbxSelectQues.SelectedItem.ToString()] = KnowList;
                 }
             }
             catch (Exception ex)
@@ -832,9 +815,9 @@ namespace PaperManagerSystem
                     SB.Append("select d.QUESTYPE QUES , d.DIFF DIFF, isnull(count(c.COL_NRM_TYPE),0) [COUNT] from");
                     SB.Append(" (select a.COL_NRM_CODE CODE, a.COL_NRM_NAME QUESTYPE,b.COL_NRM_NAME DIFF ,b.COL_NRM_CODE DIFFCODE");
                     SB.Append("  from BIZ_NRM_DICTIONARY a ,BIZ_NRM_DICTIONARY b");
-                    SB.Append("  where a.COL_NRM_CODE like  (select COL_NRM_ORDERNO from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '题型')+'%'");
+                    SB.Append("  where a.COL_NRM_CODE like  (select COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '题型')+'%'");
                     SB.Append("  and len(a.COL_NRM_ORDERNO) = 12 and a.COL_NRM_NAME in (" + sb.ToString() + ")  and ");
-                    SB.Append(" b.COL_NRM_CODE like  (select COL_NRM_ORDERNO from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '题型难度')+'%'");
+                    SB.Append(" b.COL_NRM_CODE like  (select COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '题型难度')+'%'");
                     SB.Append(" and len(b.COL_NRM_ORDERNO) = 12) d left join BIZ_NRM_QUESTIONS c on c.COL_NRM_TYPE = d.CODE and");
                     SB.Append(" c.COL_NRM_DIFFICULTY = d.DIFFCODE group by d.QUESTYPE, d.DIFF,c.COL_NRM_TYPE ");
                     DataTable datatable = new DataTable();
@@ -1282,14 +1265,13 @@ namespace PaperManagerSystem
         }
 
         /// <summary>
-        /// Removing while counting forward skips every other row, because the rows shift down after
-        /// each RemoveAt.
+        /// Removes from the last row down, skipping the grid's new row.
         /// </summary>
         private void ClearSelectQues()
         {
             if (DgvQuesSelect.Rows.Count > 0)
             {
-                for (int i = 0; i < DgvQuesSelect.Rows.Count; i++)
+                for (int i = DgvQuesSelect.Rows.Count - 1 - (DgvQuesSelect.NewRowIndex >= 0 ? 1 : 0); i >= 0; i--)
                 {
                     DgvQuesSelect.Rows.RemoveAt(i);
                 }
@@ -1384,14 +1366,13 @@ namespace PaperManagerSystem
         }
 
         /// <summary>
-        /// Clears the filter rows and offers only the knowledge points chosen for the new type. The
-        /// forward RemoveAt loop leaves every other row behind.
+        /// Clears the filter rows and offers only the knowledge points chosen for the new type.
         /// </summary>
         private void cbxQuesType_SelectedValueChanged(object sender, EventArgs e)
         {
             try
             {
-                for (int i = 0; i < dgvConfigKnowPoint.Rows.Count; i++)
+                for (int i = dgvConfigKnowPoint.Rows.Count - 1; i >= 0; i--)
                 {
                     dgvConfigKnowPoint.Rows.RemoveAt(i);
                 }
@@ -1430,8 +1411,8 @@ namespace PaperManagerSystem
 
         /// <summary>
         /// Each filter row becomes one SQL condition on the |code|-delimited knowledge list, and
-        /// the conditions are joined with AND, so "或者" behaves the same as "包含". The pipes keep
-        /// code 12 from matching inside code 123.
+        /// the conditions are joined with AND; a "或者" row is ORed with the row before it. The
+        /// pipes keep code 12 from matching inside code 123.
         /// </summary>
         private void InitQuestionTable(string QuesType, string QuesDiff)
         {
@@ -1451,7 +1432,9 @@ namespace PaperManagerSystem
                         }
                         else if (row.Cells["col_RelShip"].Value.ToString() == "或者")
                         {
-                            KnowledgeList.Add("COL_NRM_KNOWLEDGELIST like '%|" + SqlText(GetKnowCode(SelectKnow)) + "|%'");
+                            // 或者 joins the condition before it with OR.
+                            string or = "COL_NRM_KNOWLEDGELIST like '%|" + SqlText(GetKnowCode(SelectKnow)) + "|%'";
+                            if (KnowledgeList.Count > 0) KnowledgeList[KnowledgeList.Count - 1] = "(" + KnowledgeList[KnowledgeList.Count - 1] + " or " + or + ")"; else KnowledgeList.Add(or);
                         }
                         else if (row.Cells["col_RelShip"].Value.ToString() == "仅包含")
                         {
@@ -1469,7 +1452,8 @@ namespace PaperManagerSystem
                 }
             }
 
-            // With no conditions the query gets "where ( )", which is invalid SQL.
+            // With no condition read, no knowledge point narrows the list.
+            if (KnowledgeList.Count == 0) KnowledgeList.Add("1=1");
             string dgvKnowListString = string.Join(" and ", KnowledgeList.ToArray());
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
             sb.Append("select COL_NRM_QUESNUM code,");
@@ -1519,9 +1503,7 @@ namespace PaperManagerSystem
                 string diff = DgvQuesList.Rows[i].Cells["Dlevel"].Value.ToString();
                 string QuestionCode = DgvQuesList[0, i].Value.ToString();
                 cunt++;
-                // This is a substring test on the raw code list. Codes are stored quoted, but the
-                // test is not quoted, so code "1" also matches a stored "'12'".
-                if (QuestionCodeList.ToString().Contains(QuestionCode))
+                if (QuestionCodeList.ToString().Contains("'" + QuestionCode + "'"))
                 {
                     MessageBox.Show("您已经添加过此试题，请重新选择！");
                 }
@@ -1704,12 +1686,6 @@ namespace PaperManagerSystem
                     sum = "0";
                 }
 
-                // Keys of the form "type,difficulty" never equal a bare type name, so this adds
-                // nothing unless InitQuesTypeDic ran last.
-                if (QuesDic.ContainsKey(type))
-                {
-                    QuesDic[type] = QuesDic[type] + int.Parse(sum);
-                }
                 if (SelectQuesDic.ContainsKey(type))
                 {
                     SelectQuesDic[type] = SelectQuesDic[type] + int.Parse(sum);
@@ -1746,13 +1722,11 @@ namespace PaperManagerSystem
             initQuesDic();
             quesNumList.Clear();
 
-            // RemoveAt(0) against a shrinking Count clears only about half the rows. On a
-            // data-bound grid RemoveAt throws, and nothing here catches it.
-            for (int i = 0; i < DgvQuesList.Rows.Count; i++)
+            for (int i = DgvQuesList.Rows.Count - 1; i >= 0; i--)
             {
                 DgvQuesList.Rows.RemoveAt(0);
             }
-            for (int i = 0; i < dgvConfigKnowPoint.Rows.Count; i++)
+            for (int i = dgvConfigKnowPoint.Rows.Count - 1; i >= 0; i--)
             {
                 dgvConfigKnowPoint.Rows.RemoveAt(i);
             }
@@ -1775,9 +1749,7 @@ namespace PaperManagerSystem
                 sb.Append(" (select COL_NRM_NAME from BIZ_NRM_DICTIONARY  where COL_NRM_CODE = BIZ_NRM_QUESTIONS.COL_NRM_TYPE) type,");
                 sb.Append(" (select COL_NRM_NAME from BIZ_NRM_DICTIONARY  where COL_NRM_CODE = BIZ_NRM_QUESTIONS.COL_NRM_DIFFICULTY) diff");
                 sb.Append(" from BIZ_NRM_QUESTIONS");
-                // This query matches COL_NRM_CODE, while the codes were taken from the grid's
-                // Number column, which is bound to COL_NRM_QUESNUM.
-                sb.Append(" where COL_NRM_CODE in (" + QuestionCodeList + ")");
+                sb.Append(" where COL_NRM_QUESNUM in (" + QuestionCodeList.ToString().TrimEnd(',') + ")");
 
                 table = h_Data.GetDataTable(sb.ToString());
 

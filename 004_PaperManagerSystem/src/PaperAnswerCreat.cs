@@ -306,8 +306,8 @@ namespace PaperManagerSystem
             {
                 TemplatePath = Path.Combine(System.Windows.Forms.Application.StartupPath, "wordTemplate\\答案.doc");
                 // A three-character slice of a new GUID is added to the file name so repeated runs
-                // in the same folder usually get distinct files; collisions are still possible
-                // with only three hex characters.
+                // in the same folder usually get distinct files; a name already taken is
+                // overwritten.
                 FilePath = Path.Combine(System.Windows.Forms.Application.StartupPath, "样例学校试卷答案" + Guid.NewGuid().ToString().Substring(0, 3) + ".doc");
             }
             else if (FileName == "答题卡")
@@ -323,21 +323,20 @@ namespace PaperManagerSystem
                 if (File.Exists(AnswerFileName.ToString()))
                 {
                     quit();
-                    // Deletes the new target path, not the old AnswerFileName; File.Delete does
-                    // nothing if the file is missing.
-                    File.Delete(FilePath);
-                    // File.Copy throws if the template is missing or the target exists, and the
-                    // exception propagates to the caller uncaught.
-                    File.Copy(TemplatePath, FilePath);
+                    // The previous output is deleted, so old answer files do not pile up.
+                    File.Delete(AnswerFileName.ToString());
+                    // File.Copy throws if the template is missing, and the exception propagates
+                    // to the caller uncaught.
+                    File.Copy(TemplatePath, FilePath, true);
                 }
                 else
                 {
-                    File.Copy(TemplatePath, FilePath);
+                    File.Copy(TemplatePath, FilePath, true);
                 }
             }
             else
             {
-                File.Copy(TemplatePath, FilePath);
+                File.Copy(TemplatePath, FilePath, true);
             }
 
             // Stored as object because Documents.Open takes the path by ref object.

@@ -161,9 +161,8 @@ namespace PaperManagerSystem
                     int rowCount = 1;
                     if (data.Rows.Count > 0)
                     {
-                        // Four points per row is the assumed width; for example 9 points give
-                        // Ceiling(9/4) = 3 rows.
-                        rowCount = (int)Math.Ceiling((double)data.Rows.Count / 4.0);
+                        // Five points per row; for example 9 points give Ceiling(9/5) = 2 rows.
+                        rowCount = (int)Math.Ceiling((double)data.Rows.Count / 5.0);
                     }
                     // Rows go in at the top, so categories processed later appear above earlier
                     // ones; the extra row holds the category title.
@@ -183,8 +182,7 @@ namespace PaperManagerSystem
                     this.KnowledgeList_Sheet.Cells[0, 0].Font = F;
                     this.KnowledgeList_Sheet.Cells[0, 0].ForeColor = Color.Red;
                     this.KnowledgeList_Sheet.Cells[0, 0].Locked = true;
-                    // Columns advance 0 to 4 before wrapping, so five cells per row are filled
-                    // while rowCount assumes four; 9 points use 2 rows of the 3 reserved.
+                    // Columns advance 0 to 4 before wrapping, five cells per row.
                     int Row = 1, Column = 0;
                     foreach (DataRow dr in data.Rows)
                     {

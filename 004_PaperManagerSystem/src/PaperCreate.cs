@@ -68,7 +68,7 @@ namespace PaperManagerSystem
                     // The score table has been inserted at the selection, and the text that
                     // follows goes after the table.
                     NewLine();
-                    _wordApplication.Selection.Start = 300;
+                    _wordApplication.Selection.Start = _wordDocument.Tables[1].Range.End;
                     // 插入内容
                     int bignum = 1;//大题号
                     int smallnum = 1;//小题号
@@ -92,11 +92,9 @@ namespace PaperManagerSystem
                                     string num = Code;
                                     NewLine();
                                     NewLine();
-                                    // When QuesScoreDic is empty, no per-question score is
-                                    // printed. Otherwise every question code must be a key, or the
-                                    // indexer throws and the catch ends generation before the
-                                    // save.
-                                    if (PaperStructScore.QuesScoreDic.Count == 0 || PaperStructScore.QuesScoreDic[num].ToString() == "0")
+                                    // A question without a score in QuesScoreDic is printed
+                                    // without one.
+                                    if (!PaperStructScore.QuesScoreDic.ContainsKey(num) || PaperStructScore.QuesScoreDic[num].ToString() == "0")
                                     {
                                         InsertText(smallnum + ".", 10, WdColor.wdColorBlack, 0, WdParagraphAlignment.wdAlignParagraphLeft);
                                     }
@@ -132,7 +130,7 @@ namespace PaperManagerSystem
                                     string num = Code;
                                     NewLine();
                                     NewLine();
-                                    if (PaperStructScore.QuesScoreDic.Count == 0 || PaperStructScore.QuesScoreDic[num].ToString() == "0")
+                                    if (!PaperStructScore.QuesScoreDic.ContainsKey(num) || PaperStructScore.QuesScoreDic[num].ToString() == "0")
                                     {
                                         InsertText(smallnum + ".", 10, WdColor.wdColorBlack, 0, WdParagraphAlignment.wdAlignParagraphLeft);
                                     }
@@ -156,7 +154,7 @@ namespace PaperManagerSystem
                     // Selects the whole document so the Far East baseline alignment applies to
                     // every paragraph, including the pasted RTF.
                     _wordDocument.Content.Select();//全选安排段落
-                    _wordApplication.Selection.ParagraphFormat.BaseLineAlignment = WdBaselineAlignment.wdBaselineAlignFarEast;
+                    _wordApplication.Selection.ParagraphFormat.BaseLineAlignment = WdBaselineAlignment.wdBaselineAlignFarEast50;
                     // Saves back to WordPaperFileName. The exam window shown by Word depends on
                     // Activate and is released right after.
                     _wordDocument.Save();
@@ -205,7 +203,7 @@ namespace PaperManagerSystem
 
                     // This method types no paragraph between the table and this position, unlike
                     // Creatfolder, and types two NewLines below instead.
-                    _wordApplication.Selection.Start = 300;
+                    _wordApplication.Selection.Start = _wordDocument.Tables[1].Range.End;
                     // 插入内容
                     int bignum = 1;//大题号
                     int smallnum = 1;//小题号
@@ -225,7 +223,7 @@ namespace PaperManagerSystem
                                     string num = Code;
                                     NewLine();
                                     NewLine();
-                                    if (PaperStructScore.QuesScoreDic.Count == 0 || PaperStructScore.QuesScoreDic[num].ToString() == "0")
+                                    if (!PaperStructScore.QuesScoreDic.ContainsKey(num) || PaperStructScore.QuesScoreDic[num].ToString() == "0")
                                     {
                                         InsertText(smallnum + ".", 10, WdColor.wdColorBlack, 0, WdParagraphAlignment.wdAlignParagraphLeft);
                                     }
@@ -255,7 +253,7 @@ namespace PaperManagerSystem
                                     string num = Code;
                                     NewLine();
                                     NewLine();
-                                    if (PaperStructScore.QuesScoreDic.Count == 0 || PaperStructScore.QuesScoreDic[num].ToString() == "0")
+                                    if (!PaperStructScore.QuesScoreDic.ContainsKey(num) || PaperStructScore.QuesScoreDic[num].ToString() == "0")
                                     {
                                         InsertText(smallnum + ".", 10, WdColor.wdColorBlack, 0, WdParagraphAlignment.wdAlignParagraphLeft);
                                     }
@@ -335,7 +333,7 @@ namespace PaperManagerSystem
                     }
 
                     _wordDocument.Content.Select();//全选安排段落
-                    _wordApplication.Selection.ParagraphFormat.BaseLineAlignment = WdBaselineAlignment.wdBaselineAlignFarEast;
+                    _wordApplication.Selection.ParagraphFormat.BaseLineAlignment = WdBaselineAlignment.wdBaselineAlignFarEast50;
                     _wordDocument.Save();
                     _wordDocument.Activate();
                 }
@@ -379,7 +377,7 @@ namespace PaperManagerSystem
                     InsertTable(LastQuesDic, score, OneTitle);
 
 
-                    _wordApplication.Selection.Start = 300;
+                    _wordApplication.Selection.Start = _wordDocument.Tables[1].Range.End;
                     // 插入内容
                     int bignum = 1;//大题号
                     int smallnum = 1;//小题号
@@ -398,7 +396,7 @@ namespace PaperManagerSystem
                                     string num = Code;
                                     NewLine();
                                     NewLine();
-                                    if (PaperStructScore.QuesScoreDic.Count == 0 || PaperStructScore.QuesScoreDic[num].ToString() == "0")
+                                    if (!PaperStructScore.QuesScoreDic.ContainsKey(num) || PaperStructScore.QuesScoreDic[num].ToString() == "0")
                                     {
                                         InsertText(smallnum + ".", 10, WdColor.wdColorBlack, 0, WdParagraphAlignment.wdAlignParagraphLeft);
                                     }
@@ -435,7 +433,7 @@ namespace PaperManagerSystem
                                     string num = Code;
                                     NewLine();
                                     NewLine();
-                                    if (PaperStructScore.QuesScoreDic.Count == 0 || PaperStructScore.QuesScoreDic[num].ToString() == "0")
+                                    if (!PaperStructScore.QuesScoreDic.ContainsKey(num) || PaperStructScore.QuesScoreDic[num].ToString() == "0")
                                     {
                                         InsertText(smallnum + ".", 10, WdColor.wdColorBlack, 0, WdParagraphAlignment.wdAlignParagraphLeft);
                                     }
@@ -461,7 +459,7 @@ namespace PaperManagerSystem
                     }
 
                     _wordDocument.Content.Select();//全选安排段落
-                    _wordApplication.Selection.ParagraphFormat.BaseLineAlignment = WdBaselineAlignment.wdBaselineAlignFarEast;
+                    _wordApplication.Selection.ParagraphFormat.BaseLineAlignment = WdBaselineAlignment.wdBaselineAlignFarEast50;
                     _wordDocument.Save();
                     _wordDocument.Activate();
                 }
@@ -550,9 +548,8 @@ namespace PaperManagerSystem
         {
             string Description = "";
             object o = Q_Data.ExcuteScalar("select COL_NRM_DESCRIPTION from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '" + (OneQuesName ?? "").Replace("'", "''") + "'");
-            // When BigQuesScoreDic is not empty, every section name must be a key of it, or the
-            // indexer throws.
-            if (PaperStructScore.BigQuesScoreDic.Count == 0 || PaperStructScore.BigQuesScoreDic[OneQuesName].ToString() == "0")
+            // A section without a score in BigQuesScoreDic gets only its description.
+            if (!PaperStructScore.BigQuesScoreDic.ContainsKey(OneQuesName) || PaperStructScore.BigQuesScoreDic[OneQuesName].ToString() == "0")
                 Description = "(" + o.ToString() + ")";
             else if (PaperStructScore.BigQuesScoreDic[OneQuesName].ToString() != "0")
                 Description = "(" + o.ToString() + "本题共计" + PaperStructScore.BigQuesScoreDic[OneQuesName].ToString() + "分)";
@@ -654,32 +651,29 @@ namespace PaperManagerSystem
             }
             else
             {
-                // With 5 or more sections, the column is count % 5 + 1 in the last block. For
-                // example, 7 sections give column 3 in rows 5 and 6.
-                tHead.Cell(row - 3, (dic.Keys.Count % 5) + 1).Range.Text = "总  分";
-                tHead.Cell(row - 2, (dic.Keys.Count % 5) + 1).Range.Text = PaperTotalScore;
+                // With 5 or more sections, the column follows the last section of the last block. For
+                // example, 7 sections give column 4 in rows 5 and 6.
+                tHead.Cell(row - 3, (dic.Keys.Count - 1) % 5 + 3).Range.Text = "总  分";
+                tHead.Cell(row - 2, (dic.Keys.Count - 1) % 5 + 3).Range.Text = PaperTotalScore;
             }
             if (OneTitle.Contains("一"))
             {
                 for (int i = 0; i < row / 4; i++)
                 {
-                    for (int j = 1; j < 7; j++)
+                    for (int j = 1; j < 6; j++)
                     {
-                        // Section numbers run i*6+j, six per block. For example, block 2 starts at
-                        // 7. The first number beyond the section count ends the whole method with
-                        // return.
-                        if (!(i * 6 + j > dic.Keys.Count))
+                        // Section numbers run i*5+j, five per block. For example, block 2 starts at
+                        // 6.
+                        if (!(i * 5 + j > dic.Keys.Count))
                         {
-                            tHead.Cell(i * 4 + 1, j + 1).Range.Text = Arabic_Numerals_Convert.Chinese_Numerals(i * 6 + j);
+                            tHead.Cell(i * 4 + 1, j + 1).Range.Text = Arabic_Numerals_Convert.Chinese_Numerals(i * 5 + j);
                             if (PaperStructScore.BigQuesScoreDic.Keys.Count != 0)
                             {
                                 foreach (string Key in PaperStructScore.BigQuesScoreDic.Keys)
                                 {
                                     string OneKey = Key;
-                                    // A section's score is found by matching its numeral as a
-                                    // substring of the BigQuesScoreDic key. With more than one
-                                    // match, the last one written to the cell is kept.
-                                    if (OneKey.Contains(Arabic_Numerals_Convert.Chinese_Numerals(i * 6 + j)))
+                                    // BigQuesScoreDic is keyed by the section name.
+                                    if (OneKey == new List<string>(dic.Keys)[i * 5 + j - 1])
                                     {
                                         tHead.Cell(i * 4 + 2, j + 1).Range.Text = PaperStructScore.BigQuesScoreDic[OneKey].ToString();
                                     }
@@ -688,7 +682,7 @@ namespace PaperManagerSystem
                         }
                         else
                         {
-                            return;
+                            break;
                         }
                     }
                 }
@@ -698,17 +692,17 @@ namespace PaperManagerSystem
             {
                 for (int i = 0; i < row / 4; i++)
                 {
-                    for (int j = 1; j < 7; j++)
+                    for (int j = 1; j < 6; j++)
                     {
-                        if (!(i * 6 + j > dic.Keys.Count))
+                        if (!(i * 5 + j > dic.Keys.Count))
                         {
-                            tHead.Cell(i * 4 + 1, j + 1).Range.Text = "(" + Arabic_Numerals_Convert.Chinese_Numerals(i * 6 + j) + ")";
+                            tHead.Cell(i * 4 + 1, j + 1).Range.Text = "(" + Arabic_Numerals_Convert.Chinese_Numerals(i * 5 + j) + ")";
                             if (PaperStructScore.BigQuesScoreDic.Keys.Count != 0)
                             {
                                 foreach (string Key in PaperStructScore.BigQuesScoreDic.Keys)
                                 {
                                     string OneKey = Key;
-                                    if (OneKey.Contains(Arabic_Numerals_Convert.Chinese_Numerals(i * 6 + j)))
+                                    if (OneKey == new List<string>(dic.Keys)[i * 5 + j - 1])
                                     {
                                         tHead.Cell(i * 4 + 2, j + 1).Range.Text = "(" + PaperStructScore.BigQuesScoreDic[OneKey].ToString() + ")";
                                     }
@@ -717,7 +711,7 @@ namespace PaperManagerSystem
                         }
                         else
                         {
-                            return;
+                            break;
                         }
                     }
                 }
@@ -726,17 +720,17 @@ namespace PaperManagerSystem
             {
                 for (int i = 0; i < row / 4; i++)
                 {
-                    for (int j = 1; j < 7; j++)
+                    for (int j = 1; j < 6; j++)
                     {
-                        if (!(i * 6 + j > dic.Keys.Count))
+                        if (!(i * 5 + j > dic.Keys.Count))
                         {
-                            tHead.Cell(i * 4 + 1, j + 1).Range.Text = Arabic_Numerals_Convert.ToRoman_Numerals(i * 6 + j);
+                            tHead.Cell(i * 4 + 1, j + 1).Range.Text = Arabic_Numerals_Convert.ToRoman_Numerals(i * 5 + j);
                             if (PaperStructScore.BigQuesScoreDic.Keys.Count != 0)
                             {
                                 foreach (string Key in PaperStructScore.BigQuesScoreDic.Keys)
                                 {
                                     string OneKey = Key;
-                                    if (OneKey.Contains(Arabic_Numerals_Convert.ToRoman_Numerals(i * 6 + j)))
+                                    if (OneKey == new List<string>(dic.Keys)[i * 5 + j - 1])
                                     {
                                         tHead.Cell(i * 4 + 2, j + 1).Range.Text = PaperStructScore.BigQuesScoreDic[OneKey].ToString();
                                     }
@@ -745,7 +739,7 @@ namespace PaperManagerSystem
                         }
                         else
                         {
-                            return;
+                            break;
                         }
                     }
                 }
@@ -755,17 +749,17 @@ namespace PaperManagerSystem
             {
                 for (int i = 0; i < row / 4; i++)
                 {
-                    for (int j = 1; j < 7; j++)
+                    for (int j = 1; j < 6; j++)
                     {
-                        if (!(i * 6 + j > dic.Keys.Count))
+                        if (!(i * 5 + j > dic.Keys.Count))
                         {
-                            tHead.Cell(i * 4 + 1, j + 1).Range.Text = "(" + Arabic_Numerals_Convert.ToRoman_Numerals(i * 6 + j) + ")";
+                            tHead.Cell(i * 4 + 1, j + 1).Range.Text = "(" + Arabic_Numerals_Convert.ToRoman_Numerals(i * 5 + j) + ")";
                             if (PaperStructScore.BigQuesScoreDic.Keys.Count != 0)
                             {
                                 foreach (string Key in PaperStructScore.BigQuesScoreDic.Keys)
                                 {
                                     string OneKey = Key;
-                                    if (OneKey.Contains(Arabic_Numerals_Convert.ToRoman_Numerals(i * 6 + j)))
+                                    if (OneKey == new List<string>(dic.Keys)[i * 5 + j - 1])
                                     {
                                         tHead.Cell(i * 4 + 2, j + 1).Range.Text = "(" + PaperStructScore.BigQuesScoreDic[OneKey].ToString() + ")";
                                     }
@@ -774,7 +768,7 @@ namespace PaperManagerSystem
                         }
                         else
                         {
-                            return;
+                            break;
                         }
                     }
                 }

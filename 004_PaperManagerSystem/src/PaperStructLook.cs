@@ -68,9 +68,7 @@ namespace PaperManagerSystem
 
                 #region 比例计算
                
-                // Loop bound is the dictionary key count while row indexes come from the list
-                // order; a key count above the row count throws on the grid indexer.
-                for (int i = 0; i < HandPapersForm.SelectQuesDic.Keys.Count; i++)
+                for (int i = 0; i < DgvQuesStruct.Rows.Count; i++)
                 {
                     // A zero row is written directly as "0%", which also covers the case where
                     // every count is zero and the division would give NaN.
@@ -101,7 +99,7 @@ namespace PaperManagerSystem
                 float floattotalCount = totalCount;
 
                 #region 比例计算
-                for (int i = 0; i < AutoPapersForm.SelectQuesDic.Keys.Count; i++)
+                for (int i = 0; i < DgvQuesStruct.Rows.Count; i++)
                 {
                     if (DgvQuesStruct[1, i].Value.ToString() == "0")
                     {

@@ -120,13 +120,8 @@ namespace PaperManagerSystem
                     {
                         QuesNum = treeView1.SelectedNode.Text;
                         DelQues.Add(QuesNum);
-                        // Nodes.Remove on the tree's top-level collection is given the node from
-                        // the last mouse click, while QuesNum comes from SelectedNode. Both point
-                        // to the same node only when the selection was made by clicking.
-                        treeView1.Nodes.Remove(SelectNode);//删除该试题
-                        // SelectParent_QuesType is set only in NodeMouseClick, so it stays null
-                        // until a node has been clicked.
-                        HandPapersForm.quesNumList[SelectParent_QuesType.Text].Remove(QuesNum);
+                        HandPapersForm.quesNumList[treeView1.SelectedNode.Parent.Text].Remove(QuesNum);
+                        treeView1.SelectedNode.Remove();//删除该试题
                     }
                     else
                     {
@@ -146,8 +141,8 @@ namespace PaperManagerSystem
                     {
                         QuesNum = treeView1.SelectedNode.Text;
                         DelQues.Add(QuesNum);
-                        treeView1.Nodes.Remove(SelectNode);//删除该试题
-                        AutoPapersForm.quesNumList[SelectParent_QuesType.Text].Remove(QuesNum);
+                        AutoPapersForm.quesNumList[treeView1.SelectedNode.Parent.Text].Remove(QuesNum);
+                        treeView1.SelectedNode.Remove();//删除该试题
                     }
                     else
                     {
