@@ -8,38 +8,23 @@ using Common;
 namespace PaperManagerSystem
 {
     /// <summary>
-    /// 组卷方案：试卷信息的九项，存于 BIZ_NRM_PAPERSCHEME，以 COL_NRM_PAPERNAME 为名。
+    /// 组卷方案：试卷的标题、编号方式、考试时间、总分和模板，按方案名（PaperHeader）保存在 BIZ_NRM_PAPERSCHEME 中
     /// </summary>
     public class PaperScheme
     {
-        public string PaperHeader;
-        public string OneName;
-        public string TwoName;
-        public string PrimaryTitle;
-        public string SecondaryTitle;
-        public string TestTime;
-        public string CreateTime;
-        public string Score;
-        public string TemplateType;
+        public string PaperHeader { get; set; }
+        public string OneName { get; set; }
+        public string TwoName { get; set; }
+        public string PrimaryTitle { get; set; }
+        public string SecondaryTitle { get; set; }
+        public string TestTime { get; set; }
+        public string CreateTime { get; set; }
+        public string Score { get; set; }
+        public string TemplateType { get; set; }
 
         static DataService Data
         {
             get { return new DataService(GlobalConstants.ServerName, GlobalConstants.DBaseName, GlobalConstants.UserName, GlobalConstants.Password); }
-        }
-
-        static List<IDataParameter> Parameters(PaperScheme scheme)
-        {
-            List<IDataParameter> parms = new List<IDataParameter>();
-            parms.Add(new SqlParameter("@PaperName", scheme.PaperHeader ?? ""));
-            parms.Add(new SqlParameter("@OneName", scheme.OneName ?? ""));
-            parms.Add(new SqlParameter("@TwoName", scheme.TwoName ?? ""));
-            parms.Add(new SqlParameter("@PrimaryTitle", scheme.PrimaryTitle ?? ""));
-            parms.Add(new SqlParameter("@SecondaryTitle", scheme.SecondaryTitle ?? ""));
-            parms.Add(new SqlParameter("@TestTime", scheme.TestTime ?? ""));
-            parms.Add(new SqlParameter("@CreateTime", scheme.CreateTime ?? ""));
-            parms.Add(new SqlParameter("@Score", scheme.Score ?? ""));
-            parms.Add(new SqlParameter("@TemplateType", scheme.TemplateType ?? ""));
-            return parms;
         }
 
         /// <summary>按名称读出方案；没有则返回空方案。</summary>
@@ -79,20 +64,12 @@ namespace PaperManagerSystem
 
         public static bool SavePaperSchema(PaperScheme scheme)
         {
-            StringBuilder SB = new StringBuilder();
-            SB.Append("insert into BIZ_NRM_PAPERSCHEME (COL_NRM_PAPERNAME,COL_NRM_ONENAME,COL_NRM_TWONAME,COL_NRM_PRIMARYTITLE,COL_NRM_SECONDARYTITLE,");
-            SB.Append("COL_NRM_TESTTIME,COL_NRM_CREATETIME,COL_NRM_SCORE,COL_NRM_TEMPLATETYPE) values ");
-            SB.Append("(@PaperName,@OneName,@TwoName,@PrimaryTitle,@SecondaryTitle,@TestTime,@CreateTime,@Score,@TemplateType)");
-            return Data.ExcuteCommand(SB.ToString(), Parameters(scheme)) == 1;
+            return new PaperSchemeManager().Create(scheme);
         }
 
         public static bool UpdatePaperSchema(PaperScheme scheme)
         {
-            StringBuilder SB = new StringBuilder();
-            SB.Append("update BIZ_NRM_PAPERSCHEME set COL_NRM_ONENAME = @OneName,COL_NRM_TWONAME = @TwoName,COL_NRM_PRIMARYTITLE = @PrimaryTitle,");
-            SB.Append("COL_NRM_SECONDARYTITLE = @SecondaryTitle,COL_NRM_TESTTIME = @TestTime,COL_NRM_CREATETIME = @CreateTime,COL_NRM_SCORE = @Score,");
-            SB.Append("COL_NRM_TEMPLATETYPE = @TemplateType where COL_NRM_PAPERNAME = @PaperName");
-            return Data.ExcuteCommand(SB.ToString(), Parameters(scheme)) > 0;
+            return new PaperSchemeManager().Update(scheme);
         }
     }
 }
