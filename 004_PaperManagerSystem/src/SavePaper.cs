@@ -137,12 +137,12 @@ namespace PaperManagerSystem
             SqlParameter parm1 = new SqlParameter("@papername", SqlDbType.NVarChar, 50);
             SqlParameter parm2 = new SqlParameter("@paperFounder", SqlDbType.NVarChar, 50);
             SqlParameter parm3 = new SqlParameter("@paperCreatetime", SqlDbType.NVarChar, 50);
-            SqlParameter parm4 = new SqlParameter("@paperfilename", SqlDbType.NVarChar, 50);
+            SqlParameter parm4 = new SqlParameter("@paperfilename", SqlDbType.NVarChar, 260);
             SqlParameter parm5 = new SqlParameter("@file", SqlDbType.Image);
             SqlParameter parm6 = new SqlParameter("@PaperBar", SqlDbType.NVarChar, 50);
 
             parm1.Value = SP.PaperName;
-            // The founder is always the logged-in user. SP.PaperFounder is not used on insert.
+            // The founder is always the logged-in user, on insert and on update.
             parm2.Value = GlobalConstants.LoginUser.ToString();
             // The current time is passed through GetDateTimeFormat before it is written, because
             // the column takes text.
@@ -275,7 +275,7 @@ namespace PaperManagerSystem
              stb.Append(" , COL_NRM_PAPERBAR = @PaperBar");
              stb.Append(" where COL_NRM_PAPERNAME = @papername");
              List<IDataParameter> parms = new List<IDataParameter>();
-             parms.Add(new SqlParameter("@paperFounder", SP.PaperFounder ?? string.Empty));
+             parms.Add(new SqlParameter("@paperFounder", GlobalConstants.LoginUser.ToString()));
              // The same text format as on insert, so the date search compares like with like.
              parms.Add(new SqlParameter("@paperCreatetime", GlobalConstants.GetDateTimeFormat(Convert.ToDateTime(SP.CreateTime))));
              parms.Add(new SqlParameter("@paperfilename", SP.PaperFileName ?? string.Empty));
