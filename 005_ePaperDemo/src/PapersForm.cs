@@ -334,10 +334,8 @@ namespace ePaperDemo
         {
             if (sender == PaperHand)
             {
-#if HAND_PAPERS_FORM
                 HandPapersForm frm = new HandPapersForm();
                 frm.ShowDialog();
-#endif
             }
             else if (sender == PaperAuto)
             {
