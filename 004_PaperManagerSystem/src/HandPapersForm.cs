@@ -172,6 +172,8 @@ namespace PaperManagerSystem
         /// </summary>
         private void cbxPaperSchmea_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // Deleting the shown scheme leaves no selection.
+            if (this.cbxPaperSchmea.SelectedItem == null) return;
             string PaperSchemaName = this.cbxPaperSchmea.SelectedItem.ToString();
 
             PaperScheme paper = PaperScheme.GetPaperScheme(PaperSchemaName);
@@ -1582,7 +1584,7 @@ namespace PaperManagerSystem
                 else
                 {
                     string type = this.DgvQuesList["Type", e.RowIndex].Value.ToString();
-                    string diff = this.DgvQuesList["DLevel", e.RowIndex].Value.ToString();
+                    string diff = this.DgvQuesList["Dlevel", e.RowIndex].Value.ToString();
 
                     object content = h_Data.ExcuteScalar("select COL_NRM_RTFCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM = '" + SqlText(quesNum) + "'");
                     if (content != null)
