@@ -643,7 +643,7 @@ namespace PaperManagerSystem
         /// target of PaperCreate. Three hex characters of a GUID give 4096 names, so the overwrite
         /// branch covers a name already taken.
         /// </summary>
-        public void CopyPaperStyle(string PaperStyle)
+        public static void CopyPaperStyle(string PaperStyle)
         {
             string OldFileName = GetFileName(PaperStyle).ToString();
             string NewPath = Path.Combine(System.Windows.Forms.Application.StartupPath, "No." + Guid.NewGuid().ToString().Substring(0, 3) + "首师大试卷.doc");
@@ -927,7 +927,7 @@ namespace PaperManagerSystem
         /// next row's value differs, or on the last row, so a run of equal values reads as one cell
         /// with the text on its last row.
         /// </summary>
-        public void MergeCells(DataGridView dataGridView1, DataGridViewCellPaintingEventArgs e, string ColumnName)
+        public static void MergeCells(DataGridView dataGridView1, DataGridViewCellPaintingEventArgs e, string ColumnName)
         {
             try
             {

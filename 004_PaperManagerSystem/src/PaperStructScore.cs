@@ -25,7 +25,9 @@ namespace PaperManagerSystem
         private void PaperStructScore_Load(object sender, EventArgs e)
         {
             int bignum = 1;
-            foreach (string type in HandPapersForm.quesNumList.Keys)
+            // 自动出卷打开时用自动出卷的试题
+            Dictionary<string, List<string>> quesNumList = ChooseQuestionForm.CreatPaperType == "自动出卷" ? AutoPapersForm.quesNumList : HandPapersForm.quesNumList;
+            foreach (string type in quesNumList.Keys)
             {
                 string big = oneTitle.Contains("一") ? Arabic_Numerals_Convert.Chinese_Numerals(bignum)
                     : oneTitle.Contains("I") ? Arabic_Numerals_Convert.ToRoman_Numerals(bignum) : bignum.ToString();
@@ -34,7 +36,7 @@ namespace PaperManagerSystem
                 DgvScore.Rows[row].Tag = type;
                 DgvScore.Rows[row].DefaultCellStyle.BackColor = System.Drawing.Color.MistyRose;
                 int smallnum = 1;
-                foreach (string num in HandPapersForm.quesNumList[type])
+                foreach (string num in quesNumList[type])
                 {
                     DgvScore.Rows.Add(smallnum + ".", num, QuesScoreDic.ContainsKey(num) ? QuesScoreDic[num].ToString() : "0");
                     smallnum++;
@@ -65,7 +67,7 @@ namespace PaperManagerSystem
                 total += score;
             }
             if (big != null) big.Cells["Score"].Value = bigScore.ToString();
-            lblTotal.Text = "总分：" + total + "（试卷总分 " + HandPapersForm._Paperscore + "）";
+            lblTotal.Text = "总分：" + total + "（试卷总分 " + (ChooseQuestionForm.CreatPaperType == "自动出卷" ? AutoPapersForm._Paperscore : HandPapersForm._Paperscore) + "）";
             return true;
         }
 
