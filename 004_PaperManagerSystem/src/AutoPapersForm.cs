@@ -241,6 +241,7 @@ namespace PaperManagerSystem
         /// </summary>
         private void wizardPage3_CloseFromNext(object sender, IS.DNS.WinUI.Wizard.PageEventArgs e)
         {
+            DgvQuesType.EndEdit();
             Dictionary<string, List<string>> picked = new Dictionary<string, List<string>>();
             foreach (string type in SelectQuesList)
             {
