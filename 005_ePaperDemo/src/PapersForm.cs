@@ -339,10 +339,8 @@ namespace ePaperDemo
             }
             else if (sender == PaperAuto)
             {
-#if AUTO_PAPERS_FORM
                 AutoPapersForm frm = new AutoPapersForm();
                 frm.ShowDialog();
-#endif
             }
             else if (sender == PaperDetele)
             {
