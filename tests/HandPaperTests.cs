@@ -348,8 +348,13 @@ namespace Tests
         }
 
         [Fact]
-        public void Page5SetsScoresAndWritesEachOutputModeFromTheTemplate()
+        public void Page5SetsScoresAndWritesEachOutputModeFromTheTemplateAndOpensIt()
         {
+            string log = Path.Combine(TestDb.Folder, "opened.txt"), path = Environment.GetEnvironmentVariable("PATH"), opened = null;
+            Environment.SetEnvironmentVariable("XDG_OPEN_LOG", log);
+            Environment.SetEnvironmentVariable("PATH", Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "stubs", "Opener")) + Path.PathSeparator + path);
+            try
+            {
             Ui.Run(() =>
             {
                 HandPapersForm form = ToPage5();
@@ -359,6 +364,7 @@ namespace Tests
                 Assert.Contains("试卷题目分数设置完成！", Ui.Messages);
 
                 string paper = Preview(form, "RbnOnlyCreatPaper");
+                opened = Path.GetFileName(PaperCreate.WordPaperFileName.ToString());
                 Assert.StartsWith("期末考试\r-----数学(考试时间：90分钟)\r", paper);
                 Assert.Contains("题  号\r\a一\r\a二\r\a总  分\r\a", paper);
                 Assert.Contains("题  分\r\a10\r\a10\r\a100\r\a", paper);
@@ -373,6 +379,15 @@ namespace Tests
                 string atEnd = Preview(form, "RbnCreatAnswerAndQues", "RbtAllAnswerAfterQues");
                 Assert.Contains("答案\r一、单选题(本题共计10分)\r1.A\r2.B\r", atEnd.Substring(atEnd.IndexOf("x+1=3")));
             });
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Environment.SetEnvironmentVariable("XDG_OPEN_LOG", null);
+            }
+            // The desktop's opener was handed the written paper.
+            for (int i = 0; i < 300 && !(File.Exists(log) && File.ReadAllText(log).Contains(opened)); i++) System.Threading.Thread.Sleep(100);
+            Assert.Contains(opened, File.ReadAllText(log));
         }
 
         [Fact]

@@ -371,14 +371,14 @@ namespace PaperManagerSystem
                 {
                     PaperAnswerCreat.CreateAnswerKard(quesNumList, _oneTitle, _twoTitle);
                     if (IsLook)
-                        Process.Start(PaperAnswerCreat.AnswerFileName.ToString());
+                        PaperCreate.OpenDocument(PaperAnswerCreat.AnswerFileName.ToString());
                 }
                 else if (RbnOnlyCreatPaper.Checked)
                 {
                     HandPapersForm.CopyPaperStyle(_paperStyle);
                     PaperCreate.Creatfolder(_paperName, _FpaperName, _Paperscore, _oneTitle, _twoTitle, _testtime, _paperStyle, CodeList, quesNumList);
                     if (IsLook)
-                        Process.Start(PaperCreate.WordPaperFileName.ToString());
+                        PaperCreate.OpenDocument(PaperCreate.WordPaperFileName.ToString());
                 }
                 else if (RbnOnlyCreateAnswer.Checked)
                 {
@@ -391,14 +391,14 @@ namespace PaperManagerSystem
                     HandPapersForm.CopyPaperStyle(_paperStyle);
                     PaperCreate.CreatfolderContentAnswerAfterQuestion(_paperName, _FpaperName, _Paperscore, _oneTitle, _twoTitle, _testtime, _paperStyle, CodeList, quesNumList);
                     if (IsLook)
-                        Process.Start(PaperCreate.WordPaperFileName.ToString());
+                        PaperCreate.OpenDocument(PaperCreate.WordPaperFileName.ToString());
                 }
                 else if (RbnCreatAnswerAndQues.Checked && RbtAllAnswerAfterQues.Checked)
                 {
                     HandPapersForm.CopyPaperStyle(_paperStyle);
                     PaperCreate.CreatfolderContentAnswerAfter(_paperName, _FpaperName, _Paperscore, _oneTitle, _twoTitle, _testtime, _paperStyle, CodeList, quesNumList);
                     if (IsLook)
-                        Process.Start(PaperCreate.WordPaperFileName.ToString());
+                        PaperCreate.OpenDocument(PaperCreate.WordPaperFileName.ToString());
                 }
                 else
                 {

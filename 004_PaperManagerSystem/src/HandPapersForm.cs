@@ -1835,7 +1835,7 @@ namespace PaperManagerSystem
                 {
                     PaperAnswerCreat.CreateAnswerKard(quesNumList, _oneTitle, _twoTitle);
                     if (IsLook)
-                        Process.Start(PaperAnswerCreat.AnswerFileName.ToString());
+                        PaperCreate.OpenDocument(PaperAnswerCreat.AnswerFileName.ToString());
                 }
                 else if (RbnOnlyCreatPaper.Checked)
                 {
@@ -1844,7 +1844,7 @@ namespace PaperManagerSystem
                     CopyPaperStyle(_paperStyle);
                     PaperCreate.Creatfolder(_paperName, _FpaperName, _Paperscore, _oneTitle, _twoTitle, _testtime, _paperStyle, QuestionCodeList, quesNumList);
                     if (IsLook)
-                        Process.Start(PaperCreate.WordPaperFileName.ToString());
+                        PaperCreate.OpenDocument(PaperCreate.WordPaperFileName.ToString());
                 }
                 else if (RbnOnlyCreateAnswer.Checked)
                 {
@@ -1859,14 +1859,14 @@ namespace PaperManagerSystem
                         CopyPaperStyle(_paperStyle);
                         PaperCreate.CreatfolderContentAnswerAfterQuestion(_paperName, _FpaperName, _Paperscore, _oneTitle, _twoTitle, _testtime, _paperStyle, QuestionCodeList, quesNumList);
                         if (IsLook)
-                            Process.Start(PaperCreate.WordPaperFileName.ToString());
+                            PaperCreate.OpenDocument(PaperCreate.WordPaperFileName.ToString());
                     }
                     else if (RbtAllAnswerAfterQues.Checked)
                     {
                         CopyPaperStyle(_paperStyle);
                         PaperCreate.CreatfolderContentAnswerAfter(_paperName, _FpaperName, _Paperscore, _oneTitle, _twoTitle, _testtime, _paperStyle, QuestionCodeList, quesNumList);
                         if (IsLook)
-                            Process.Start(PaperCreate.WordPaperFileName.ToString());
+                            PaperCreate.OpenDocument(PaperCreate.WordPaperFileName.ToString());
                     }
                     else
                     {

@@ -776,6 +776,17 @@ namespace PaperManagerSystem
         }
 
 
+        /// <summary>
+        /// 用默认程序打开生成的文档。Mono 的外壳打开不转交文档，那里直接调用桌面的 xdg-open（同 PaperView）
+        /// </summary>
+        public static void OpenDocument(string fileName)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                Process.Start("xdg-open", "\"" + fileName + "\"");
+            else
+                Process.Start(fileName);
+        }
+
         public static void SearchWord()
         {
         }
