@@ -206,6 +206,9 @@ namespace Tests
                 Ui.Click(form, "BtnAutoCreatPaper");
                 Assert.Contains("试卷保存成功！", Ui.Messages);
                 Assert.Contains(kept.Replace("S", "") + "+", (string)TestDb.Scalar("select COL_NRM_TEXTCONTENT from BIZ_NRM_PAPER where COL_NRM_PAPERNAME = '自动卷' and COL_NRM_PAPERBAR = '000000000001'"));
+                form.Close();
+                Assert.Empty(PaperStructScore.QuesScoreDic);
+                Assert.Empty(PaperStructScore.BigQuesScoreDic);
             });
         }
     }

@@ -378,6 +378,12 @@ namespace Tests
                 Assert.Contains("2.(本题5分)1+1=? A.1 B.2\r答案：2.B\r", Preview(form, "RbnCreatAnswerAndQues", "RbnOneAnswerAfterQues"));
                 string atEnd = Preview(form, "RbnCreatAnswerAndQues", "RbtAllAnswerAfterQues");
                 Assert.Contains("答案\r一、单选题(本题共计10分)\r1.A\r2.B\r", atEnd.Substring(atEnd.IndexOf("x+1=3")));
+
+                // The next wizard starts with no scores.
+                form.Close();
+                string next = Preview(ToPage5(), "RbnOnlyCreatPaper");
+                Assert.Contains("一、单选题()\r1.2+2=? A.4 B.5\r", next);
+                Assert.DoesNotContain("本题", next);
             });
             }
             finally
@@ -409,7 +415,12 @@ namespace Tests
                         F<ComboBox>(choose, "cbxDiffLevel").SelectedItem = "易";
                         Filter(F<DataGridView>(choose, "dataGridView1"), "包含", "函数");
                         F<Button>(choose, "BtnSearch").PerformClick();
-                        F<DataGridView>(choose, "dgvQuesList").Rows[0].Selected = true;
+                        // A click on a cell of the found question, not on its row header.
+                        DataGridView found = F<DataGridView>(choose, "dgvQuesList");
+                        System.Drawing.Rectangle cell = found.GetCellDisplayRectangle(1, 0, false);
+                        MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0);
+                        Call(found, "OnMouseDown", click);
+                        Call(found, "OnMouseUp", click);
                         F<Button>(choose, "button1").PerformClick();
                     });
                     F<Button>(adjust, "BtnChooseQues").PerformClick();

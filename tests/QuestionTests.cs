@@ -162,6 +162,7 @@ namespace Tests
                 List<string> seen = new List<string>(Numbers(form));
                 Ui.Field<ToolStripButton>(view, "toolStripNextPage").PerformClick();
                 Assert.Equal("Q06", Numbers(form)[0]);
+                Assert.Equal("Q06", Preview(form, "rboxQuestionContent"));
                 seen.AddRange(Numbers(form));
                 Ui.Field<ToolStripButton>(view, "toolStripLastPage").PerformClick();
                 Assert.Equal(new[] { "Q01", "Q02", "Q03", "Q04", "Q05" }, Numbers(form));
@@ -176,6 +177,7 @@ namespace Tests
                 Ui.Field<ToolStripTextBox>(view, "txtCurrentPage").Text = "3";
                 Call(view, "txtCurrentPage_KeyPress", null, new KeyPressEventArgs('\r'));
                 Assert.Equal(5, Grid(form).Rows.Count);
+                Assert.Equal("答Q01", Preview(form, "rboxQuestionAnswer"));
 
                 ClickColumn(Ui.Field<QuestionColumns>(form, "QuestionColumns"), "代数");
                 Assert.Empty(Numbers(form));

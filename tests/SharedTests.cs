@@ -53,7 +53,7 @@ namespace Tests
         {
             string folder = NewFolder(), more = NewFolder();
             File.WriteAllText(Path.Combine(folder, "a.txt"), "apple tree");
-            File.WriteAllText(Path.Combine(folder, "b.htm"), "<html><body><p>banana</p><script>var x;</script></body></html>");
+            File.WriteAllText(Path.Combine(folder, "b.htm"), "<html><body><p>banana</p><p>mango</p><script>var x;</script></body></html>");
             File.WriteAllText(Path.Combine(folder, "~c.txt"), "temporary");
             File.WriteAllText(Path.Combine(folder, "d.doc"), @"{\rtf1\ansi durian \b cake\b0\par}");
             PdfDocumentBuilder pdf = new PdfDocumentBuilder();
@@ -81,6 +81,7 @@ namespace Tests
                 Assert.Equal(4, Ui.Field<int>(indexer, "countTotal"));
                 Assert.Equal(new[] { "a.txt" }, Search("apple"));
                 Assert.Equal(new[] { "b.htm" }, Search("banana"));
+                Assert.Equal(new[] { "b.htm" }, Search("mango"));
                 Assert.Equal(new[] { "c.pdf" }, Search("cherry"));
                 Assert.Equal(new[] { "d.doc" }, Search("cake"));
                 Assert.Empty(Search("temporary"));

@@ -443,6 +443,8 @@ namespace PaperManagerSystem
             QuestionKnowCodeDic.Clear();
             QuesAndKnowDictionary.Clear();
             quesNumList.Clear();
+            PaperStructScore.QuesScoreDic.Clear();
+            PaperStructScore.BigQuesScoreDic.Clear();
             PaperCreate.WordPaperFileName = null;
             PaperAnswerCreat.AnswerFileName = null;
         }

@@ -323,6 +323,7 @@ namespace PaperManagerSystem
             this.dgvQuesList.Location = new Point(3, 0x11);
             this.dgvQuesList.Name = "dgvQuesList";
             this.dgvQuesList.RowTemplate.Height = 0x17;
+            this.dgvQuesList.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.dgvQuesList.Size = new Size(0x1a3, 0x149);
             this.dgvQuesList.TabIndex = 0x18;
             this.dgvQuesList.CellClick += new DataGridViewCellEventHandler(this.dgvQuesList_CellClick);

@@ -1975,6 +1975,8 @@ namespace PaperManagerSystem
                 QuesTypeList.Clear();
                 DicStyle.Clear();
                 SelectItemList.Clear();
+                PaperStructScore.QuesScoreDic.Clear();
+                PaperStructScore.BigQuesScoreDic.Clear();
                 PaperCreate.WordPaperFileName = null;
                 PaperAnswerCreat.AnswerFileName = null;
             }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using HtmlAgilityPack;
 using NPOI.HSSF.Extractor;
@@ -23,7 +24,8 @@ namespace IndexService
                 case ".html":
                     HtmlDocument html = new HtmlDocument();
                     html.Load(path);
-                    return HtmlEntity.DeEntitize(html.DocumentNode.InnerText);
+                    // 相邻元素的文字以空格隔开，免得连成一个词
+                    return HtmlEntity.DeEntitize(string.Join(" ", html.DocumentNode.Descendants().Where(n => n.NodeType == HtmlNodeType.Text).Select(n => n.InnerText)));
                 case ".doc":
                     object file = path, no = false, missing = Missing.Value;
                     ApplicationClass word = new ApplicationClass();

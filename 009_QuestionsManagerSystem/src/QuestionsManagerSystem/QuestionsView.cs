@@ -903,6 +903,12 @@ namespace QuestionsManagerSystem
             }
             lblPageCount.Text = this.PageCount.ToString();
             txtCurrentPage.Text = (_Index + 1).ToString();
+            // As in RefreshView: the preview follows row 0 of the new page.
+            QuestionGridView.ClearSelection();
+            if (QuestionGridView.Rows.Count > 0)
+            {
+                QuestionGridView.Rows[0].Selected = true;
+            }
         }
 
         private void txtCurrentPage_KeyPress(object sender, KeyPressEventArgs e)
@@ -951,6 +957,11 @@ namespace QuestionsManagerSystem
                         int rowId = QuestionGridView.Rows.Add(objs.ToArray());
                         QuestionGridView.Rows[rowId].Tag = id;
                     }
+                }
+                QuestionGridView.ClearSelection();
+                if (QuestionGridView.Rows.Count > 0)
+                {
+                    QuestionGridView.Rows[0].Selected = true;
                 }
             }
 
