@@ -18,6 +18,7 @@ namespace Tests
         public AutoPaperTests()
         {
             TestDb.Create();
+            HandPaperTests.PlaceTemplates();
             GlobalConstants.LoginUser = "admin";
             // These classes keep the connection of the first database they met.
             foreach (Type type in new[] { typeof(ChooseQuestionForm), typeof(PaperCreate), typeof(SavePaper), typeof(PaperCreate).Assembly.GetType("PaperManagerSystem.PaperAnswerCreat") })
@@ -52,7 +53,7 @@ namespace Tests
         static void Next(AutoPapersForm form) { F<Button>(F<Wizard>(form, "wizard1"), "btnNext").PerformClick(); Ui.Pump(); }
         static string Page(AutoPapersForm form) { return F<Wizard>(form, "wizard1").Pages.Single(p => p.Visible).Name; }
 
-        /// <summary>自动出卷 from the papers window, then pages 1 and 2: 单选题 on 方程, 填空题 on 函数.</summary>
+        /// <summary>自动出卷 from the papers window, then pages 1 (一级编号 as it opens) and 2: 单选题 on 方程, 填空题 on 函数.</summary>
         static AutoPapersForm ToPage3()
         {
             MainForm main = new MainForm();
@@ -70,7 +71,6 @@ namespace Tests
             F<TextBox>(form, "tbxPaperName").Text = "自动卷";
             F<TextBox>(form, "tbxScore").Text = "100";
             F<TextBox>(form, "txtTestTime").Text = "90";
-            F<ComboBox>(form, "cbxOneNumber").SelectedItem = "一、二、三";
             foreach (ListViewItem item in F<ObjectListView>(form, "o").Items)
                 if (item.Text == "单选题" || item.Text == "填空题") item.Checked = true;
             Next(form);

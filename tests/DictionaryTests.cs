@@ -89,15 +89,15 @@ namespace Tests
                 Ui.Click(papers, "BtnModifyItem");
                 Assert.Equal("A、B、C", TestDb.Scalar("Select COL_NRM_NAME From BIZ_NRM_DICTIONARY Where COL_NRM_CODE = '000003000007'"));
 
-                ChooseItem(papers, "(1)、(2)、(3)");
+                ChooseItem(papers, "1、2、3");
                 Ui.Click(papers, "button1");
-                Assert.Equal("(1)、(2)、(3)", ItemNames(papers)[0]);
+                Assert.Equal("1、2、3", ItemNames(papers)[0]);
                 Assert.Equal("000003000001", TestDb.Scalar("Select COL_NRM_ORDERNO From BIZ_NRM_DICTIONARY Where COL_NRM_CODE = '000003000002'"));
                 ChooseItem(papers, "I、II、III");
                 Ui.Click(papers, "button2");
                 ChooseType(papers, "二级编号");
                 ChooseType(papers, "一级编号");
-                Assert.Equal(new[] { "(1)、(2)、(3)", "1、2、3", "(I)、(II)、(III)", "I、II、III", "一、二、三", "(一)、(二)、(三)", "A、B、C" }, ItemNames(papers));
+                Assert.Equal(new[] { "1、2、3", "一、二、三", "(1)、(2)、(3)", "(I)、(II)、(III)", "I、II、III", "(一)、(二)、(三)", "A、B、C" }, ItemNames(papers));
                 // The same names under 二级编号 keep their order.
                 Assert.Equal(0, TestDb.Scalar("Select Count(*) From BIZ_NRM_DICTIONARY Where COL_NRM_CODE like '000004%' And COL_NRM_ORDERNO <> COL_NRM_CODE"));
 

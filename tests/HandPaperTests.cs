@@ -19,12 +19,7 @@ namespace Tests
         public HandPaperTests()
         {
             TestDb.Create();
-            // The program reads its templates beside the running program and writes its papers there.
-            string templates = Path.Combine(Application.StartupPath, "wordTemplate");
-            Directory.CreateDirectory(templates);
-            foreach (string file in Directory.GetFiles(Path.Combine(Path.GetDirectoryName(typeof(PaperCreate).Assembly.Location), "wordTemplate")))
-                File.Copy(file, Path.Combine(templates, Path.GetFileName(file)), true);
-            foreach (string file in Directory.GetFiles(Application.StartupPath, "*.doc")) File.Delete(file);
+            PlaceTemplates();
             GlobalConstants.LoginUser = "admin";
             // These classes keep the connection of the first database they met.
             foreach (Type type in new[] { typeof(HandPapersForm), typeof(ChooseQuestionForm), typeof(PaperCreate), typeof(SavePaper),
@@ -51,6 +46,16 @@ namespace Tests
         }
 
         static DataService Db { get { return new DataService(TestDb.Folder, "test", "", ""); } }
+
+        /// <summary>The program reads its templates beside the running program and writes its papers there.</summary>
+        internal static void PlaceTemplates()
+        {
+            string templates = Path.Combine(Application.StartupPath, "wordTemplate");
+            Directory.CreateDirectory(templates);
+            foreach (string file in Directory.GetFiles(Path.Combine(Path.GetDirectoryName(typeof(PaperCreate).Assembly.Location), "wordTemplate")))
+                File.Copy(file, Path.Combine(templates, Path.GetFileName(file)), true);
+            foreach (string file in Directory.GetFiles(Application.StartupPath, "*.doc")) File.Delete(file);
+        }
 
         static void Exec(string sql) { Assert.NotEqual(0, Db.ExcuteCommand(sql)); }
 
