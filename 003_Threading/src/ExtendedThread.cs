@@ -113,10 +113,10 @@ namespace Threading
                 // 200 ms pass; the default of 0 skips straight to Abort.
                 if (timeout < 0) timeout = 0;
                 DateTime fromTime = DateTime.Now;
-                double toTime = new TimeSpan(fromTime.Day, fromTime.Hour, fromTime.Minute, fromTime.Second, fromTime.Millisecond).TotalMilliseconds + timeout;
+                double toTime = new TimeSpan(fromTime.Ticks).TotalMilliseconds + timeout;
 
                 //let the innerthread finish the execution of the loop
-                while (_isInnerThreadBusy && new TimeSpan(DateTime.Now.Day, DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second, DateTime.Now.Millisecond).TotalMilliseconds < toTime) ;
+                while (_isInnerThreadBusy && new TimeSpan(DateTime.Now.Ticks).TotalMilliseconds < toTime) ;
 
                 _executeFunction = false;
                 _isInnerThreadBusy = false;

@@ -25,7 +25,8 @@ namespace MyExtRichTextBox
             Bitmap bitmap = new Bitmap(bmpRect.Width, bmpRect.Height);
             Graphics g = Graphics.FromImage(bitmap);
 
-            object o = Marshal.QueryInterface(Marshal.GetIUnknownForObject(pUnknown), ref IID_IViewObject, out intPtr);
+            IntPtr pUnk = Marshal.GetIUnknownForObject(pUnknown);
+            object o = Marshal.QueryInterface(pUnk, ref IID_IViewObject, out intPtr);
             try
             {
                 pViewObject = Marshal.GetTypedObjectForIUnknown(intPtr, typeof(IViewObject)) as IViewObject;
@@ -36,8 +37,16 @@ namespace MyExtRichTextBox
             catch (Exception ecx)
             {
                 Console.WriteLine(ecx.Message);
-                // Rethrows after logging, so the Graphics is not disposed on this path.
+                // Rethrows after logging; the Graphics and the bitmap are disposed first.
+                g.Dispose();
+                bitmap.Dispose();
                 throw ecx;
+            }
+            finally
+            {
+                // Both pointers were counted by GetIUnknownForObject and QueryInterface.
+                Marshal.Release(pUnk);
+                if (intPtr != IntPtr.Zero) Marshal.Release(intPtr);
             }
             g.Dispose();
             return bitmap;

@@ -26,10 +26,10 @@ namespace OLERichTextBox
 			public string lpszCaption;
 			public IntPtr lpfnHook;
 			public IntPtr lCustData;
-			public UInt32 hInstance;
+			public IntPtr hInstance;
 			[MarshalAs( UnmanagedType.LPStr )]
 			public string lpszTemplate;
-			public UInt32 hResource;
+			public IntPtr hResource;
 			public Guid clsid;
 			[MarshalAs( UnmanagedType.LPStr )]
 			public string lpszFile;
@@ -43,14 +43,14 @@ namespace OLERichTextBox
 			public IStorage lpIStorage;
 			public IntPtr ppvObj;
 			public UInt32 sc;
-			public UInt32 hMetaPict;
+			public IntPtr hMetaPict;
 		}
 
 		#endregion
 
 		#region DLLImport
 
-		[DllImport("oledlg.dll", CharSet=CharSet.Auto)]
+		[DllImport("oledlg.dll", CharSet=CharSet.Ansi)]
 		public static extern Int32 OleUIInsertObject([In, Out] ref OleUIInsertObjectType lpIO);
 
 		[DllImport("ole32.dll", CharSet=CharSet.Auto)]
@@ -117,8 +117,8 @@ namespace OLERichTextBox
                 {
                     status = ProgIDFromCLSID(ref lpIO.clsid, out progId);
                     // Only the two equation ProgIDs are embedded, compared case-insensitively;
-                    // every other choice is ignored.
-                    if (progId.ToLower() == "equation.3" || progId.ToLower() == "equation.dsmt4")
+                    // every other choice, and a class with no ProgID, is ignored.
+                    if (status == 0 && (progId.ToLower() == "equation.3" || progId.ToLower() == "equation.dsmt4"))
                     {
                         RichEdit.InsertActiveX(progId);
                         // Selects the single character just inserted, which is the object, then
