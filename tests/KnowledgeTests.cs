@@ -292,5 +292,21 @@ namespace Tests
                 Assert.Equal(new[] { "语文", "阅读", "字词" }, Names("BIZ_NRM_KNOWLEDGEPOINT", null));
             });
         }
+
+        [Fact]
+        public void AFirstLevelColumnAddedWhileTheTreeIsScrolledGoesUnderTheRoot()
+        {
+            Ui.Run(() =>
+            {
+                QuestionColumnsManager pane = Pane<QuestionColumnsManager>(Open());
+                TreeView tree = Ui.Field<TreeView>(pane, "TvwOne");
+                for (int i = 1; i <= 30; i++)
+                    Type(pane, "tbxPaperOne", "栏目" + i, "BtnOneOK");
+                tree.TopNode = tree.Nodes[0].Nodes[10];
+                Type(pane, "tbxPaperOne", "新栏目", "BtnOneOK");
+                Assert.Equal("新栏目", tree.Nodes[0].LastNode.Text);
+                Assert.Equal(31, TestDb.Scalar("select count(distinct COL_NRM_CODE) from BIZ_NRM_KNOWLEDGEPOINT"));
+            });
+        }
     }
 }

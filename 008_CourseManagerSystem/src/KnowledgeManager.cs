@@ -337,8 +337,9 @@ namespace CourseManagerSystem
                 // 根据当前节点更新知识点输入树
                 lbxKnowItemsChange(CurrentNode);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 

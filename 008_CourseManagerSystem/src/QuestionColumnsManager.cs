@@ -81,11 +81,11 @@ namespace CourseManagerSystem
             TreeNode node = new TreeNode();
             node.Text = text;
             // The new code comes from the numbers already shown in the tree, not from the table.
-            node.Tag = GetCurrID(TvwOne.TopNode);
-            // The node is added to the tree before the insert is attempted. The insert's failure
-            // is swallowed, so the tree can still show the node even when no row was written.
-            TvwOne.TopNode.Nodes.Add(node);
-            TvwOne.TopNode.Expand();
+            node.Tag = GetCurrID(Root);
+            // The node is added to the tree before the insert is attempted; if the insert fails it
+            // is taken out again and the error is shown.
+            Root.Nodes.Add(node);
+            Root.Expand();
             KnowledgePoint kg = new KnowledgePoint();
             kg.ParentID = Root.Tag.ToString();
             kg.KnowledgeID = node.Tag.ToString(); ;
@@ -110,8 +110,10 @@ namespace CourseManagerSystem
 
                 Data.ExcuteCommand(strbu.ToString(), _params);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                node.Remove();
+                MessageBox.Show(ex.Message);
             }
             #endregion
             TvwOne.SelectedNode = Root.LastNode;
@@ -386,6 +388,12 @@ namespace CourseManagerSystem
                 TreeNode node = e.Node;
                 int index = e.Node.Index;
                 string newLable = e.Label;
+                // The label is null when the edit is cancelled (Esc); the stored name stays.
+                if (newLable == null)
+                {
+                    TvwOne.LabelEdit = false;
+                    return;
+                }
                 //检查试题栏目是否已存在
 
                 StringBuilder strbud = new StringBuilder();
