@@ -2,9 +2,10 @@
 CREATE TABLE BIZ_NRM_USERS (
     ID INTEGER PRIMARY KEY AUTOINCREMENT,
     COL_NRM_USERNAME NVARCHAR(50) COLLATE NOCASE,
-    COL_NRM_PASSWORD NVARCHAR(50) COLLATE NOCASE
+    COL_NRM_PASSWORD NVARCHAR(100) COLLATE NOCASE
 );
-INSERT INTO BIZ_NRM_USERS (COL_NRM_USERNAME, COL_NRM_PASSWORD) VALUES ('admin', 'admin');
+-- The password is kept as "salt:PBKDF2-SHA256 hash" (Base64, 10000 rounds); the seeded one is admin.
+INSERT INTO BIZ_NRM_USERS (COL_NRM_USERNAME, COL_NRM_PASSWORD) VALUES ('admin', '1sDg1x0za+4OQfrL5HkKfw==:uiDK71pvWYLkuO7QZK8jLnemfoJCYG8cohGY9qluitE=');
 
 -- Attribute dictionaries: a type has a 6-digit code, its items the type's code and 6 more digits.
 -- COL_NRM_ModuleIndex holds the bits of the editors that list a type: 1 试卷属性设置,

@@ -51,15 +51,17 @@ namespace Tests
                 dialog.Show();
                 Ui.Pump();
                 TextBox oldPassword = Ui.Field<TextBox>(dialog, "textBox1"), newPassword = Ui.Field<TextBox>(dialog, "textBox2");
+                object seeded = TestDb.Scalar("Select COL_NRM_PASSWORD From BIZ_NRM_USERS");
                 oldPassword.Text = "bad";
                 newPassword.Text = "new";
                 Ui.Click(dialog, "button1");
                 oldPassword.Text = "admin";
                 newPassword.Text = "";
                 Ui.Click(dialog, "button1");
-                Assert.Equal("admin", TestDb.Scalar("Select COL_NRM_PASSWORD From BIZ_NRM_USERS"));
+                Assert.Equal(seeded, TestDb.Scalar("Select COL_NRM_PASSWORD From BIZ_NRM_USERS"));
                 newPassword.Text = "new";
                 Ui.Click(dialog, "button1");
+                Assert.NotEqual("new", TestDb.Scalar("Select COL_NRM_PASSWORD From BIZ_NRM_USERS"));
                 Assert.Equal(new[] { "原口令输入错误！", "请输入新的口令！", "修改成功！" }, Ui.Messages.ToArray());
                 Assert.True(dialog.ValidateUser("new"));
                 Assert.False(dialog.ValidateUser("admin"));
@@ -99,7 +101,7 @@ namespace Tests
                 configure.PerformClick();
                 Assert.Equal(Color.Green, loaded);
                 Assert.Equal(Color.Red, failed);
-                Assert.Equal(new[] { "测试连接失败。", "测试连接成功。" }, Ui.Messages.ToArray());
+                Assert.Equal(new[] { "Unable to open the database file", "测试连接失败。", "测试连接成功。" }, Ui.Messages.ToArray());
                 Assert.Equal("teacher", IniFile.IniReadValue(GlobalConstants.ConfigFile, "ConnectionInfo", "UserName", ""));
                 Assert.Equal("test", IniFile.IniReadValue(GlobalConstants.ConfigFile, "ConnectionInfo", "DBName", ""));
                 Assert.Equal("teacher", GlobalConstants.UserName);

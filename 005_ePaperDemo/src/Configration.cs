@@ -85,9 +85,9 @@ namespace ePaperDemo
                     }
 
                 }
-                catch
+                catch (Exception ex)
                 {
-                    exeCommand.DropDataBase();
+                    MessageBox.Show(ex.Message);
                     return false;
                 }
                 break;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Security.Cryptography;
 using System.ServiceProcess;
 using System.Threading;
 using System.Windows.Forms;
@@ -93,11 +94,23 @@ namespace ePaperDemo
             {
                 DataRow dataRow = dataTable.Rows[0];
 
-                if (dataRow["COL_NRM_PASSWORD"].ToString() == value) return true; else return false;
+                string stored = dataRow["COL_NRM_PASSWORD"].ToString();
+                if (HashPassword(value, Convert.FromBase64String(stored.Split(':')[0])) == stored) return true; else return false;
             }
             else
                 return false;
 
+        }
+
+        /// <summary>
+        /// 口令的加盐散列（PBKDF2）：COL_NRM_PASSWORD 存 "Base64 盐:Base64 散列值"
+        /// </summary>
+        private static string HashPassword(string password, byte[] salt)
+        {
+            using (Rfc2898DeriveBytes pbkdf2 = new Rfc2898DeriveBytes(password, salt, 10000, HashAlgorithmName.SHA256))
+            {
+                return Convert.ToBase64String(salt) + ":" + Convert.ToBase64String(pbkdf2.GetBytes(32));
+            }
         }
 
         public void ShowMessage(string Text, Color ForeColor)
@@ -155,8 +168,11 @@ namespace ePaperDemo
                 ServiceController scWFW = new ServiceController();
                 scWFW.ServiceName = "WindowsFileWatcherService";
                 scWFW.Refresh();
-                scWFW.Stop();
-                scWFW.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(10));
+                if (scWFW.Status == ServiceControllerStatus.Running)
+                {
+                    scWFW.Stop();
+                    scWFW.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(10));
+                }
 
                 if (scWFW.Status != ServiceControllerStatus.Running && scWFW.Status != ServiceControllerStatus.StartPending)
                 {
@@ -208,8 +224,11 @@ namespace ePaperDemo
 
                     strBuilder.Append("Update BIZ_NRM_USERS set COL_NRM_PASSWORD = @COL_NRM_PASSWORD where ID = @ID");
 
+                    byte[] salt = new byte[16];
+                    using (RandomNumberGenerator random = RandomNumberGenerator.Create()) random.GetBytes(salt);
+
                     List<IDataParameter> parameterList = new List<IDataParameter>();
-                    parameterList.Add(new SqlParameter("@COL_NRM_PASSWORD", textBox2.Text));
+                    parameterList.Add(new SqlParameter("@COL_NRM_PASSWORD", HashPassword(textBox2.Text, salt)));
                     parameterList.Add(new SqlParameter("@ID", cBoxUserList.SelectedValue));
 
                     int rowEffect = data.ExcuteCommand(strBuilder.ToString(), parameterList);
