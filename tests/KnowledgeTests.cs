@@ -292,5 +292,14 @@ namespace Tests
                 Assert.Equal(new[] { "语文", "阅读", "字词" }, Names("BIZ_NRM_KNOWLEDGEPOINT", null));
             });
         }
+
+        [Fact]
+        public void NextCodeUnderAColumnFollowsTheLastSixDigitsOfItsChildren()
+        {
+            TreeNode column = new TreeNode("语文") { Tag = "000000000001" };
+            column.Nodes.Add(new TreeNode("阅读") { Tag = "000000000001000001" });
+            column.Nodes.Add(new TreeNode("写作") { Tag = "000000000001000002" });
+            Assert.Equal("000000000001000003", KnowledgeForm.GetCurrID(column));
+        }
     }
 }

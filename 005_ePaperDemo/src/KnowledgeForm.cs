@@ -167,19 +167,19 @@ namespace ePaperDemo
 			int curr,next;
 			// When there are children, the last child always sets max, so the result follows the
 			// last child's number. With no children, max stays 0 and the new tag ends in "000001".
-			// Every child Tag must parse as an int, or int.Parse throws.
+			// Only the last six digits of a child Tag are its number; they must parse as an int.
 			foreach(TreeNode tn in node.Nodes)
 			{
 				curr=0;
 				next=0;
-				curr = int.Parse(tn.Tag.ToString());
+				curr = int.Parse(tn.Tag.ToString().Substring(pTag.Length));
 				if(tn.NextNode == null)
 				{
 					max = curr;
 				}
 				else
 				{
-					next = int.Parse(tn.NextNode.Tag.ToString());
+					next = int.Parse(tn.NextNode.Tag.ToString().Substring(pTag.Length));
 					if(next > curr)
 						max = next;
 				}
