@@ -158,6 +158,26 @@ namespace Tests
         }
 
         [Fact]
+        public void ClosedRecordPanelComesBackShownAndFilledThroughItsToggle()
+        {
+            Record(Path.Combine(lib, "a.png"), "风景", "000006000002");
+            Ui.Run(() =>
+            {
+                ResourceForm form = Open();
+                Pane<DBProperty>(form).Close();
+                Ui.Pump();
+                Click(form, "DBPropertyItem");
+                Assert.True(Ui.Field<ToolStripMenuItem>(form, "DBPropertyItem").Checked);
+                DBProperty db = Pane<DBProperty>(form);
+                db.Activate();
+                Assert.True(db.Visible);
+                Folder(form, "");
+                Item(Pane<ResourceView>(form).listView1, "a.png");
+                Assert.Equal("风景", db.ResourceName.Text);
+            });
+        }
+
+        [Fact]
         public void FolderIsCreatedAndFilesAndFoldersAreRenamedWithTheirRecords()
         {
             Record(Path.Combine(lib, "b.txt"), "b", "");

@@ -446,11 +446,14 @@ namespace ePaperDemo
 			}
 			else if(sender == DBPropertyItem) 
 			{
-				// A panel closed by the user is disposed, so a fresh one is created before it can
-				// be shown again.
+				// A panel closed by the user is disposed, so a fresh one is created, linked to the
+				// resource view and marked hidden before it can be shown again.
 				if(DBProperty.IsDisposed)
 				{
 					DBProperty = new ResourceManageSystem.DBProperty();
+					ResourceView.DBProperty = DBProperty;
+					DBProperty.View = ResourceView;
+					DBPropertyItem.Checked = false;
 				}
 				// Checked is flipped first, so the new state decides whether the panel is shown or
 				// hidden.
@@ -469,6 +472,8 @@ namespace ePaperDemo
 				if(FileProperty.IsDisposed)
 				{
 					FileProperty = new ResourceManageSystem.FileProperty();
+					ResourceView.FileProperty = FileProperty;
+					FilePropertyItem.Checked = false;
 				}
 				UpdateUI(FilePropertyItem);
 				if (FilePropertyItem.Checked) 
@@ -485,6 +490,8 @@ namespace ePaperDemo
 				if(Folder.IsDisposed)
 				{
 					Folder = new ResourceManageSystem.Folder();
+					Folder.View = ResourceView;
+					FolderItem.Checked = false;
 				}
 				UpdateUI(FolderItem);
 				if (FolderItem.Checked) 
@@ -501,6 +508,8 @@ namespace ePaperDemo
 				if(MultiMedia.IsDisposed)
 				{
 					MultiMedia = new ResourceManageSystem.MultiMedia();
+					ResourceView.MultiMedia = MultiMedia;
+					MultiMediaItem.Checked = false;
 				}
 				UpdateUI(MultiMediaItem);
 				if (MultiMediaItem.Checked) 
@@ -517,6 +526,13 @@ namespace ePaperDemo
 				if(ResourceView.IsDisposed)
 				{
 					ResourceView = new ResourceManageSystem.ResourceView();
+					ResourceView.DBProperty = DBProperty;
+					DBProperty.View = ResourceView;
+					ResourceView.FileProperty = FileProperty;
+					Folder.View = ResourceView;
+					ResourceView.MultiMedia = MultiMedia;
+					Search.Viewer = ResourceView;
+					ViewItem.Checked = false;
 				}
 				UpdateUI(ViewItem);
 				if (ViewItem.Checked) 
@@ -533,6 +549,8 @@ namespace ePaperDemo
 				if(Search.IsDisposed)
 				{
 					Search = new ResourceManageSystem.Search();
+					Search.Viewer = ResourceView;
+					SearchItem.Checked = false;
 				}
 				UpdateUI(SearchItem);
 				if (SearchItem.Checked) 
