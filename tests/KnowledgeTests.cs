@@ -308,5 +308,14 @@ namespace Tests
                 Assert.Equal(31, TestDb.Scalar("select count(distinct COL_NRM_CODE) from BIZ_NRM_KNOWLEDGEPOINT"));
             });
         }
+
+        [Fact]
+        public void NextCodeUnderAColumnFollowsTheLastSixDigitsOfItsChildren()
+        {
+            TreeNode column = new TreeNode("语文") { Tag = "000000000001" };
+            column.Nodes.Add(new TreeNode("阅读") { Tag = "000000000001000001" });
+            column.Nodes.Add(new TreeNode("写作") { Tag = "000000000001000002" });
+            Assert.Equal("000000000001000003", KnowledgeForm.GetCurrID(column));
+        }
     }
 }
