@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -191,6 +192,35 @@ namespace Tests
                     .Invoke(form, new object[] { Message.Create(form.Handle, 0x312, (IntPtr)500, IntPtr.Zero) });
                 Assert.Contains("第一大题中的：第2小题\n由于缺少分割符号未能提取", Ui.Messages);
                 Assert.Equal(2, Ui.Field<ListView>(Application.OpenForms.OfType<QuestionListForm>().Single(), "lvwQuestions").Items.Count);
+            });
+        }
+
+        static void Invoke(ImportQuestionForm form, string method)
+        {
+            typeof(ImportQuestionForm).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+        }
+
+        [Fact]
+        public void APlainNumberedPaperIsTaggedAndAWholeQuestionKeepsItsAnswer()
+        {
+            Ui.Run(() =>
+            {
+                ImportQuestionForm form = Open(Paper(AfterEach));
+                Ui.Field<ComboBox>(form, "cBoxPaperType").SelectedIndex = 0;
+                Invoke(form, "SetTag");
+                Assert.Contains("T[1]．下列哪个是偶数", Document(form).Content.Text);
+                form.Close();
+
+                form = Open(Paper("[S]", "一、Read", "x+1=2", "(参考答案)", "x=1", "[E]", "二、填空题"));
+                Ui.Field<ComboBox>(form, "cBoxPaperType").SelectedIndex = 0;
+                Invoke(form, "AllQuestionTagExist");
+                Invoke(form, "GetBigQuestion");
+                RichTextBox box = new RichTextBox();
+                box.Rtf = Ui.Field<Dictionary<string, string>>(form, "QuestionDictionnary")["一、"];
+                Assert.EndsWith("Read\nx+1=2", box.Text.Trim());
+                box.Rtf = Ui.Field<Dictionary<string, string>>(form, "AnswerDictionary")["一、"];
+                Assert.Equal("x=1", box.Text.Trim());
+                Assert.Equal("二、填空题", Document(form).Content.Text.Trim());
             });
         }
 

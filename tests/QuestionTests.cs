@@ -357,6 +357,10 @@ namespace Tests
                 relation("不包含", "方程");
                 relation("或者", "方程");
                 Assert.Equal(new[] { "函数图像" }, relation("或者", "函数"));
+                // A point name not in the bank is reported.
+                clear();
+                relation("包含", "三角");
+                Assert.Single(Ui.Messages);
             });
         }
 

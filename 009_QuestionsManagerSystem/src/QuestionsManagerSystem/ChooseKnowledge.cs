@@ -221,9 +221,9 @@ namespace QuestionsManagerSystem
             {
                 Cell cell = KnowledgeList_Sheet.Cells[e.Row, e.Column];
                 CellInfo info = cell.Tag as CellInfo;
-                if (info.Code.Length == 18)
+                if (info != null)
                 {
-                    if (info != null)
+                    if (info.Code.Length == 18)
                     {
                         if (!KnowCodeList.Contains(info.Code))
                         {
@@ -285,8 +285,7 @@ namespace QuestionsManagerSystem
 
         /// <summary>
         /// Any check change clears the sheet and reloads it for every checked category name, not
-        /// only the node that changed. Exceptions are swallowed, so a failed reload leaves a
-        /// partial or empty sheet.
+        /// only the node that changed. A failed reload is shown.
         /// </summary>
         private void treeView7_AfterCheck(object sender, TreeViewEventArgs e)
         {
@@ -307,8 +306,9 @@ namespace QuestionsManagerSystem
 
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
         /// <summary>

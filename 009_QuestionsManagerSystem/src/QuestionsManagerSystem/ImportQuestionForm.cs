@@ -1595,8 +1595,8 @@ namespace QuestionsManagerSystem {
                         else if (match2.Success == true)
                         {
                             // Several secondary numbers in one sentence mean a horizontal answer
-                            // row. The pending block before it is copied, not cut, and then the
-                            // row is split and removed by GetAnswerByHorizontal.
+                            // row. The pending block before it is stored, the row is split and
+                            // removed by GetAnswerByHorizontal, and then the block is cut.
                             if (Regex.Matches(this._wordDocument.Sentences[count].Text.Replace(" ", ""), this.SecondTitlePattern.Substring(1, this.SecondTitlePattern.Length - 1)).Count > 1)
                             {
                                 oend = this._wordDocument.Sentences[count].Start;
@@ -1608,6 +1608,7 @@ namespace QuestionsManagerSystem {
                                 this._wordDocument.Sentences[count].Text.Trim('\r');
                                 this._wordDocument.Sentences[count].Select();
                                 this.GetAnswerByHorizontal(this._wordDocument.Sentences[count].Start, this._wordDocument.Sentences[count], Regex.Matches(this._wordDocument.Sentences[count].Text.Replace(" ", ""), this.SecondTitlePattern.Substring(1, this.SecondTitlePattern.Length - 1)).Count);
+                                this._wordDocument.Range(ref ostart, ref oend).Cut();
                                 restart = true;
                                 break;
                             }
@@ -2041,25 +2042,26 @@ namespace QuestionsManagerSystem {
                 richTextBox.Clear();
                 richTextBox.Paste();
                 // When answers follow each question, the text before the marker inside the tagged
-                // span becomes the question, and the text after it becomes the answer.
+                // span becomes the question, and the text after it becomes the answer. Both are
+                // copied, so the positions hold until the whole span is cut below.
                 if (this.cBoxPaperType.SelectedIndex != 1)
                 {
                     for (int j = i; j <= dicAllQuestions[i]; j++)
                     {
                         string text = _wordDocument.Sentences[j].Text;
-                        if (!text.Contains(AnswerTag)) continue;
+                        if (!Regex.IsMatch(text, AnswerTag)) continue;
                         else
                         {
                             object start = _wordDocument.Sentences[j].Start;
                             Microsoft.Office.Interop.Word.Range wordRange1 = _wordDocument.Range(ref oSTemp, ref start);
                             richTextBox.Clear();
-                            wordRange1.Cut();
+                            wordRange1.Copy();
                             richTextBox.Paste();
                             this.QuestionDictionnary.Add(key, richTextBox.Rtf);
                             richTextBox.Clear();
                             object end = _wordDocument.Sentences[j].End;
                             Microsoft.Office.Interop.Word.Range wordRange2 = _wordDocument.Range(ref end, ref oETemp);
-                            wordRange2.Cut();
+                            wordRange2.Copy();
                             richTextBox.Paste();
                             this.AnswerDictionary.Add(key, richTextBox.Rtf);
                         }
@@ -2212,7 +2214,7 @@ namespace QuestionsManagerSystem {
                 string s = "";
                 if (cBox_Secondary.SelectedItem.ToString() == "1、2、3")
                 {
-                    s = @"^[\t]*[\W+]{0,}[\s+]{0,}[0123456789]+([\s]{1,})?+(\.|、|．)";
+                    s = @"^[\t]*[\W+]{0,}[\s+]{0,}[0123456789]+([\s]{1,})?(\.|、|．)";
                 }
                 if (cBox_Secondary.SelectedItem.ToString() == "(1)、(2)、(3)")
                 {

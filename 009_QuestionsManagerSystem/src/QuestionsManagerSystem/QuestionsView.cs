@@ -464,8 +464,8 @@ namespace QuestionsManagerSystem
 
         private void QuestionMenu_Click(object sender, EventArgs e)
         {
-            // Both menu items share this handler; the sender decides which action runs. Exceptions
-            // are swallowed, so a failure shows nothing to the user.
+            // Both menu items share this handler; the sender decides which action runs. A failed
+            // edit shows nothing to the user; a failed delete is shown.
             if (sender == editQuestion)
             {
                 try
@@ -482,8 +482,9 @@ namespace QuestionsManagerSystem
                 {
                     DeleteQuestion();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message);
                 }
             }
         }
@@ -680,8 +681,9 @@ namespace QuestionsManagerSystem
                 this.Activate();
                 this.QuestionGridView.Focus();
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
 
         }

@@ -251,9 +251,9 @@ namespace QuestionsManagerSystem
 
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
         }
         /// <summary>
@@ -417,6 +417,7 @@ namespace QuestionsManagerSystem
                     }
 
                 }
+                c.Dispose();
             }
             catch
             {
@@ -432,7 +433,7 @@ namespace QuestionsManagerSystem
         public DataGridView GridView
         {
             // Requires View to be set before a search runs; otherwise this throws and the outer
-            // catch turns the failure into a search that does nothing.
+            // catch shows the failure.
             get { return View.QuestionGridView; }
         }
 
