@@ -110,6 +110,29 @@ namespace Tests
         }
 
         [Fact]
+        public void ItemsOfAnItemLoadBelowItAndMoveAmongThemselves()
+        {
+            TestDb.Scalar("Insert into BIZ_NRM_DICTIONARY (COL_NRM_CODE, COL_NRM_NAME, COL_NRM_ORDERNO) Values ('000003000002000001', '1.1、1.2', '000003000002000001'), ('000003000002000002', '1-1、1-2', '000003000002000002'), ('000003000002000001000001', '1.1.1', '000003000002000001000001')");
+            Ui.Run(() =>
+            {
+                Form questions = Open<QuestionsManagerSystem.Dictionary>();
+                Ui.Field<TextBox>(questions, "tBoxDictionaryType").Text = "年级";
+                Ui.Click(questions, "BtnModifyType");
+                Assert.Equal(new[] { "请选择一种字典类型。" }, Ui.Messages);
+
+                ChooseType(questions, "一级编号");
+                Assert.Equal(new[] { "一、二、三", "1、2、3", "(1)、(2)、(3)", "I、II、III", "(I)、(II)、(III)", "(一)、(二)、(三)" }, ItemNames(questions));
+                TreeNodeCollection below = Items(questions).Nodes[1].Nodes;
+                Assert.Equal(new[] { "1.1、1.2", "1-1、1-2" }, below.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal("1.1.1", below[0].Nodes.Cast<TreeNode>().Single().Text);
+                Items(questions).SelectedNode = below[1];
+                Ui.Click(questions, "button1");
+                Assert.Equal(new[] { "1-1、1-2", "1.1、1.2" }, below.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal(6, Items(questions).Nodes.Count);
+            });
+        }
+
+        [Fact]
         public void AnItemInUseIsKeptAndAnUnusedOneDeleted()
         {
             TestDb.Scalar("Insert into BIZ_NRM_QUESTIONS (COL_NRM_QUESNUM, COL_NRM_TYPE, COL_NRM_DIFFICULTY) Values ('1', '000001000001', '000002000002')");

@@ -226,6 +226,11 @@ namespace Common
         private void BtnModifyType_Click(object sender, EventArgs e)
         {
             if (String.IsNullOrEmpty(tBoxDictionaryType.Text)) return;
+            if (LsbDictionaryType.SelectedItems.Count <= 0)
+            {
+                MessageBox.Show("请选择一种字典类型。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             DictionaryType dictype = LsbDictionaryType.SelectedItem as DictionaryType;
             StringBuilder sbSql = new StringBuilder();
             sbSql.Append("Update BIZ_NRM_DICTIONARY set COL_NRM_NAME = @COL_NRM_NAME");
@@ -444,19 +449,20 @@ namespace Common
                     object _order0 = dataService.ExcuteScalar(SelectOrder, CodeParameters(node2, null));
 
                     // The two order numbers are swapped in two separate statements, with no
-                    // transaction and no check of the affected row counts.
+                    // transaction and no check of the affected row counts; an error is shown.
                     int _record1 = dataService.ExcuteCommand(UpdateOrder, CodeParameters(node1, _order0));
                     int _record_1 = dataService.ExcuteCommand(UpdateOrder, CodeParameters(node2, _order1));
                     // The tree is then rearranged to match: the earlier neighbour is removed and
                     // reinserted at the selected node's old index, which moves the selected node
                     // up one place.
                     tViewDictionaryItems.SelectedNode = node1;
-                    tViewDictionaryItems.Nodes.Remove(node2);
-                    tViewDictionaryItems.Nodes.Insert(_indexTem_1, node2);
+                    node2.Remove();
+                    (node1.Parent == null ? tViewDictionaryItems.Nodes : node1.Parent.Nodes).Insert(_indexTem_1, node2);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -468,6 +474,7 @@ namespace Common
                 if (node == null)
                 {
                     MessageBox.Show("请选中一个项。");
+                    return;
                 }
                 // Moving down swaps order numbers with the following node in the same way that
                 // moving up does with the previous one.
@@ -482,12 +489,13 @@ namespace Common
                     int _record1 = dataService.ExcuteCommand(UpdateOrder, CodeParameters(node1, _order0));
                     int _record_1 = dataService.ExcuteCommand(UpdateOrder, CodeParameters(node2, _order1));
                     tViewDictionaryItems.SelectedNode = node1;
-                    tViewDictionaryItems.Nodes.Remove(node2);
-                    tViewDictionaryItems.Nodes.Insert(_indexTem_1, node2);
+                    node2.Remove();
+                    (node1.Parent == null ? tViewDictionaryItems.Nodes : node1.Parent.Nodes).Insert(_indexTem_1, node2);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 

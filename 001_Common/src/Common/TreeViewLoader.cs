@@ -24,7 +24,7 @@ namespace Common
             Tree.Nodes.Clear();
 
             StringBuilder sqlCodeLevel = new StringBuilder();
-            sqlCodeLevel.Append("Select Len(COL_NRM_CODE)/6 From BIZ_NRM_DICTIONARY");
+            sqlCodeLevel.Append("Select Max(Len(COL_NRM_CODE))/6 From BIZ_NRM_DICTIONARY");
 
             int maxCodeLevel = Convert.ToInt16(dataService.ExcuteScalar(sqlCodeLevel.ToString()));
 
@@ -55,9 +55,10 @@ namespace Common
                     TreeNode node = new TreeNode(thisName);
                     node.Tag = thisCode;
 
-                    // The search result lands in the RetNode field, which keeps its value from
-                    // earlier rows. While it is still null, the new node becomes a root.
-                    GetTreeNode(thisCode, Tree);
+                    // The parent's code is this code without its last level. When no node has it,
+                    // the new node becomes a root.
+                    RetNode = null;
+                    GetTreeNode(thisCode.Substring(0, thisCode.Length - 6), Tree);
 
                     if (RetNode != null)
                     {
@@ -98,10 +99,6 @@ namespace Common
             }
         }
 
-        /// <summary>
-        /// On a match this stores the parent Node, not the matching child, unlike the root-level
-        /// search above.
-        /// </summary>
         private void GetTreeNode(string DicCode, TreeNode Node)
         {
             foreach (TreeNode node in Node.Nodes)
@@ -112,7 +109,7 @@ namespace Common
                 }
                 else
                 {
-                    RetNode = Node;
+                    RetNode = node;
                 }
 
                 if (RetNode != null)
