@@ -15,18 +15,16 @@ namespace Common
             xmlDoc.XmlResolver = null;
             xmlDoc.Load(GlobalConstants.GetPath(Application.StartupPath) + "FileServices.xml");
 
-            XmlNodeList nodelist = xmlDoc.SelectSingleNode("UpDownServices").ChildNodes;
+            XmlNodeList nodelist = xmlDoc.SelectSingleNode("UpDownServices").SelectNodes("*");
 
             foreach (XmlNode node in nodelist)
             {
-                // Every child must be an element, because a comment node here makes the cast
-                // throw.
                 XmlElement elem = (XmlElement)node;
                 string name = elem.GetAttribute("Value");
 
                 if (name == "ClientConfig")
                 {
-                    XmlNodeList lsubnode = elem.ChildNodes;
+                    XmlNodeList lsubnode = elem.SelectNodes("*");
 
                     foreach (XmlNode lnode in lsubnode)
                     {

@@ -125,9 +125,7 @@ namespace IndexService
 
                         try
                         {
-                            // The comparison is case-sensitive, so a file ending in ".PDF" goes to
-                            // the Office parser.
-                            if (Path.GetExtension(file.FullName) == ".pdf")
+                            if (Path.GetExtension(file.FullName).ToLower() == ".pdf")
                                 addPdfDocument(file.FullName);
                             else
                                 addOfficeDocument(file.FullName);
