@@ -129,6 +129,12 @@ namespace Tests
                 Ui.Click(questions, "button1");
                 Assert.Equal(new[] { "1-1、1-2", "1.1、1.2" }, below.Cast<TreeNode>().Select(n => n.Text));
                 Assert.Equal(6, Items(questions).Nodes.Count);
+
+                ChooseItem(questions, "1、2、3");
+                Ui.Click(questions, "BtnDeleteItem");
+                Assert.Equal(5, Items(questions).Nodes.Count);
+                Assert.Equal(0, TestDb.Scalar("Select Count(*) From BIZ_NRM_DICTIONARY Where COL_NRM_CODE like '000003000002%'"));
+                Assert.Single(Ui.Messages);
             });
         }
 

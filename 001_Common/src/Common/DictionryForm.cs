@@ -399,12 +399,11 @@ namespace Common
             sbSql.Append(tViewDictionaryItems.SelectedNode.Tag.ToString());
             sbSql.Append("%'");
 
-            // Items have no child codes, so the prefix delete is expected to affect exactly one
-            // row.
+            // The prefix delete takes the item together with the items below it.
             if (!IsReference(tViewDictionaryItems.SelectedNode.Tag.ToString()))
             {
                 int i = dataService.ExcuteCommand(sbSql.ToString());
-                if (i == 1)
+                if (i >= 1)
                 {
                     tViewDictionaryItems.SelectedNode.Remove();
                 }
