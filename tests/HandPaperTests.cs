@@ -268,6 +268,42 @@ namespace Tests
         }
 
         [Fact]
+        public void KnowledgeFiltersPassOverAnUnchosenRowAndOrTheOrRowsWithinTheOthers()
+        {
+            Ui.Run(() =>
+            {
+                // 或者 方程, a row not chosen yet, 不包含 方程, 或者 函数: only Q4 of the 单选题.
+                Action<DataGridView> rows = grid => { Filter(grid, "或者", "方程"); grid.Rows.Add(1); Filter(grid, "不包含", "方程"); Filter(grid, "或者", "函数"); };
+                Func<DataGridView, string[]> numbers = grid => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Number"].Value.ToString()).ToArray();
+                HandPapersForm form = Open();
+                ToPage3(form, 2, 1);
+                // The type tab selected again on page 3 keeps the picks countable.
+                Call(form, "tabControl1_Selecting", null, new TabControlCancelEventArgs(F<TabPage>(form, "tabPage2"), 0, false, TabControlAction.Selecting));
+                Next(form);
+                F<TabControl>(form, "tabControl2").SelectedIndex = 1;
+                DataGridView filter = F<DataGridView>(form, "dgvConfigKnowPoint");
+                rows(filter);
+                Ui.Click(form, "button1");
+                Assert.Equal(new[] { "Q4" }, numbers(F<DataGridView>(form, "DgvQuesList")));
+                Pick(form, "Q4");
+                Assert.Equal(new[] { "Q4" }, HandPapersForm.quesNumList["单选题"]);
+                // Another type leaves no filter row.
+                F<ComboBox>(form, "cbxQuesType").SelectedItem = "填空题";
+                Assert.Equal(0, filter.Rows.Count);
+
+                QuestionAdjustForm.itemslist.Clear();
+                QuestionAdjustForm.itemslist.Add("单选题");
+                ChooseQuestionForm choose = new ChooseQuestionForm();
+                choose.Show();
+                F<ComboBox>(choose, "cbxDiffLevel").SelectedItem = "易";
+                rows(F<DataGridView>(choose, "dataGridView1"));
+                F<Button>(choose, "BtnSearch").PerformClick();
+                Assert.Equal(new[] { "Q4" }, numbers(F<DataGridView>(choose, "dgvQuesList")));
+                choose.Close();
+            });
+        }
+
+        [Fact]
         public void Page2PicksKnowledgePointsPerTypeAndNextShowsTheBankCountsPerTypeAndDifficulty()
         {
             Ui.Run(() =>
@@ -512,7 +548,7 @@ namespace Tests
                 F<TabControl>(form, "tabControl2").SelectedIndex = 1;
                 DataGridView filter = F<DataGridView>(form, "dgvConfigKnowPoint");
                 DataGridView list = F<DataGridView>(form, "DgvQuesList");
-                Filter(filter, "包含", "方程");
+                Filter(filter, "或者", "方程");
                 Filter(filter, "或者", "函数");
                 Ui.Click(form, "button1");
                 Assert.Equal(3, list.Rows.Count);

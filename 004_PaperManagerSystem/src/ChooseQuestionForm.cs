@@ -488,15 +488,17 @@ namespace PaperManagerSystem
         {
             DataTable dt = new DataTable();
             List<string> listRel = new List<string>();
+            List<string> listOr = new List<string>();
             if (this.dataGridView1.Rows.Count > 0)
             {
-                // Any failure while reading a row ends the loop silently. That includes a row
-                // whose relation or knowledge cell was never chosen, or a knowledge name with no
-                // code. Only the conditions gathered before that row are kept.
+                // A failure while reading a row, such as a knowledge name with no code, is
+                // reported and no search runs.
                 try
                 {
                     foreach (DataGridViewRow dgvr in this.dataGridView1.Rows)
                     {
+                        // A row whose relation or knowledge point is not chosen yet is left out.
+                        if (dgvr.Cells["SelectKnow"].Value == null || dgvr.Cells["col_RelShip"].Value == null) continue;
                         string know = dgvr.Cells["SelectKnow"].Value.ToString();
                         if (dgvr.Cells["col_RelShip"].Value.ToString() == "包含")
                         {
@@ -507,9 +509,8 @@ namespace PaperManagerSystem
                         }
                         else if (dgvr.Cells["col_RelShip"].Value.ToString() == "或者")
                         {
-                            // 或者 joins the condition before it with OR.
-                            string or = "COL_NRM_KNOWLEDGELIST like '%|" + this.GetKnowCode(know) + "|%'";
-                            if (listRel.Count > 0) listRel[listRel.Count - 1] = "(" + listRel[listRel.Count - 1] + " or " + or + ")"; else listRel.Add(or);
+                            // 或者 rows are joined with OR among themselves, below.
+                            listOr.Add("COL_NRM_KNOWLEDGELIST like '%|" + this.GetKnowCode(know) + "|%'");
                         }
                         else if (dgvr.Cells["col_RelShip"].Value.ToString() == "仅包含")
                         {
@@ -525,13 +526,17 @@ namespace PaperManagerSystem
                         }
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message);
+                    return;
                 }
             }
-            // Condition rows are joined with "and". The filter is wrapped in parentheses so that
-            // these conditions cannot bind with the type and difficulty conditions that follow; with
-            // no condition read, no knowledge point narrows the list.
+            // Condition rows are joined with "and", the 或者 rows as one group of any of them. The
+            // filter is wrapped in parentheses so that these conditions cannot bind with the type
+            // and difficulty conditions that follow; with no condition read, no knowledge point
+            // narrows the list.
+            if (listOr.Count > 0) listRel.Add("(" + string.Join(" or ", listOr.ToArray()) + ")");
             if (listRel.Count == 0) listRel.Add("1=1");
             string refStr = string.Join(" and ", listRel.ToArray());
             StringBuilder strBlr = new StringBuilder();
@@ -621,7 +626,7 @@ namespace PaperManagerSystem
             dt = this.c_Data.GetDataTable(strBlr.ToString());
             try
             {
-                foreach (DataRow QuesInfor in dt.Rows)
+                foreach (DataRow QuesInfor in dt.Select())
                 {
                     // "不包含" names are resolved to codes once per returned row, so each exclusion
                     // costs one scalar query per row.
@@ -630,9 +635,10 @@ namespace PaperManagerSystem
                         foreach (string knowName in QuesKnowDic["不包含"])
                         {
                             object likeStr = this.c_Data.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_ISKNOWLEDGE='是' and COL_NRM_NAME ='" + SqlEscape(knowName) + "'");
-                            if (QuesInfor.ItemArray[4].ToString().Contains(likeStr.ToString()))
+                            if (QuesInfor["know"].ToString().Contains(likeStr.ToString()))
                             {
                                 dt.Rows.Remove(QuesInfor);
+                                break;
                             }
                         }
                     }
@@ -643,8 +649,8 @@ namespace PaperManagerSystem
             }
             foreach (DataRow QuesInfor in dt.Rows)
             {
-                object[] newrow = new object[] { QuesInfor["code"].ToString(), QuesInfor["type"].ToString(), QuesInfor["diff"].ToString(), "" };
-                this.dataGridView1.Rows.Add(newrow);
+                object[] newrow = new object[] { QuesInfor["code"].ToString(), QuesInfor["type"].ToString(), QuesInfor["diff"].ToString() };
+                this.dgvQuesList.Rows.Add(newrow);
             }
         }
 

@@ -302,16 +302,15 @@ namespace PaperManagerSystem
         }
 
         /// <summary>
-        /// Resets QuesDic to one zero entry per checked type name. Its keys are plain type names
-        /// here, while initQuesDic uses "type,difficulty" keys; whichever runs last decides which
-        /// key form the dictionary holds.
+        /// Resets QuesDic to one zero entry per checked type and difficulty, with the
+        /// "type,difficulty" keys of initQuesDic, so QuesDiffDic must already be filled.
         /// </summary>
         private void InitQuesTypeDic()
         {
             QuesDic.Clear();
             foreach (ListViewItem item in this.o.CheckedItems)
             {
-                QuesDic.Add(item.Text, 0);
+                foreach (string diff in QuesDiffDic.Keys) QuesDic.Add(item.Text + "," + diff, 0);
             }
         }
 
@@ -1383,6 +1382,8 @@ namespace PaperManagerSystem
             {
             }
             this.cbxKnow.Items.Clear();
+            // A cleared type combo has no selection and offers no points.
+            if (this.cbxQuesType.SelectedItem == null) return;
             string typename = this.cbxQuesType.SelectedItem.ToString();
             foreach (string item in QuesAndKnowDictionary[typename])
             {
@@ -1413,20 +1414,23 @@ namespace PaperManagerSystem
 
         /// <summary>
         /// Each filter row becomes one SQL condition on the |code|-delimited knowledge list, and
-        /// the conditions are joined with AND; a "或者" row is ORed with the row before it. The
-        /// pipes keep code 12 from matching inside code 123.
+        /// the conditions are joined with AND; the "或者" rows are ORed together as one of them.
+        /// The pipes keep code 12 from matching inside code 123.
         /// </summary>
         private void InitQuestionTable(string QuesType, string QuesDiff)
         {
             DataTable dt = new DataTable();
 
             List<string> KnowledgeList = new List<string>();
+            List<string> OrList = new List<string>();
             if (this.dgvConfigKnowPoint.Rows.Count > 0)
             {
                 try
                 {
                     foreach (DataGridViewRow row in this.dgvConfigKnowPoint.Rows)
                     {
+                        // A row whose relation or knowledge point is not chosen yet is left out.
+                        if (row.Cells["SelectKnow"].Value == null || row.Cells["col_RelShip"].Value == null) continue;
                         string SelectKnow = row.Cells["SelectKnow"].Value.ToString();
                         if (row.Cells["col_RelShip"].Value.ToString() == "包含")
                         {
@@ -1434,9 +1438,7 @@ namespace PaperManagerSystem
                         }
                         else if (row.Cells["col_RelShip"].Value.ToString() == "或者")
                         {
-                            // 或者 joins the condition before it with OR.
-                            string or = "COL_NRM_KNOWLEDGELIST like '%|" + SqlText(GetKnowCode(SelectKnow)) + "|%'";
-                            if (KnowledgeList.Count > 0) KnowledgeList[KnowledgeList.Count - 1] = "(" + KnowledgeList[KnowledgeList.Count - 1] + " or " + or + ")"; else KnowledgeList.Add(or);
+                            OrList.Add("COL_NRM_KNOWLEDGELIST like '%|" + SqlText(GetKnowCode(SelectKnow)) + "|%'");
                         }
                         else if (row.Cells["col_RelShip"].Value.ToString() == "仅包含")
                         {
@@ -1448,13 +1450,15 @@ namespace PaperManagerSystem
                         }
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    MessageBox.Show(ex.Message.ToString());
+                    return;
                 }
             }
 
             // With no condition read, no knowledge point narrows the list.
+            if (OrList.Count > 0) KnowledgeList.Add("(" + string.Join(" or ", OrList.ToArray()) + ")");
             if (KnowledgeList.Count == 0) KnowledgeList.Add("1=1");
             string dgvKnowListString = string.Join(" and ", KnowledgeList.ToArray());
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
@@ -1516,9 +1520,7 @@ namespace PaperManagerSystem
                         if (DgvQuesSelect.Rows[j].Cells["dgvtype"].Value.ToString() == type && DgvQuesSelect.Rows[j].Cells["dgvDiff"].Value.ToString() == diff)
                         {
                             int total = int.Parse(DgvQuesSelect.Rows[j].Cells["quesCount"].Value.ToString());
-                            // The cap comes from the tally grid's target count. The ContainsKey
-                            // guard below comes after this indexer, which has already thrown when
-                            // the key is missing.
+                            // The cap comes from the tally grid's target count.
                             if (QuesDic[type + "," + diff] < total)
                             {
                                 if (QuesDic.ContainsKey(type + "," + diff))

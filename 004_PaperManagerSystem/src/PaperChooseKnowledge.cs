@@ -193,12 +193,6 @@ namespace PaperManagerSystem
                         childCel.Text = n;
                         childCel.Code = c;
                         childCel.State = false;
-                        // Alternating categories get a green background, but SignSelected then
-                        // sets every point cell white or blue, overriding it.
-                        if (iChange % 2 == 0)
-                        {
-                            this.KnowledgeList_Sheet.Cells[Row, Column].BackColor = Color.YellowGreen;
-                        }
                         this.KnowledgeList_Sheet.Cells[Row, Column].Tag = childCel;
                         this.KnowledgeList_Sheet.Cells[Row, Column].VerticalAlignment =
                              FarPoint.Win.Spread.CellVerticalAlignment.Center;
@@ -206,6 +200,11 @@ namespace PaperManagerSystem
                         FarPoint.Win.Spread.CellHorizontalAlignment.Center;
                         this.KnowledgeList_Sheet.Cells[Row, Column].Locked = true;
                         SignSelected(childCel, this.KnowledgeList_Sheet.Cells[Row, Column]);
+                        // Alternating categories get a green background where no point is chosen.
+                        if (iChange % 2 == 0 && this.KnowledgeList_Sheet.Cells[Row, Column].BackColor == Color.White)
+                        {
+                            this.KnowledgeList_Sheet.Cells[Row, Column].BackColor = Color.YellowGreen;
+                        }
                         if (Column >= 4)
                         {
                             Column = 0;
@@ -346,8 +345,9 @@ namespace PaperManagerSystem
                 InitKnowledge(lst);
             }
 
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
