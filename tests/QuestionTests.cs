@@ -206,7 +206,7 @@ namespace Tests
                     content.Select(content.TextLength, 0);
                     When<Common.CharForm>(chars =>
                     {
-                        Ui.Field<ListView>(chars, "MainlistView").Items[2].Selected = true;
+                        Ui.Field<ListView>(chars, "MainlistView").Items[1].Selected = true;
                         Ui.Click(chars, "btn_Submit");
                     });
                     Ui.Field<ToolStripButton>(Ui.Field<QuestionEditBox>(add, "QuestionEditor"), "btnChar").PerformClick();

@@ -110,13 +110,14 @@ namespace Common
             {
                 case "BDFH" :
                     FHstring += "， 。 、 【 】 〖 〗 ｛ ｝ ︰ … ‥ ‖ ′ ‵ · 『 』 ﹃ ﹄ ﹁ ﹂ 「 」 ︹ ︺ ︿ ﹀ ︽ ︾ ︻ ︼ ︷ ︸ ︵ ︶ ﹏ 〈 〉 ﹙ ﹚ （ ） ( ) 〝 〞 ˋ ˊ «  »";
-                     // Each UTF-16 char becomes its own item, and that includes the separating
-                     // spaces. A character outside the Basic Multilingual Plane would split into
-                     // two halves. The same applies to every case below.
+                     // Each UTF-16 char but the separating spaces becomes its own item. A character
+                     // outside the Basic Multilingual Plane would split into two halves. The same applies to
+                     // every case below.
                      char[] itemsBD = FHstring.ToCharArray(); 
                      for(int i=0;i<itemsBD.Length;i++)
                      {
                          char singleChar=itemsBD[i];
+                         if (singleChar == ' ') continue;
                          ListViewItem item=new ListViewItem(singleChar.ToString());
                          this.MainlistView.Items.Add(item);
                       }
@@ -137,6 +138,7 @@ namespace Common
                   for (int i = 0; i < itemsTSBD.Length; i++)
                   {
                       char singleChar = itemsTSBD[i];
+                      if (singleChar == ' ') continue;
                       ListViewItem item = new ListViewItem(singleChar.ToString());
                       this.MainlistView.Items.Add(item);
                   }
@@ -148,6 +150,7 @@ namespace Common
                     for (int i = 0; i < itemsSXFH.Length; i++)
                     {
                         char singleChar = itemsSXFH[i];
+                        if (singleChar == ' ') continue;
                         ListViewItem item = new ListViewItem(singleChar.ToString());
                         this.MainlistView.Items.Add(item);
                     }
@@ -159,6 +162,7 @@ namespace Common
                     for (int i = 0; i < itemsDW.Length; i++)
                     {
                         char singleChar = itemsDW[i];
+                        if (singleChar == ' ') continue;
                         ListViewItem item = new ListViewItem(singleChar.ToString());
                         this.MainlistView.Items.Add(item);
                     }
@@ -173,6 +177,7 @@ namespace Common
                     for (int i = 0; i < itemsSZFH.Length; i++)
                     {
                         char singleChar = itemsSZFH[i];
+                        if (singleChar == ' ') continue;
                         ListViewItem item = new ListViewItem(singleChar.ToString());
                         this.MainlistView.Items.Add(item);
                     }
@@ -184,6 +189,7 @@ namespace Common
                     for (int i = 0; i < itemsPYFH.Length; i++)
                     {
                         char singleChar = itemsPYFH[i];
+                        if (singleChar == ' ') continue;
                         ListViewItem item = new ListViewItem(singleChar.ToString());
                         this.MainlistView.Items.Add(item);
                     }
