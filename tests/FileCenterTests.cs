@@ -130,6 +130,31 @@ namespace Tests
         }
 
         [Fact]
+        public void CommentsInTheConfigAreSkippedAndAMissingConfigIsReported()
+        {
+            string config = Path.Combine(program, "FileServices.xml");
+            File.WriteAllText(config, File.ReadAllText(config).Replace("<Service ", "<!-- 文件服务 --><Service ").Replace("<add ", "<!-- 地址 --><add "));
+            string file = Path.Combine(service, "a.txt");
+            File.WriteAllText(file, "abc");
+            new FileCenter().startUploader("admin", file);
+            Assert.Single(ServiceRows);
+            File.Delete(config);
+            Assert.Throws<Exception>(() => new FileCenter());
+        }
+
+        [Fact]
+        public void AFailureToRecordATransferReachesTheCaller()
+        {
+            string file = Path.Combine(service, "a.txt");
+            File.WriteAllText(file, "abc");
+            Held("课件.ppt", "0123456789");
+            File.WriteAllText(Path.Combine(program, "FileStore.db3"), "坏的数据库文件，不是 SQLite 的格式。");
+            FileCenter center = new FileCenter();
+            Assert.Throws<Exception>(() => center.startUploader("admin", file));
+            Assert.Throws<Exception>(() => center.StartDownFile("admin", "课件.ppt"));
+        }
+
+        [Fact]
         public void ConnectionStringComesFromTheService()
         {
             File.Copy(Path.Combine(program, "FileServices.xml"), Path.Combine(System.Windows.Forms.Application.StartupPath, "FileServices.xml"), true);

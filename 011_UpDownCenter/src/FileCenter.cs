@@ -20,14 +20,14 @@ namespace UpDownCenter
                 XmlDocument ConfigDoc = new XmlDocument();
                 ConfigDoc.XmlResolver = null;
                 ConfigDoc.Load(strExecutionPath + "\\FileServices.xml");
-                XmlNodeList NodeList = ConfigDoc.SelectSingleNode("UpDownServices").ChildNodes;
+                XmlNodeList NodeList = ConfigDoc.SelectSingleNode("UpDownServices").SelectNodes("*");
                 foreach (XmlNode Node in NodeList)
                 {
                     XmlElement Ele = (XmlElement)Node;
                     string NodeKey = Ele.GetAttribute("Value");
                     if (NodeKey == "ClientConfig")
                     {
-                        XmlNodeList ChildNodeList = Ele.ChildNodes;
+                        XmlNodeList ChildNodeList = Ele.SelectNodes("*");
                         foreach (XmlNode ChildNode in ChildNodeList)
                         {
                             XmlElement ChildEle = (XmlElement)ChildNode;
@@ -45,9 +45,9 @@ namespace UpDownCenter
                 }
 
             }
-            catch
-            { 
-            
+            catch (Exception e)
+            {
+                throw new Exception(e.Message);
             }
         }
 
@@ -100,9 +100,9 @@ namespace UpDownCenter
                     StartDataBaseInfo(Sql);
                 }
             }
-            catch
+            catch (Exception e)
             {
-
+                throw new Exception(e.Message);
             }
         }
 
@@ -153,7 +153,7 @@ namespace UpDownCenter
         }
 
 
-        private void DoTaskInfo(string Sql)
+        private void DoTaskInfo(string Sql, Hashtable Ht)
         {
             try
             {
@@ -162,13 +162,11 @@ namespace UpDownCenter
                 string strCon = "Data Source=" + strExecutionPath + "\\FileStore.db3";
                 DataBaseService.connectionString = strCon;
                 int Result = DataBaseService.ExecuteSql(Sql);
-                Hashtable Ht = new Hashtable();
-                Ht["SqlStr"] = Sql;
                 XmlDocument RetDoc = WebSvcCaller.QueryPostWebService(WebServiceUrl, "ExcuteFileDataBase", Ht);
             }
-            catch
-            { 
-            
+            catch (Exception e)
+            {
+                throw new Exception(e.Message);
             }
         }
 
@@ -183,11 +181,20 @@ namespace UpDownCenter
                     "insert into FileInfo(ID, FileName,ExtensionName,FileSize,IfTransferd,FilePath,TransferType,RuquestUser) values('"
                     + FileId + "','" + EscapeSql(fname) + "','" + EscapeSql(extensionname) + "'," + numBytes + ","
                     + 0 + ",'" + EscapeSql(fileSender) + "','Up','" + EscapeSql(RuquestUser) + "')";
-                DoTaskInfo(sql);
+                Hashtable Ht = new Hashtable();
+                Ht["ID"] = FileId;
+                Ht["FileName"] = fname;
+                Ht["ExtensionName"] = extensionname;
+                Ht["FileSize"] = numBytes;
+                Ht["IfTransferd"] = 0;
+                Ht["FilePath"] = fileSender;
+                Ht["TransferType"] = "Up";
+                Ht["RuquestUser"] = RuquestUser;
+                DoTaskInfo(sql, Ht);
             }
-            catch
+            catch (Exception e)
             {
-
+                throw new Exception(e.Message);
             }
         }
 

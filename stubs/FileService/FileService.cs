@@ -105,7 +105,8 @@ namespace FileService
                 case "IfUpLoaded":
                     return (Length(fields["FileName"]) == long.Parse(fields["Filelen"])).ToString().ToLower();
                 case "ExcuteFileDataBase":
-                    return Execute(InsertOnly(fields["SqlStr"])).ToString();
+                    return Execute("insert into FileInfo(ID, FileName, ExtensionName, FileSize, IfTransferd, FilePath, TransferType, RuquestUser) values("
+                        + "@ID, @FileName, @ExtensionName, @FileSize, @IfTransferd, @FilePath, @TransferType, @RuquestUser)", fields).ToString();
                 case "ExcuteDownRequest":
                     return Pack(fields["FileNameId"] + ".rar", fields["RequestInfo"]).ToString();
                 case "RequestExcuteDownFileEnd":
@@ -141,21 +142,13 @@ namespace FileService
             return new FileInfo(target).Length;
         }
 
-        static readonly Regex Literal = new Regex("'(?:[^']|'')*'");
-        static readonly Regex Insert = new Regex(@"^\s*insert\s+into\s+FileInfo\s*\([\w\s,]*\)\s*values\s*\([^;()']*\)\s*$", RegexOptions.IgnoreCase);
-
-        /// <summary>The statement, when it is one INSERT into FileInfo; nothing else is run.</summary>
-        static string InsertOnly(string sql)
-        {
-            if (!Insert.IsMatch(Literal.Replace(sql, "0"))) throw new ArgumentException("Only an INSERT into FileInfo is run");
-            return sql;
-        }
-
-        int Execute(string sql)
+        /// <summary>Runs the service's own SQL; each @name in it takes the value of the field of that name.</summary>
+        int Execute(string sql, Dictionary<string, string> fields = null)
         {
             using (SqliteConnection connection = new SqliteConnection("Data Source=" + database))
             using (SqliteCommand command = new SqliteCommand(sql, connection))
             {
+                foreach (Match name in Regex.Matches(sql, @"@(\w+)")) command.Parameters.AddWithValue(name.Value, fields[name.Groups[1].Value]);
                 connection.Open();
                 return command.ExecuteNonQuery();
             }
