@@ -167,6 +167,36 @@ namespace Tests
             Assert.Equal(UpDownType.DOWNLOAD, Assert.Single(actions));
         }
 
+        /// <summary>OK clicked again while the job runs starts no second job; a finish handler asking to close
+        /// closes the dialog, whose controls are touched on its own thread only.</summary>
+        [Fact]
+        public void OkTwiceRunsOneJobAndCloseFormClosesTheDialog()
+        {
+            LocalRows();
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                Ui.Run(() =>
+                {
+                    UpDownLoaderUI form = new UpDownLoaderUI();
+                    form.UpLoad(Both("TA"), false);
+                    form.TransferBeforeExcute += (s, e) => Thread.Sleep(500);
+                    form.TransferFinished += (s, e) => e.CloseForm = true;
+                    form.Show();
+                    Ui.Click(form, "button_OK");
+                    Thread thread = form.DoingThread;
+                    Ui.Click(form, "button_OK");
+                    Assert.Same(thread, form.DoingThread);
+                    while (thread.IsAlive) Ui.Pump();
+                    Assert.True(form.IsDisposed);
+                });
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+            }
+        }
+
         [Fact]
         public void CancelStopsARunningJob()
         {

@@ -164,7 +164,7 @@ namespace Cyroto.Service
                     for (int dc = lstR.Count - 1; dc >= 0; dc--)
                     {
                         string ID = lstR[dc];
-                        DataRow[] dr = d.Tables[0].Select("ID = '" + ID + "'");
+                        DataRow[] dr = d.Tables[0].Select("ID = '" + ID.Replace("'", "''") + "'");
                         if (dr.Length==0)
                         {
                             continue;
@@ -172,7 +172,7 @@ namespace Cyroto.Service
                         if (!NotCareVersion)
                         {
                             string apver = dr[0]["SCAP"].ToString();
-                            DataRow[] drin = ds.Tables[0].Select("ID = '" + ID + "'");
+                            DataRow[] drin = ds.Tables[0].Select("ID = '" + ID.Replace("'", "''") + "'");
                             string apin = drin[0]["SCAP"].ToString();
                             try
                             {
@@ -301,7 +301,7 @@ namespace Cyroto.Service
                             for (int r1 = 0; r1 < upddata.Tables[0].Rows.Count; r1++)
                             {
                                 string ID = upddata.Tables[0].Rows[r1]["ID"].ToString();
-                                DataRow[] dr = af.Tables[0].Select("ID = '" + ID + "'");
+                                DataRow[] dr = af.Tables[0].Select("ID = '" + ID.Replace("'", "''") + "'");
                                 if (dr.Length == 0)
                                 {
                                     err = "目标数据行不存在。表名称：" + upddata.Tables[0].TableName + "ID：" + ID;
@@ -1253,7 +1253,7 @@ namespace Cyroto.Service
                     for (int dc = lstR.Count - 1; dc >= 0; dc--)
                     {
                         string ID = lstR[dc];
-                        DataRow[] dr = d.Tables[0].Select("ID = '" + ID + "'");
+                        DataRow[] dr = d.Tables[0].Select("ID = '" + ID.Replace("'", "''") + "'");
                         if (dr.Length == 0)
                         {
 
@@ -1262,7 +1262,7 @@ namespace Cyroto.Service
                         if (!NotCareVersion)
                         {
                             string apver = dr[0]["SCAP"].ToString();
-                            DataRow[] drin = ds.Tables[0].Select("ID = '" + ID + "'");
+                            DataRow[] drin = ds.Tables[0].Select("ID = '" + ID.Replace("'", "''") + "'");
                             string apin = drin[0]["SCAP"].ToString();
                             try
                             {
@@ -1360,7 +1360,7 @@ namespace Cyroto.Service
                             for (int r1 = 0; r1 < upddata.Tables[0].Rows.Count; r1++)
                             {
                                 string ID = upddata.Tables[0].Rows[r1]["ID"].ToString();
-                                DataRow[] dr = af.Tables[0].Select("ID = '" + ID + "'");
+                                DataRow[] dr = af.Tables[0].Select("ID = '" + ID.Replace("'", "''") + "'");
                                 if (dr.Length == 0)
                                 {
                                     err = "目标数据行不存在。表名称：" + upddata.Tables[0].TableName + "ID：" + ID;
@@ -1914,7 +1914,7 @@ namespace Cyroto.Service
                     for (int u = lstR.Count - 1; u >= 0; u--)
                     {
                         string ID = lstR[u];
-                        DataRow[] dr = d.Tables[0].Select("ID = '" + ID + "'");
+                        DataRow[] dr = d.Tables[0].Select("ID = '" + ID.Replace("'", "''") + "'");
                         if (dr.Length == 0)
                         {
 
@@ -1923,7 +1923,7 @@ namespace Cyroto.Service
                         if (!NotCareVersion)
                         {
                             string apver = dr[0]["SCAP"].ToString();
-                            DataRow[] drin = ds.Tables[0].Select("ID = '" + ID + "'");
+                            DataRow[] drin = ds.Tables[0].Select("ID = '" + ID.Replace("'", "''") + "'");
                             string apin = drin[0]["SCAP"].ToString();
                             try
                             {
@@ -2023,7 +2023,7 @@ namespace Cyroto.Service
                             for (int r1 = 0; r1 < ds2.Tables[0].Rows.Count; r1++)
                             {
                                 string ID = ds2.Tables[0].Rows[r1]["ID"].ToString();
-                                DataRow[] dr = af.Tables[0].Select("ID = '" + ID + "'");
+                                DataRow[] dr = af.Tables[0].Select("ID = '" + ID.Replace("'", "''") + "'");
                                 if (dr.Length == 0)
                                 {
                                     err = "目标数据行不存在。表名称：" + ds2.Tables[0].TableName + "ID：" + ID;
@@ -2526,7 +2526,7 @@ namespace Cyroto.Service
                     for (int u = lstR.Count - 1; u >= 0; u--)
                     {
                         string ID = lstR[u];
-                        DataRow[] dr = d.Tables[0].Select("ID = '" + ID + "'");
+                        DataRow[] dr = d.Tables[0].Select("ID = '" + ID.Replace("'", "''") + "'");
                         if (dr.Length == 0)
                         {
                             continue;
@@ -2534,7 +2534,7 @@ namespace Cyroto.Service
                         if (!NotCareVersion)
                         {
                             string apver = dr[0]["SCAP"].ToString();
-                            DataRow[] drin = ds.Tables[0].Select("ID = '" + ID + "'");
+                            DataRow[] drin = ds.Tables[0].Select("ID = '" + ID.Replace("'", "''") + "'");
                             string apin = drin[0]["SCAP"].ToString();
                             try
                             {
@@ -2626,7 +2626,7 @@ namespace Cyroto.Service
                             for (int r1 = 0; r1 < ds2.Tables[0].Rows.Count; r1++)
                             {
                                 string ID = ds2.Tables[0].Rows[r1]["ID"].ToString();
-                                DataRow[] dr = af.Tables[0].Select("ID = '" + ID + "'");
+                                DataRow[] dr = af.Tables[0].Select("ID = '" + ID.Replace("'", "''") + "'");
                                 if (dr.Length == 0)
                                 {
                                     err = "目标数据行不存在。表名称：" + ds2.Tables[0].TableName + "ID：" + ID;

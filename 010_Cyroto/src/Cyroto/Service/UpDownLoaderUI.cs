@@ -250,8 +250,8 @@ namespace Cyroto.Service
         /// </summary>
         public System.Threading.Thread DoingThread
         {
-            // Null until StartThread runs. Each StartThread call replaces it with the newest
-            // worker.
+            // Null until StartThread runs. Each StartThread call made while no worker is alive
+            // replaces it with the newest worker.
             get { return th; }
         }
 
@@ -575,9 +575,14 @@ namespace Cyroto.Service
         /// </summary>
         public void StartThread()
         {
-            // Every call makes a fresh thread. Start and the progress handlers touch the controls
-            // and show SaveFileDialog/OpenFileDialog on the form's own thread (Invoke): under Mono a
+            // A call while the worker is still alive (OK clicked again) is ignored; else it makes a
+            // fresh thread. Start and the handlers touch the controls and show
+            // SaveFileDialog/OpenFileDialog on the form's own thread (Invoke): under Mono a
             // window touched from this thread races the form's painting and can crash the process.
+            if (th != null && th.IsAlive)
+            {
+                return;
+            }
             th = new System.Threading.Thread(new System.Threading.ThreadStart(this.Start));
             th.SetApartmentState(System.Threading.ApartmentState.STA);
             th.Start();
@@ -626,7 +631,7 @@ namespace Cyroto.Service
                     // Each later operation overwrites this text, so with several bits set the
                     // button shows only the last report.
                     string_FindPublic = tip;
-                    button_Find.Visible = true; 
+                    this.Invoke(new MethodInvoker(delegate { button_Find.Visible = true; }));
                 }
             }
 
@@ -636,7 +641,7 @@ namespace Cyroto.Service
                 {
                     ud.DownLoad(DownLoadTables, this.DownloadNotCareVersion, out tip);
                     string_FindPublic = tip;
-                    button_Find.Visible = true; 
+                    this.Invoke(new MethodInvoker(delegate { button_Find.Visible = true; }));
                 }
             }
 
@@ -654,7 +659,7 @@ namespace Cyroto.Service
                         this.ExportFileName = sfd.FileName;
                         ud.ExportDataToFile(this.ExportTables, this.ExportFileName, this.OnlyAddedOrModified, RenewVersion, out tip);
                         string_FindPublic = tip;
-                        button_Find.Visible = true;
+                        this.Invoke(new MethodInvoker(delegate { button_Find.Visible = true; }));
                     }
                 }
             }
@@ -670,7 +675,7 @@ namespace Cyroto.Service
                     this.ImportFileName = ofd.FileName;
                     ud.ImportDataFromFile(this.ImportFileName, this.ImportNotCareVersion, out tip);
                     string_FindPublic = tip;
-                    button_Find.Visible = true;
+                    this.Invoke(new MethodInvoker(delegate { button_Find.Visible = true; }));
                 }
             }
 
@@ -686,7 +691,7 @@ namespace Cyroto.Service
                     this.ImportFileName = ofd.FileName;
                     ud.UpLoadFromFile(this.ImportFileName, this.ImportNotCareVersion, out tip);
                     string_FindPublic = tip;
-                    button_Find.Visible = true;
+                    this.Invoke(new MethodInvoker(delegate { button_Find.Visible = true; }));
                 }
             }
         }
@@ -730,13 +735,14 @@ namespace Cyroto.Service
         }
 
         /// <summary>
-        /// If a subscriber sets Handled, everything below is skipped, including the report dialog
-        /// and any close or exit.
+        /// Runs on the form's thread. If a subscriber sets Handled, everything below is skipped,
+        /// including the report dialog and any close or exit.
         /// </summary>
         private void upd_TransferFinished(object sender, TransferArgs e)
         {
             try
             {
+                if (this.InvokeRequired) { this.Invoke(new TransferHandler(upd_TransferFinished), sender, e); return; }
                 OnTransferFinished(this, e);
                 if (e.Handled)
                 {
@@ -754,19 +760,18 @@ namespace Cyroto.Service
                     fuf.ShowDialog();
                 }
 
-                // The form closes only when th exists and is Running. When Start was called
-                // directly without StartThread, th is null and the form stays open.
+                // Only this dialog closes, and only when th exists and is alive (the worker waits
+                // for this handler). When Start was called directly without StartThread, th is null
+                // and the form stays open.
                 if (e.CloseForm)
                 {
                     try
                     {
                         if (th != null)
                         {
-                            if (th.ThreadState == System.Threading.ThreadState.Running)
+                            if (th.IsAlive)
                             {
                                 this.Close();
-                                Application.ExitThread();
-                                Application.Exit();
                             }
                         }
                     }
