@@ -48,9 +48,9 @@ namespace PaperManagerSystem
                 MessageBox.Show("没有勾选要上传的试卷！");
                 return;
             }
-            FileCenter center = new FileCenter();
             try
             {
+                FileCenter center = new FileCenter();
                 foreach (ListViewItem item in lvwPapers.Items)
                 {
                     string id = item.Tag.ToString();

@@ -25,8 +25,16 @@ namespace ResourceManageSystem
 
         private void btnUpload_Click(object sender, EventArgs e)
         {
-            UpDownCenter.FileCenter center = new UpDownCenter.FileCenter();
-            center.startUploader(GlobalConstants.LoginUser, SelectResource.FileFullPath);
+            try
+            {
+                UpDownCenter.FileCenter center = new UpDownCenter.FileCenter();
+                center.startUploader(GlobalConstants.LoginUser, SelectResource.FileFullPath);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("上传失败：" + ex.Message, "上传资源");
+                return;
+            }
             MessageBox.Show("已加入上传列表！", "上传资源");
             this.Close();
         }

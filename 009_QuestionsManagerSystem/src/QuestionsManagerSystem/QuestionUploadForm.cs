@@ -54,10 +54,10 @@ namespace QuestionsManagerSystem
             }
             string folder = Path.Combine(Application.StartupPath, "Questions");
             Directory.CreateDirectory(folder);
-            FileCenter center = new FileCenter();
             int count = 0;
             try
             {
+                FileCenter center = new FileCenter();
                 foreach (ListViewItem item in lvwQuestions.CheckedItems)
                 {
                     DataGridViewRow row = (DataGridViewRow)item.Tag;
