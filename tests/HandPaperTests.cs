@@ -547,5 +547,31 @@ namespace Tests
                 Assert.Contains("题  分\r\a6\r\a21\r\a", text);
             });
         }
+
+        [Fact]
+        public void ASectionOrQuestionMissingFromTheDatabaseIsWrittenEmptyAndTheRestFollows()
+        {
+            Ui.Run(() =>
+            {
+                Dictionary<string, List<string>> paper = new Dictionary<string, List<string>> { { "历史题", new List<string> { "Q0", "Q1" } }, { "单选题", new List<string> { "Q12" } } };
+                Type answers = typeof(PaperCreate).Assembly.GetType("PaperManagerSystem.PaperAnswerCreat");
+                answers.GetMethod("CreateAnswerPaper").Invoke(null, new object[] { paper, "一、二、三", "" });
+                Assert.Contains("答案\r一、历史题()\r1.\r2.B\r二、单选题()\r1.A\r", Read(AnswerFile));
+                answers.GetMethod("CreateAnswerKard").Invoke(null, new object[] { paper, "一、二、三", "" });
+                Assert.Contains("答题卡\r一、历史题()\r1.\r2.\r二、单选题()\r1.\r", Read(AnswerFile));
+                PaperCreate.WordPaperFileName = Path.Combine(TestDb.Folder, "paper.doc");
+                File.Copy(Path.Combine(Application.StartupPath, "wordTemplate", "卷A4NO.doc"), PaperCreate.WordPaperFileName.ToString());
+                PaperCreate.CreatfolderContentAnswerAfterQuestion("期末考试", "数学", "100", "一、二、三", "", "90", "A4不带密封线", new StringBuilder(), paper);
+                Assert.Contains("一、历史题()\r1.\r答案：1.\r2.1+1=? A.1 B.2\r答案：2.B\r二、单选题()\r1.2+2=? A.4 B.5\r答案：1.A\r", Read(PaperCreate.WordPaperFileName));
+                Assert.Empty(Ui.Messages);
+
+                // A paper with no sections has no score table to write after.
+                paper.Clear();
+                PaperCreate.Creatfolder("期末考试", "数学", "100", "一、二、三", "", "90", "A4不带密封线", new StringBuilder(), paper);
+                PaperCreate.CreatfolderContentAnswerAfter("期末考试", "数学", "100", "一、二、三", "", "90", "A4不带密封线", new StringBuilder(), paper);
+                PaperCreate.CreatfolderContentAnswerAfterQuestion("期末考试", "数学", "100", "一、二、三", "", "90", "A4不带密封线", new StringBuilder(), paper);
+                Assert.Equal(3, Ui.Messages.Count);
+            });
+        }
     }
 }

@@ -324,5 +324,39 @@ namespace Tests
             manager.Delete(scheme);
             Assert.Equal(0, manager.QueryData("select * from BIZ_NRM_PAPERSCHEME").Tables[0].Rows.Count);
         }
+
+        [Fact]
+        public void AnEmptyColumnsLastPageIsPageOneAndAPaperThatCannotBeListedIsReported()
+        {
+            AddPaper("12345", "短号卷", "admin", "2026-01-01 08:00:00", "000000000001", "");
+            Ui.Run(() =>
+            {
+                PapersForm form = Open();
+                PaperView view = ClickColumn(form, "数学");
+                Page(view, "toolStripLastPage");
+                Assert.Equal("1", Ui.Field<ToolStripTextBox>(view, "txtCurrentPage").Text);
+                Assert.Empty(Ui.Messages);
+                ClickColumn(form, "语文");
+                Assert.Single(Ui.Messages);
+            });
+        }
+
+        [Fact]
+        public void TheColumnDialogConfirmedBeforeAnyClickChoosesNoColumnNotAnEarlierOne()
+        {
+            Ui.Run(() =>
+            {
+                PaperSelectBar bar = new PaperSelectBar();
+                bar.Show();
+                TreeView tree = Ui.Field<TreeView>(bar, "tvwSelectLanMu");
+                Call(bar, "tvwSelectLanMu_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(tree.Nodes[0].Nodes[0], MouseButtons.Left, 1, 0, 0));
+                Ui.Click(bar, "button1");
+                Assert.Equal("000000000001", PaperSelectBar.CurrInfo);
+                bar = new PaperSelectBar();
+                bar.Show();
+                Ui.Click(bar, "button1");
+                Assert.Null(PaperSelectBar.CurrInfo);
+            });
+        }
     }
 }

@@ -118,9 +118,9 @@ namespace PaperManagerSystem
                     // Save writes to the copied file, never to the template.
                     _wordDocument.Save();
                 }
-                catch
+                catch (Exception ex)
                 {
-                    
+                    MessageBox.Show(ex.Message);
                 }
                 finally
                 {
@@ -221,9 +221,9 @@ namespace PaperManagerSystem
                     _wordDocument.Activate();
                     _wordDocument.Save();
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    MessageBox.Show(ex.Message);
                 }
                 finally
                 {
@@ -240,13 +240,12 @@ namespace PaperManagerSystem
         /// <returns></returns>
         private static string GetDescription(string OneQuesName)
         {
-            // Fetches the section description by section name. ExcuteScalar may return null when
-            // the name is not in the dictionary table, and ToString on it would then throw into
-            // the caller's catch.
+            // Fetches the section description by section name. ExcuteScalar returns null when
+            // the name is not in the dictionary table; that section gets an empty description.
             object obj = Q_Data.ExcuteScalar("select COL_NRM_DESCRIPTION from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '" + EscapeSql(OneQuesName) + "'");
             // Result is wrapped in parentheses and appended directly to the section title, e.g.
             // "一、选择题(每题2分)".
-            return "(" + obj.ToString() + ")";
+            return "(" + Convert.ToString(obj) + ")";
         }
 
         /// <summary>
@@ -262,9 +261,10 @@ namespace PaperManagerSystem
         /// <param name="num"></param>
         private static void GetAnswer(string num)
         {
-            // Answers are stored as RTF text keyed by question number.
+            // Answers are stored as RTF text keyed by question number; a number with no row
+            // gives an empty answer.
             object obj = Q_Data.ExcuteScalar("select COL_NRM_ANSWER from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM ='" + EscapeSql(num) + "'");
-            AnswerBox.Rtf = obj.ToString();
+            AnswerBox.Rtf = Convert.ToString(obj);
             // Empty answers are skipped, leaving the number with nothing after it.
             if (AnswerBox.Text.Length > 0)
             {
@@ -305,15 +305,14 @@ namespace PaperManagerSystem
             if (FileName == "答案")
             {
                 TemplatePath = Path.Combine(System.Windows.Forms.Application.StartupPath, "wordTemplate\\答案.doc");
-                // A three-character slice of a new GUID is added to the file name so repeated runs
-                // in the same folder usually get distinct files; a name already taken is
-                // overwritten.
-                FilePath = Path.Combine(System.Windows.Forms.Application.StartupPath, "样例学校试卷答案" + Guid.NewGuid().ToString().Substring(0, 3) + ".doc");
+                // A new GUID is added to the file name so each run gets its own file and no
+                // earlier output is overwritten.
+                FilePath = Path.Combine(System.Windows.Forms.Application.StartupPath, "样例学校试卷答案" + Guid.NewGuid().ToString() + ".doc");
             }
             else if (FileName == "答题卡")
             {
                 TemplatePath = Path.Combine(System.Windows.Forms.Application.StartupPath, "wordTemplate\\答题卡.doc");
-                FilePath = Path.Combine(System.Windows.Forms.Application.StartupPath, "样例学校试卷答题卡" + Guid.NewGuid().ToString().Substring(0, 3) + ".doc");
+                FilePath = Path.Combine(System.Windows.Forms.Application.StartupPath, "样例学校试卷答题卡" + Guid.NewGuid().ToString() + ".doc");
             }
 
             // When a previous output still exists, Word is quit first so files it holds can be

@@ -160,8 +160,10 @@ namespace PaperManagerSystem
                     _wordDocument.Save();
                     _wordDocument.Activate();
                 }
-                catch
-                { }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
                 finally
                 {
                     // Runs even when generation failed, so the file is always closed and Word
@@ -337,8 +339,10 @@ namespace PaperManagerSystem
                     _wordDocument.Save();
                     _wordDocument.Activate();
                 }
-                catch
-                { }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
                 finally
                 {
                     // Only Word is quit here. Open documents are handled by Quit's default save
@@ -463,8 +467,10 @@ namespace PaperManagerSystem
                     _wordDocument.Save();
                     _wordDocument.Activate();
                 }
-                catch
-                { }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
                 finally
                 {
                     _wordApplication.Application.Quit(ref Nothing, ref Nothing, ref Nothing);
@@ -484,9 +490,8 @@ namespace PaperManagerSystem
         private static void GetQuestion(string num)
         {
             object o = Q_Data.ExcuteScalar("select COL_NRM_RTFCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM ='" + (num ?? "").Replace("'", "''") + "'");
-            // Calls ToString on the scalar, so a question code with no row in the table fails
-            // here.
-            rtBox.Rtf = o.ToString();
+            // A question code with no row in the table gives an empty question.
+            rtBox.Rtf = Convert.ToString(o);
             // Questions whose RTF has no visible text are skipped, so nothing is pasted.
             if (rtBox.Text.Length > 0)//如果试题非空
             {
@@ -526,7 +531,7 @@ namespace PaperManagerSystem
         public static void GetAnswer(string num)
         {
             object o = Q_Data.ExcuteScalar("select COL_NRM_ANSWER from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM ='" + (num ?? "").Replace("'", "''") + "'");
-            rtBox.Rtf = o.ToString();
+            rtBox.Rtf = Convert.ToString(o);
             if (rtBox.Text.Length > 0)//如果试题非空
             {
                 rtBox.SelectionStart = 0;
@@ -548,11 +553,12 @@ namespace PaperManagerSystem
         {
             string Description = "";
             object o = Q_Data.ExcuteScalar("select COL_NRM_DESCRIPTION from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '" + (OneQuesName ?? "").Replace("'", "''") + "'");
-            // A section without a score in BigQuesScoreDic gets only its description.
+            // A section without a score in BigQuesScoreDic gets only its description; one with no
+            // row in the dictionary gets an empty description.
             if (!PaperStructScore.BigQuesScoreDic.ContainsKey(OneQuesName) || PaperStructScore.BigQuesScoreDic[OneQuesName].ToString() == "0")
-                Description = "(" + o.ToString() + ")";
+                Description = "(" + Convert.ToString(o) + ")";
             else if (PaperStructScore.BigQuesScoreDic[OneQuesName].ToString() != "0")
-                Description = "(" + o.ToString() + "本题共计" + PaperStructScore.BigQuesScoreDic[OneQuesName].ToString() + "分)";
+                Description = "(" + Convert.ToString(o) + "本题共计" + PaperStructScore.BigQuesScoreDic[OneQuesName].ToString() + "分)";
             return Description;
 
         }

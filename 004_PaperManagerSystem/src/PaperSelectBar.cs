@@ -9,7 +9,7 @@ namespace PaperManagerSystem
     {
         public static string CurrInfo;
         /// <summary>
-        /// Static, so the last clicked node survives between openings of this form.
+        /// The node clicked in this opening of the form; Load starts each opening with a blank one.
         /// </summary>
         public static TreeNode selectNode = new TreeNode();
         public static string BarLevel = null;
@@ -23,6 +23,7 @@ namespace PaperManagerSystem
             (GlobalConstants.ServerName, GlobalConstants.DBaseName, GlobalConstants.UserName, GlobalConstants.Password);// 创建一个数据访问类
         private void PaperSelectBar_Load(object sender, EventArgs e)
         {
+            selectNode = new TreeNode();
             tvwSelectLanMu.Nodes.Add(p_RootNode);
             // The root carries ID "000000"; top-level categories are the rows whose parent ID
             // matches it.
@@ -69,14 +70,14 @@ namespace PaperManagerSystem
 
         /// <summary>
         /// Before any click selectNode is a blank node whose Tag is null, so confirming at once
-        /// throws on ToString.
+        /// gives a null CurrInfo, which the callers take as no column chosen.
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
             this.Close();
             // CurrInfo is read by the caller after the dialog returns; it holds the chosen node's
             // category code.
-            CurrInfo = selectNode.Tag.ToString();
+            CurrInfo = selectNode.Tag as string;
         }
 
         private void button2_Click(object sender, EventArgs e)

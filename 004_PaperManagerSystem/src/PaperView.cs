@@ -174,8 +174,8 @@ namespace PaperManagerSystem
                         string isPass=dr["COL_NRM_UPLOAD"].ToString();
                         List<object> colCellValues = new List<object>();
                             colCellValues.Add(false);
-                            // Throws if an ID is shorter than six characters. Here the empty catch
-                            // swallows it and leaves the grid half filled.
+                            // Throws if an ID is shorter than six characters; the catch below shows
+                            // the error and the grid stays half filled.
                             colCellValues.Add(ID.ToString().Substring(0, 6));
                             colCellValues.Add(Name);
                             colCellValues.Add(Time);
@@ -192,6 +192,7 @@ namespace PaperManagerSystem
             }
             catch (Exception E)
             {
+                MessageBox.Show(E.Message);
             }
         }
         /// <summary>
@@ -567,7 +568,8 @@ namespace PaperManagerSystem
             }
             else if (sender == toolStripLastPage)
             {
-                _Index = PageCount - 1;
+                // With no papers there are no pages; the last page is then the first.
+                _Index = Math.Max(PageCount - 1, 0);
 
 
             }

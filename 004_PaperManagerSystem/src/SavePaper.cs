@@ -195,8 +195,9 @@ namespace PaperManagerSystem
 
                 }
             }
-            // This drops the trailing comma. If there are no question numbers, it drops the "("
-            // instead.
+            // With no question numbers there is no text to read.
+            if (ln[ln.Length - 1] != ',') return QuesContent.ToString();
+            // This drops the trailing comma.
             ln.Remove(ln.Length - 1, 1);
             
             ln.Append(")");
@@ -225,17 +226,24 @@ namespace PaperManagerSystem
 
                 ApplicationClass WordApp = new ApplicationClass();
                 object readOnly = FileName;
-                // The document is opened through Word automation, so Word must be installed on
-                // this machine.
-                Microsoft.Office.Interop.Word.Document wordDoc = (Microsoft.Office.Interop.Word.Document)WordApp.Documents.Open(ref readOnly,
-                     ref oMissing, ref oMissing, ref oMissing, ref oMissing,
-                      ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing,
-                      ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing);
-                PaperText = wordDoc.Content.Text;
-                //用完后关闭 
-                wordDoc.Close(ref oMissing, ref oMissing, ref oMissing);
-                // Quits the Word instance started above, so no Word process is left running.
-                WordApp.Quit(ref oMissing, ref oMissing, ref oMissing);
+                try
+                {
+                    // The document is opened through Word automation, so Word must be installed on
+                    // this machine.
+                    Microsoft.Office.Interop.Word.Document wordDoc = (Microsoft.Office.Interop.Word.Document)WordApp.Documents.Open(ref readOnly,
+                         ref oMissing, ref oMissing, ref oMissing, ref oMissing,
+                          ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing,
+                          ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing);
+                    PaperText = wordDoc.Content.Text;
+                    //用完后关闭 
+                    wordDoc.Close(ref oMissing, ref oMissing, ref oMissing);
+                }
+                finally
+                {
+                    // Quits the Word instance started above, also when opening or reading failed,
+                    // so no Word process is left running.
+                    WordApp.Quit(ref oMissing, ref oMissing, ref oMissing);
+                }
                 
             }
             return PaperText;
