@@ -161,7 +161,7 @@ namespace Tests
                 picker.Show();
                 Ui.Pump();
                 ListView list = Ui.Field<ListView>(picker, "MainlistView");
-                list.Items[2].Selected = true;
+                list.Items[1].Selected = true;
                 Ui.Click(picker, "btn_Submit");
                 Assert.Equal(new[] { "。" }, chosen);
                 Assert.Equal(DialogResult.OK, picker.DialogResult);

@@ -641,13 +641,13 @@ namespace PaperManagerSystem
 
         /// <summary>
         /// Copies the chosen Word template to a new file under the program folder and makes it the
-        /// target of PaperCreate. Three hex characters of a GUID give 4096 names, so the overwrite
-        /// branch covers a name already taken.
+        /// target of PaperCreate. A whole GUID in the name keeps each run from overwriting an
+        /// earlier paper.
         /// </summary>
         public static void CopyPaperStyle(string PaperStyle)
         {
             string OldFileName = GetFileName(PaperStyle).ToString();
-            string NewPath = Path.Combine(System.Windows.Forms.Application.StartupPath, "No." + Guid.NewGuid().ToString().Substring(0, 3) + "首师大试卷.doc");
+            string NewPath = Path.Combine(System.Windows.Forms.Application.StartupPath, "No." + Guid.NewGuid().ToString() + "首师大试卷.doc");
             if (File.Exists(NewPath))
             {
                 File.Copy(OldFileName, NewPath, true);
