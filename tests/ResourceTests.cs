@@ -342,5 +342,24 @@ namespace Tests
                 Assert.Equal(new[] { "资源类型" }, types);
             });
         }
+
+        [Fact]
+        public void SeveralCutFilesArePastedIntoAnotherFolder()
+        {
+            Ui.Run(() =>
+            {
+                ResourceForm form = Open();
+                ResourceView view = Pane<ResourceView>(form);
+                Folder(form, "");
+                Item(view.listView1, "a.png");
+                view.listView1.Items.Cast<ListViewItem>().Single(i => i.Text == "b.txt").Selected = true;
+                Click(view, "toolStripCut");
+                Folder(form, "sub1");
+                Click(view, "toolStripPaste");
+                Assert.True(File.Exists(Path.Combine(lib, "sub1", "a.png")));
+                Assert.True(File.Exists(Path.Combine(lib, "sub1", "b.txt")));
+                Assert.Equal(2, view.listView1.SelectedItems.Count);
+            });
+        }
     }
 }

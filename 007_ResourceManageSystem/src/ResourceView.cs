@@ -1059,9 +1059,9 @@ namespace ResourceManageSystem
         /// <returns></returns>
         public static int Cut(string[] sPath, string To)  
         {
-            // Moves every source into the single folder To; pTo holds only that folder, so moved
-            // items keep their names, which TargetFileList records for Peast. An empty array
-            // returns -1 and leaves TargetFileList untouched.
+            // Moves every source into the single folder To, keeping its name; pTo lists these
+            // destinations, which TargetFileList records for Peast, one for each source as
+            // FOF_MULTIDESTFILES asks. An empty array returns -1 and leaves TargetFileList untouched.
             if (sPath.Length == 0) return -1;
             TargetFileList.Clear();
             foreach (string path in sPath) TargetFileList.Add(System.IO.Path.Combine(To, System.IO.Path.GetFileName(path)));
@@ -1076,7 +1076,7 @@ namespace ResourceManageSystem
                 operation.fFlags = operation.fFlags | FOF_MULTIDESTFILES;
             }
             operation.pFrom = string.Join("\0", sPath) + "\0";
-            operation.pTo = To + "\0";
+            operation.pTo = string.Join("\0", TargetFileList.ToArray()) + "\0";
 
             return SHFileOperation(ref operation);
         }

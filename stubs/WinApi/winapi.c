@@ -179,11 +179,14 @@ int SHFileOperationW(SHFILEOPSTRUCT *op)
             continue;
         }
         if (destCount == 0) { rc = 0x402; break; }
+        /* FOF_MULTIDESTFILES: pTo names one destination for each source (DE_MANYSRC1DEST when
+         * it does not); else pTo is the one folder or name. */
+        int multi = (op->fFlags & FOF_MULTIDESTFILES) != 0;
+        if (multi && destCount != count) { rc = 0x72; break; }
         char to[PATH_MAX];
-        /* One destination per source when several are given, else the one folder or name. */
-        const char *target = (op->fFlags & FOF_MULTIDESTFILES) && destCount == count ? dest[i] : dest[0];
+        const char *target = multi ? dest[i] : dest[0];
         const char *base = strrchr(from[i], '/');
-        if (is_dir(target) && op->wFunc != FO_RENAME)
+        if (!multi && is_dir(target) && op->wFunc != FO_RENAME)
             snprintf(to, sizeof to, "%s/%s", target, base ? base + 1 : from[i]);
         else
             snprintf(to, sizeof to, "%s", target);
