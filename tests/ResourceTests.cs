@@ -343,6 +343,58 @@ namespace Tests
             });
         }
 
+        /// <summary>Drags the item with the control's ItemDrag handler; drop (if any) runs during the drag, then Escape ends it.</summary>
+        static void Drag(object owner, string handler, Control control, object item, Action drop)
+        {
+            control.BeginInvoke((Action)delegate
+            {
+                if (drop != null) drop();
+                Type msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
+                typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null)
+                    .Invoke(null, new object[] { control.Handle, Enum.ToObject(msg, 0x100), (IntPtr)(int)Keys.Escape, IntPtr.Zero });
+            });
+            Call(owner, handler, control, new ItemDragEventArgs(MouseButtons.Left, item));
+        }
+
+        static DragEventArgs DropOn(Control control, Rectangle bounds, int keyState)
+        {
+            Point drop = control.PointToScreen(new Point(bounds.X + 2, bounds.Y + 2));
+            return new DragEventArgs(null, keyState, drop.X, drop.Y, DragDropEffects.All, DragDropEffects.Move);
+        }
+
+        [Fact]
+        public void DropAfterACancelledDragMovesOnlyTheFileAndCtrlDropCopies()
+        {
+            Ui.Run(() =>
+            {
+                ResourceForm form = Open();
+                ResourceView view = Pane<ResourceView>(form);
+                TreeNode root = Folder(form, "");
+                ResourceCatlogManager tree = Pane<ResourceManageSystem.Folder>(form).treeCatlog1;
+                TreeNode sub1 = root.Nodes.Cast<TreeNode>().Single(n => n.Text == "sub1");
+                TreeNode sub2 = root.Nodes.Cast<TreeNode>().Single(n => n.Text == "sub2");
+                Drag(tree, "TreeView_ItemDrag", sub1.TreeView, sub1, null);
+                ResourceView.DropItem = Item(view.listView1, "b.txt");
+                Call(tree, "TreeView_DragDrop", sub2.TreeView, DropOn(sub2.TreeView, sub2.Bounds, 0));
+                Assert.True(File.Exists(Path.Combine(lib, "sub2", "b.txt")));
+                Assert.True(Directory.Exists(Path.Combine(lib, "sub1")));
+
+                Drag(tree, "TreeView_ItemDrag", sub1.TreeView, sub1, () => Call(tree, "TreeView_DragDrop", sub2.TreeView, DropOn(sub2.TreeView, sub2.Bounds, 8)));
+                Assert.True(Directory.Exists(Path.Combine(lib, "sub1")));
+                Assert.True(Directory.Exists(Path.Combine(lib, "sub2", "sub1")));
+
+                Folder(form, "");
+                ListViewItem folder = view.listView1.Items.Cast<ListViewItem>().Single(i => i.Text == "sub1");
+                Drag(view, "ListView_ItemDrag", view.listView1, Item(view.listView1, "a.png"), () => Call(view, "ListView_DragDrop", view.listView1, DropOn(view.listView1, folder.Bounds, 8)));
+                Assert.True(File.Exists(Path.Combine(lib, "a.png")));
+                Assert.True(File.Exists(Path.Combine(lib, "sub1", "a.png")));
+                Assert.Contains("a.png", Names(view.listView1));
+                Drag(view, "ListView_ItemDrag", view.listView1, Item(view.listView1, "c.mp3"), null);
+                Call(view, "ListView_DragDrop", view.listView1, DropOn(view.listView1, folder.Bounds, 0));
+                Assert.True(File.Exists(Path.Combine(lib, "c.mp3")));
+            });
+        }
+
         [Fact]
         public void SeveralCutFilesArePastedIntoAnotherFolder()
         {

@@ -72,7 +72,7 @@ namespace ResourceManageSystem
         private TreeNode rootNode = new TreeNode("资源库");
         /// <summary>
         /// Node picked up by ItemDrag; DragDrop treats null as a drop from the file list, and the
-        /// field is cleared only after a completed tree-to-tree drop.
+        /// field is cleared when the drag ends, dropped or not.
         /// </summary>
         TreeNode myDragNode = null;
         /// <summary>
@@ -793,6 +793,12 @@ namespace ResourceManageSystem
             {
 
             }
+            finally
+            {
+                // Whether the folder was dropped, dropped elsewhere or the drag cancelled, a later
+                // drop from the file list must not be taken for this folder.
+                myDragNode = null;
+            }
         }
 
         private void TreeView_GiveFeedback(object sender, GiveFeedbackEventArgs e)
@@ -940,15 +946,14 @@ namespace ResourceManageSystem
                 else
                 {
                     //不是拖动到自身及父节点
-                    if (myDragNode != targetNode && (myDragNode != myDragNode.TreeView.TopNode))
+                    if (myDragNode != targetNode && (myDragNode != rootNode))
                     {
                         //复制文件
-                        //如果按下了Shift
-                        if (e.KeyState == 4)
+                        //如果按下了Ctrl
+                        if ((e.KeyState & 8) == 8)
                         {
-                            // Reached when KeyState is exactly 4, the Shift bit alone with the
-                            // mouse button already released, so a Shift-drop copies; any other key
-                            // state, Ctrl included, moves.
+                            // KeyState bit 8 is Ctrl, so a Ctrl-drop copies as in Explorer; any
+                            // other key state, Shift included, moves.
                             string[] sourceFiles = new string[1];
                             sourceFiles[0] = GetFullPath(myDragNode);
                             string destPath = GetFullPath(targetNode);
@@ -969,8 +974,8 @@ namespace ResourceManageSystem
                         SelectPath(targetNode, true);
                         if (myDragNode.Parent != null)
                             ExpandNode(myDragNode.Parent);
-                        // Clearing the drag node here is what lets the next drop from the file
-                        // list be recognised as such.
+                        // The drag is over; ItemDrag clears the node as well once DoDragDrop
+                        // returns.
                         myDragNode = null;
                         timer.Enabled = false;
                     }

@@ -1461,8 +1461,8 @@ namespace ResourceManageSystem
         public static ListViewItem DropItem = null;
 
         /// <summary>
-        /// Item being dragged in listView1; set in ListView_ItemDrag and cleared after a completed
-        /// drop.
+        /// Item being dragged in listView1; set in ListView_ItemDrag and cleared when the drag
+        /// ends.
         /// </summary>
         private ListViewItem myDragItem = null;
         /// <summary>
@@ -1522,6 +1522,11 @@ namespace ResourceManageSystem
             }
             catch
             { }
+            finally
+            {
+                // A drag cancelled or dropped elsewhere leaves no item for a later drop onto the list.
+                myDragItem = null;
+            }
         }
 
         /// <summary>
@@ -1624,7 +1629,7 @@ namespace ResourceManageSystem
 
         /// <summary>
         /// Completes a drop onto a different item whose Tag is an existing folder, copying or
-        /// moving the dragged file or folder into it. The dragged item is then removed from
+        /// moving the dragged file or folder into it. A moved item is then removed from
         /// listView1 without a reload. A drop on empty space leaves myDropItem null, and the
         /// resulting exception is swallowed, so nothing happens.
         /// </summary>
@@ -1640,9 +1645,8 @@ namespace ResourceManageSystem
                 if (myDragItem != myDropItem && System.IO.Directory.Exists(myDropItem.Tag.ToString()))
                 {
 
-                    // A key state of exactly 4 copies; any other state, including 4 combined with
-                    // other bits, moves.
-                    if (e.KeyState == 4)
+                    // A key state with the Ctrl bit 8 copies; any other state, Shift included, moves.
+                    if ((e.KeyState & 8) == 8)
                     {
                         string[] file = new string[1];
                         file[0] = myDragItem.Tag.ToString();
@@ -1656,13 +1660,13 @@ namespace ResourceManageSystem
                         file[0] = myDragItem.Tag.ToString();
                         string folder = myDropItem.Tag.ToString(); ;
                         ResourceView.Cut(file, folder);
+                        // The moved item leaves the list; a copied one stays.
+                        myDragItem.Remove();
                     }
 
-                    // The dragged item is removed from the list even after a copy, and the list is
-                    // repainted rather than reloaded.
-                    myDragItem.Remove();
                     myDragItem = null;
                     timer.Enabled = false;
+                    // The list is repainted rather than reloaded.
                     this.listView1.Invalidate();
                 }
             }
