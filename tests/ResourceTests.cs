@@ -413,5 +413,42 @@ namespace Tests
                 Assert.Equal(2, view.listView1.SelectedItems.Count);
             });
         }
+
+        [Fact]
+        public void TakenNamesGiveANewFolderBesideAndRefuseARename()
+        {
+            Ui.Run(() =>
+            {
+                ResourceForm form = Open();
+                ResourceView view = Pane<ResourceView>(form);
+                ResourceCatlogManager tree = Pane<ResourceManageSystem.Folder>(form).treeCatlog1;
+                Folder(form, "");
+                Call(tree, "CreatDirectory");
+                Call(tree, "CreatDirectory");
+                Assert.True(Directory.Exists(Path.Combine(lib, "新建文件夹(1)")));
+
+                Folder(form, "");
+                LabelEditEventArgs edit = new LabelEditEventArgs(Item(view.listView1, "sub1").Index, "sub2");
+                Call(view, "listView1_AfterLabelEdit", view.listView1, edit);
+                Assert.True(edit.CancelEdit);
+                Assert.True(Directory.Exists(Path.Combine(lib, "sub1")));
+                Call(view, "listView1_AfterLabelEdit", view.listView1, new LabelEditEventArgs(Item(view.listView1, "b.txt").Index, "b"));
+                Assert.True(File.Exists(Path.Combine(lib, "b.txt")));
+                File.WriteAllText(Path.Combine(lib, "d.txt"), "d");
+                Folder(form, "");
+                edit = new LabelEditEventArgs(Item(view.listView1, "d.txt").Index, "b");
+                Call(view, "listView1_AfterLabelEdit", view.listView1, edit);
+                Assert.True(edit.CancelEdit);
+
+                TreeNode node = Folder(form, "sub1");
+                Ui.Field<ContextMenuStrip>(tree, "contextMenuStrip1").Items.Cast<ToolStripItem>().Single(i => i.Text == "重命名").PerformClick();
+                Ui.Pump();
+                node.TreeView.Controls.OfType<TextBox>().Single().Text = "sub2";
+                node.EndEdit(false);
+                Ui.Pump();
+                Assert.Equal("sub1", node.Text);
+                Assert.True(Directory.Exists(Path.Combine(lib, "sub1")));
+            });
+        }
     }
 }

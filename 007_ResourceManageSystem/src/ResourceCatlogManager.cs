@@ -507,7 +507,7 @@ namespace ResourceManageSystem
             string dirName = RootName;
             if (Directory.Exists(dirName))
             {
-                dirName = GetRealPathName(RootName, newMenu.Text);
+                dirName = GetRealPathName(GetFullPath(treeCatlog.SelectedNode), newMenu.Text);
             }
             // CreateDirectory also creates any missing intermediate folders along dirName.
             Directory.CreateDirectory(dirName);
@@ -516,17 +516,17 @@ namespace ResourceManageSystem
             newMenu.BeginEdit();
         }
         /// <summary>
-        /// Appends a counter as a further path segment below the previous candidate until a path is
-        /// free. With parent "R", if "R\新建文件夹" exists it tries "R\新建文件夹\0", then "R\新建文件夹\0\1", and
+        /// Appends (1), (2) and so on to the name inside the parent RootName until a path is free.
+        /// With parent "R", if "R\新建文件夹" exists it tries "R\新建文件夹(1)", then "R\新建文件夹(2)", and
         /// so on.
         /// </summary>
         string GetRealPathName(string RootName, string Name)
         {
-            int i = 0;
+            int i = 1;
             string dirName = Path.Combine(RootName, Name);
             while (Directory.Exists(dirName))
             {
-                dirName = Path.Combine(dirName, i.ToString());
+                dirName = Path.Combine(RootName, Name) + "(" + i.ToString() + ")";
                 i++;
             }
             return dirName;
@@ -562,16 +562,25 @@ namespace ResourceManageSystem
                         // label changes with no change on disk.
                         if (IsFolder(dir))
                         {
-                            DirectoryInfo di = new DirectoryInfo(dir);
-                            string newpath = Path.Combine(ParentDir, e.Label);
-                            // The target sits in the same parent directory, so MoveTo renames the
-                            // folder in place.
-                            di.MoveTo(newpath);
-                            // Arguments are parent, new name, old name, in UpdateDbProperty's
-                            // parameter order.
-                            UpdateDbProperty(ParentDir, e.Label, e.Node.Text);
-                            e.Node.Text = e.Label;
-                            SelectPath(e.Node, true);
+                            try
+                            {
+                                DirectoryInfo di = new DirectoryInfo(dir);
+                                string newpath = Path.Combine(ParentDir, e.Label);
+                                // The target sits in the same parent directory, so MoveTo renames the
+                                // folder in place.
+                                di.MoveTo(newpath);
+                                // Arguments are parent, new name, old name, in UpdateDbProperty's
+                                // parameter order.
+                                UpdateDbProperty(ParentDir, e.Label, e.Node.Text);
+                                e.Node.Text = e.Label;
+                                SelectPath(e.Node, true);
+                            }
+                            catch (Exception ex)
+                            {
+                                // MoveTo fails on a taken or invalid name; the label keeps the old one.
+                                e.CancelEdit = true;
+                                MessageBox.Show(ex.Message);
+                            }
                         }
                     }
                     else

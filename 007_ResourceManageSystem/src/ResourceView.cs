@@ -674,6 +674,8 @@ namespace ResourceManageSystem
             this.multiMedia.viewer1.pictureBox1.TabStop = false;
             this.multiMedia.viewer1.pictureBox1.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.multiMedia.viewer1.pictureBox1_MouseDoubleClick);
             this.multiMedia.viewer1.Controls.Add(this.multiMedia.viewer1.pictureBox1);
+            ((System.ComponentModel.ISupportInitialize)(this.multiMedia.viewer1.pictureBox1)).EndInit();
+            multiMedia.viewer1.ResumeLayout(false);
         }
 
         /// <summary>
@@ -1123,13 +1125,22 @@ namespace ResourceManageSystem
                         string targetFolder = this.folder.treeCatlog1.SelectedFullPath;
                         if (IsFolder(path))
                         {
-                            DirectoryInfo DirInfo = new DirectoryInfo(path);
-                            string FullPath = System.IO.Path.Combine(targetFolder, e.Label);
-                            DirInfo.MoveTo(FullPath);
-                            // The records below the folder and the tree follow the new name.
-                            this.folder.treeCatlog1.UpdateDbProperty(targetFolder, e.Label, System.IO.Path.GetFileName(path));
-                            this.folder.treeCatlog1.ExpandNode(this.folder.treeCatlog1.SelectedNode);
-                            this.listView1.Items[e.Item].Tag = FullPath;
+                            try
+                            {
+                                DirectoryInfo DirInfo = new DirectoryInfo(path);
+                                string FullPath = System.IO.Path.Combine(targetFolder, e.Label);
+                                DirInfo.MoveTo(FullPath);
+                                // The records below the folder and the tree follow the new name.
+                                this.folder.treeCatlog1.UpdateDbProperty(targetFolder, e.Label, System.IO.Path.GetFileName(path));
+                                this.folder.treeCatlog1.ExpandNode(this.folder.treeCatlog1.SelectedNode);
+                                this.listView1.Items[e.Item].Tag = FullPath;
+                            }
+                            catch (Exception ex)
+                            {
+                                // MoveTo fails on a taken or invalid name; the label keeps the old one.
+                                e.CancelEdit = true;
+                                MessageBox.Show(ex.Message);
+                            }
                         }
                         else
                         {
@@ -1141,9 +1152,10 @@ namespace ResourceManageSystem
                                 // changed by renaming.
                                 string FullPath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(path), System.IO.Path.GetFileNameWithoutExtension(e.Label)) + System.IO.Path.GetExtension(path);
                                 FInfo.MoveTo(FullPath);
-                                // After MoveTo the old path no longer exists, and File.Delete does
-                                // not throw for a missing file.
-                                System.IO.File.Delete(path);
+                                // After MoveTo to another name the old path no longer exists, and
+                                // File.Delete does not throw for a missing file; the same name
+                                // (letter case aside) is the renamed file itself and stays.
+                                if (!string.Equals(FullPath, path, StringComparison.OrdinalIgnoreCase)) System.IO.File.Delete(path);
                                 // The file's record follows it to the new path.
                                 StringBuilder sqlString = new StringBuilder();
                                 sqlString.Append("Update BIZ_NRM_Resource Set COL_NRM_FilePath = @NewPath Where COL_NRM_FilePath = @OldPath");
@@ -1156,7 +1168,8 @@ namespace ResourceManageSystem
                             catch
                             {
                                 // Any failure of the move, such as a locked file or a name that is
-                                // already taken, shows this message.
+                                // already taken, shows this message and keeps the old label.
+                                e.CancelEdit = true;
                                 MessageBox.Show("文件正在使用中，无法重命名！");
                             }
                         }
