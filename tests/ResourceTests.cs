@@ -362,5 +362,113 @@ namespace Tests
                 Assert.Equal(new[] { "资源类型" }, types);
             });
         }
+
+        /// <summary>Drags the item with the control's ItemDrag handler; drop (if any) runs during the drag, then Escape ends it.</summary>
+        static void Drag(object owner, string handler, Control control, object item, Action drop)
+        {
+            control.BeginInvoke((Action)delegate
+            {
+                if (drop != null) drop();
+                Type msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
+                typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null)
+                    .Invoke(null, new object[] { control.Handle, Enum.ToObject(msg, 0x100), (IntPtr)(int)Keys.Escape, IntPtr.Zero });
+            });
+            Call(owner, handler, control, new ItemDragEventArgs(MouseButtons.Left, item));
+        }
+
+        static DragEventArgs DropOn(Control control, Rectangle bounds, int keyState)
+        {
+            Point drop = control.PointToScreen(new Point(bounds.X + 2, bounds.Y + 2));
+            return new DragEventArgs(null, keyState, drop.X, drop.Y, DragDropEffects.All, DragDropEffects.Move);
+        }
+
+        [Fact]
+        public void DropAfterACancelledDragMovesOnlyTheFileAndCtrlDropCopies()
+        {
+            Ui.Run(() =>
+            {
+                ResourceForm form = Open();
+                ResourceView view = Pane<ResourceView>(form);
+                TreeNode root = Folder(form, "");
+                ResourceCatlogManager tree = Pane<ResourceManageSystem.Folder>(form).treeCatlog1;
+                TreeNode sub1 = root.Nodes.Cast<TreeNode>().Single(n => n.Text == "sub1");
+                TreeNode sub2 = root.Nodes.Cast<TreeNode>().Single(n => n.Text == "sub2");
+                Drag(tree, "TreeView_ItemDrag", sub1.TreeView, sub1, null);
+                ResourceView.DropItem = Item(view.listView1, "b.txt");
+                Call(tree, "TreeView_DragDrop", sub2.TreeView, DropOn(sub2.TreeView, sub2.Bounds, 0));
+                Assert.True(File.Exists(Path.Combine(lib, "sub2", "b.txt")));
+                Assert.True(Directory.Exists(Path.Combine(lib, "sub1")));
+
+                Drag(tree, "TreeView_ItemDrag", sub1.TreeView, sub1, () => Call(tree, "TreeView_DragDrop", sub2.TreeView, DropOn(sub2.TreeView, sub2.Bounds, 8)));
+                Assert.True(Directory.Exists(Path.Combine(lib, "sub1")));
+                Assert.True(Directory.Exists(Path.Combine(lib, "sub2", "sub1")));
+
+                Folder(form, "");
+                ListViewItem folder = view.listView1.Items.Cast<ListViewItem>().Single(i => i.Text == "sub1");
+                Drag(view, "ListView_ItemDrag", view.listView1, Item(view.listView1, "a.png"), () => Call(view, "ListView_DragDrop", view.listView1, DropOn(view.listView1, folder.Bounds, 8)));
+                Assert.True(File.Exists(Path.Combine(lib, "a.png")));
+                Assert.True(File.Exists(Path.Combine(lib, "sub1", "a.png")));
+                Assert.Contains("a.png", Names(view.listView1));
+                Drag(view, "ListView_ItemDrag", view.listView1, Item(view.listView1, "c.mp3"), null);
+                Call(view, "ListView_DragDrop", view.listView1, DropOn(view.listView1, folder.Bounds, 0));
+                Assert.True(File.Exists(Path.Combine(lib, "c.mp3")));
+            });
+        }
+
+        [Fact]
+        public void SeveralCutFilesArePastedIntoAnotherFolder()
+        {
+            Ui.Run(() =>
+            {
+                ResourceForm form = Open();
+                ResourceView view = Pane<ResourceView>(form);
+                Folder(form, "");
+                Item(view.listView1, "a.png");
+                view.listView1.Items.Cast<ListViewItem>().Single(i => i.Text == "b.txt").Selected = true;
+                Click(view, "toolStripCut");
+                Folder(form, "sub1");
+                Click(view, "toolStripPaste");
+                Assert.True(File.Exists(Path.Combine(lib, "sub1", "a.png")));
+                Assert.True(File.Exists(Path.Combine(lib, "sub1", "b.txt")));
+                Assert.Equal(2, view.listView1.SelectedItems.Count);
+            });
+        }
+
+        [Fact]
+        public void TakenNamesGiveANewFolderBesideAndRefuseARename()
+        {
+            Ui.Run(() =>
+            {
+                ResourceForm form = Open();
+                ResourceView view = Pane<ResourceView>(form);
+                ResourceCatlogManager tree = Pane<ResourceManageSystem.Folder>(form).treeCatlog1;
+                Folder(form, "");
+                Call(tree, "CreatDirectory");
+                Call(tree, "CreatDirectory");
+                Assert.True(Directory.Exists(Path.Combine(lib, "新建文件夹(1)")));
+
+                Folder(form, "");
+                LabelEditEventArgs edit = new LabelEditEventArgs(Item(view.listView1, "sub1").Index, "sub2");
+                Call(view, "listView1_AfterLabelEdit", view.listView1, edit);
+                Assert.True(edit.CancelEdit);
+                Assert.True(Directory.Exists(Path.Combine(lib, "sub1")));
+                Call(view, "listView1_AfterLabelEdit", view.listView1, new LabelEditEventArgs(Item(view.listView1, "b.txt").Index, "b"));
+                Assert.True(File.Exists(Path.Combine(lib, "b.txt")));
+                File.WriteAllText(Path.Combine(lib, "d.txt"), "d");
+                Folder(form, "");
+                edit = new LabelEditEventArgs(Item(view.listView1, "d.txt").Index, "b");
+                Call(view, "listView1_AfterLabelEdit", view.listView1, edit);
+                Assert.True(edit.CancelEdit);
+
+                TreeNode node = Folder(form, "sub1");
+                Ui.Field<ContextMenuStrip>(tree, "contextMenuStrip1").Items.Cast<ToolStripItem>().Single(i => i.Text == "重命名").PerformClick();
+                Ui.Pump();
+                node.TreeView.Controls.OfType<TextBox>().Single().Text = "sub2";
+                node.EndEdit(false);
+                Ui.Pump();
+                Assert.Equal("sub1", node.Text);
+                Assert.True(Directory.Exists(Path.Combine(lib, "sub1")));
+            });
+        }
     }
 }

@@ -72,7 +72,7 @@ namespace ResourceManageSystem
         private TreeNode rootNode = new TreeNode("资源库");
         /// <summary>
         /// Node picked up by ItemDrag; DragDrop treats null as a drop from the file list, and the
-        /// field is cleared only after a completed tree-to-tree drop.
+        /// field is cleared when the drag ends, dropped or not.
         /// </summary>
         TreeNode myDragNode = null;
         /// <summary>
@@ -507,7 +507,7 @@ namespace ResourceManageSystem
             string dirName = RootName;
             if (Directory.Exists(dirName))
             {
-                dirName = GetRealPathName(RootName, newMenu.Text);
+                dirName = GetRealPathName(GetFullPath(treeCatlog.SelectedNode), newMenu.Text);
             }
             // CreateDirectory also creates any missing intermediate folders along dirName.
             Directory.CreateDirectory(dirName);
@@ -516,17 +516,17 @@ namespace ResourceManageSystem
             newMenu.BeginEdit();
         }
         /// <summary>
-        /// Appends a counter as a further path segment below the previous candidate until a path is
-        /// free. With parent "R", if "R\新建文件夹" exists it tries "R\新建文件夹\0", then "R\新建文件夹\0\1", and
+        /// Appends (1), (2) and so on to the name inside the parent RootName until a path is free.
+        /// With parent "R", if "R\新建文件夹" exists it tries "R\新建文件夹(1)", then "R\新建文件夹(2)", and
         /// so on.
         /// </summary>
         string GetRealPathName(string RootName, string Name)
         {
-            int i = 0;
+            int i = 1;
             string dirName = Path.Combine(RootName, Name);
             while (Directory.Exists(dirName))
             {
-                dirName = Path.Combine(dirName, i.ToString());
+                dirName = Path.Combine(RootName, Name) + "(" + i.ToString() + ")";
                 i++;
             }
             return dirName;
@@ -562,16 +562,25 @@ namespace ResourceManageSystem
                         // label changes with no change on disk.
                         if (IsFolder(dir))
                         {
-                            DirectoryInfo di = new DirectoryInfo(dir);
-                            string newpath = Path.Combine(ParentDir, e.Label);
-                            // The target sits in the same parent directory, so MoveTo renames the
-                            // folder in place.
-                            di.MoveTo(newpath);
-                            // Arguments are parent, new name, old name, in UpdateDbProperty's
-                            // parameter order.
-                            UpdateDbProperty(ParentDir, e.Label, e.Node.Text);
-                            e.Node.Text = e.Label;
-                            SelectPath(e.Node, true);
+                            try
+                            {
+                                DirectoryInfo di = new DirectoryInfo(dir);
+                                string newpath = Path.Combine(ParentDir, e.Label);
+                                // The target sits in the same parent directory, so MoveTo renames the
+                                // folder in place.
+                                di.MoveTo(newpath);
+                                // Arguments are parent, new name, old name, in UpdateDbProperty's
+                                // parameter order.
+                                UpdateDbProperty(ParentDir, e.Label, e.Node.Text);
+                                e.Node.Text = e.Label;
+                                SelectPath(e.Node, true);
+                            }
+                            catch (Exception ex)
+                            {
+                                // MoveTo fails on a taken or invalid name; the label keeps the old one.
+                                e.CancelEdit = true;
+                                MessageBox.Show(ex.Message);
+                            }
                         }
                     }
                     else
@@ -793,6 +802,12 @@ namespace ResourceManageSystem
             {
 
             }
+            finally
+            {
+                // Whether the folder was dropped, dropped elsewhere or the drag cancelled, a later
+                // drop from the file list must not be taken for this folder.
+                myDragNode = null;
+            }
         }
 
         private void TreeView_GiveFeedback(object sender, GiveFeedbackEventArgs e)
@@ -940,15 +955,14 @@ namespace ResourceManageSystem
                 else
                 {
                     //不是拖动到自身及父节点
-                    if (myDragNode != targetNode && (myDragNode != myDragNode.TreeView.TopNode))
+                    if (myDragNode != targetNode && (myDragNode != rootNode))
                     {
                         //复制文件
-                        //如果按下了Shift
-                        if (e.KeyState == 4)
+                        //如果按下了Ctrl
+                        if ((e.KeyState & 8) == 8)
                         {
-                            // Reached when KeyState is exactly 4, the Shift bit alone with the
-                            // mouse button already released, so a Shift-drop copies; any other key
-                            // state, Ctrl included, moves.
+                            // KeyState bit 8 is Ctrl, so a Ctrl-drop copies as in Explorer; any
+                            // other key state, Shift included, moves.
                             string[] sourceFiles = new string[1];
                             sourceFiles[0] = GetFullPath(myDragNode);
                             string destPath = GetFullPath(targetNode);
@@ -969,8 +983,8 @@ namespace ResourceManageSystem
                         SelectPath(targetNode, true);
                         if (myDragNode.Parent != null)
                             ExpandNode(myDragNode.Parent);
-                        // Clearing the drag node here is what lets the next drop from the file
-                        // list be recognised as such.
+                        // The drag is over; ItemDrag clears the node as well once DoDragDrop
+                        // returns.
                         myDragNode = null;
                         timer.Enabled = false;
                     }

@@ -674,6 +674,8 @@ namespace ResourceManageSystem
             this.multiMedia.viewer1.pictureBox1.TabStop = false;
             this.multiMedia.viewer1.pictureBox1.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.multiMedia.viewer1.pictureBox1_MouseDoubleClick);
             this.multiMedia.viewer1.Controls.Add(this.multiMedia.viewer1.pictureBox1);
+            ((System.ComponentModel.ISupportInitialize)(this.multiMedia.viewer1.pictureBox1)).EndInit();
+            multiMedia.viewer1.ResumeLayout(false);
         }
 
         /// <summary>
@@ -1059,9 +1061,9 @@ namespace ResourceManageSystem
         /// <returns></returns>
         public static int Cut(string[] sPath, string To)  
         {
-            // Moves every source into the single folder To; pTo holds only that folder, so moved
-            // items keep their names, which TargetFileList records for Peast. An empty array
-            // returns -1 and leaves TargetFileList untouched.
+            // Moves every source into the single folder To, keeping its name; pTo lists these
+            // destinations, which TargetFileList records for Peast, one for each source as
+            // FOF_MULTIDESTFILES asks. An empty array returns -1 and leaves TargetFileList untouched.
             if (sPath.Length == 0) return -1;
             TargetFileList.Clear();
             foreach (string path in sPath) TargetFileList.Add(System.IO.Path.Combine(To, System.IO.Path.GetFileName(path)));
@@ -1076,7 +1078,7 @@ namespace ResourceManageSystem
                 operation.fFlags = operation.fFlags | FOF_MULTIDESTFILES;
             }
             operation.pFrom = string.Join("\0", sPath) + "\0";
-            operation.pTo = To + "\0";
+            operation.pTo = string.Join("\0", TargetFileList.ToArray()) + "\0";
 
             return SHFileOperation(ref operation);
         }
@@ -1123,13 +1125,22 @@ namespace ResourceManageSystem
                         string targetFolder = this.folder.treeCatlog1.SelectedFullPath;
                         if (IsFolder(path))
                         {
-                            DirectoryInfo DirInfo = new DirectoryInfo(path);
-                            string FullPath = System.IO.Path.Combine(targetFolder, e.Label);
-                            DirInfo.MoveTo(FullPath);
-                            // The records below the folder and the tree follow the new name.
-                            this.folder.treeCatlog1.UpdateDbProperty(targetFolder, e.Label, System.IO.Path.GetFileName(path));
-                            this.folder.treeCatlog1.ExpandNode(this.folder.treeCatlog1.SelectedNode);
-                            this.listView1.Items[e.Item].Tag = FullPath;
+                            try
+                            {
+                                DirectoryInfo DirInfo = new DirectoryInfo(path);
+                                string FullPath = System.IO.Path.Combine(targetFolder, e.Label);
+                                DirInfo.MoveTo(FullPath);
+                                // The records below the folder and the tree follow the new name.
+                                this.folder.treeCatlog1.UpdateDbProperty(targetFolder, e.Label, System.IO.Path.GetFileName(path));
+                                this.folder.treeCatlog1.ExpandNode(this.folder.treeCatlog1.SelectedNode);
+                                this.listView1.Items[e.Item].Tag = FullPath;
+                            }
+                            catch (Exception ex)
+                            {
+                                // MoveTo fails on a taken or invalid name; the label keeps the old one.
+                                e.CancelEdit = true;
+                                MessageBox.Show(ex.Message);
+                            }
                         }
                         else
                         {
@@ -1141,9 +1152,10 @@ namespace ResourceManageSystem
                                 // changed by renaming.
                                 string FullPath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(path), System.IO.Path.GetFileNameWithoutExtension(e.Label)) + System.IO.Path.GetExtension(path);
                                 FInfo.MoveTo(FullPath);
-                                // After MoveTo the old path no longer exists, and File.Delete does
-                                // not throw for a missing file.
-                                System.IO.File.Delete(path);
+                                // After MoveTo to another name the old path no longer exists, and
+                                // File.Delete does not throw for a missing file; the same name
+                                // (letter case aside) is the renamed file itself and stays.
+                                if (!string.Equals(FullPath, path, StringComparison.OrdinalIgnoreCase)) System.IO.File.Delete(path);
                                 // The file's record follows it to the new path.
                                 StringBuilder sqlString = new StringBuilder();
                                 sqlString.Append("Update BIZ_NRM_Resource Set COL_NRM_FilePath = @NewPath Where COL_NRM_FilePath = @OldPath");
@@ -1156,7 +1168,8 @@ namespace ResourceManageSystem
                             catch
                             {
                                 // Any failure of the move, such as a locked file or a name that is
-                                // already taken, shows this message.
+                                // already taken, shows this message and keeps the old label.
+                                e.CancelEdit = true;
                                 MessageBox.Show("文件正在使用中，无法重命名！");
                             }
                         }
@@ -1461,8 +1474,8 @@ namespace ResourceManageSystem
         public static ListViewItem DropItem = null;
 
         /// <summary>
-        /// Item being dragged in listView1; set in ListView_ItemDrag and cleared after a completed
-        /// drop.
+        /// Item being dragged in listView1; set in ListView_ItemDrag and cleared when the drag
+        /// ends.
         /// </summary>
         private ListViewItem myDragItem = null;
         /// <summary>
@@ -1522,6 +1535,11 @@ namespace ResourceManageSystem
             }
             catch
             { }
+            finally
+            {
+                // A drag cancelled or dropped elsewhere leaves no item for a later drop onto the list.
+                myDragItem = null;
+            }
         }
 
         /// <summary>
@@ -1624,7 +1642,7 @@ namespace ResourceManageSystem
 
         /// <summary>
         /// Completes a drop onto a different item whose Tag is an existing folder, copying or
-        /// moving the dragged file or folder into it. The dragged item is then removed from
+        /// moving the dragged file or folder into it. A moved item is then removed from
         /// listView1 without a reload. A drop on empty space leaves myDropItem null, and the
         /// resulting exception is swallowed, so nothing happens.
         /// </summary>
@@ -1640,9 +1658,8 @@ namespace ResourceManageSystem
                 if (myDragItem != myDropItem && System.IO.Directory.Exists(myDropItem.Tag.ToString()))
                 {
 
-                    // A key state of exactly 4 copies; any other state, including 4 combined with
-                    // other bits, moves.
-                    if (e.KeyState == 4)
+                    // A key state with the Ctrl bit 8 copies; any other state, Shift included, moves.
+                    if ((e.KeyState & 8) == 8)
                     {
                         string[] file = new string[1];
                         file[0] = myDragItem.Tag.ToString();
@@ -1656,13 +1673,13 @@ namespace ResourceManageSystem
                         file[0] = myDragItem.Tag.ToString();
                         string folder = myDropItem.Tag.ToString(); ;
                         ResourceView.Cut(file, folder);
+                        // The moved item leaves the list; a copied one stays.
+                        myDragItem.Remove();
                     }
 
-                    // The dragged item is removed from the list even after a copy, and the list is
-                    // repainted rather than reloaded.
-                    myDragItem.Remove();
                     myDragItem = null;
                     timer.Enabled = false;
+                    // The list is repainted rather than reloaded.
                     this.listView1.Invalidate();
                 }
             }
