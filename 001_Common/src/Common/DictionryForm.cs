@@ -447,10 +447,13 @@ namespace Common
                     object _order1 = dataService.ExcuteScalar(SelectOrder, CodeParameters(node1, null));
                     object _order0 = dataService.ExcuteScalar(SelectOrder, CodeParameters(node2, null));
 
-                    // The two order numbers are swapped in two separate statements, with no
-                    // transaction and no check of the affected row counts; an error is shown.
-                    int _record1 = dataService.ExcuteCommand(UpdateOrder, CodeParameters(node1, _order0));
-                    int _record_1 = dataService.ExcuteCommand(UpdateOrder, CodeParameters(node2, _order1));
+                    // The two order numbers are swapped in one statement, so a failure changes
+                    // neither row; it is shown and the tree stays as it is.
+                    if (dataService.ExcuteCommand(SwapOrder, SwapParameters(node1, _order0, node2, _order1)) != 2)
+                    {
+                        MessageBox.Show("移动字典项失败！");
+                        return;
+                    }
                     // The tree is then rearranged to match: the earlier neighbour is removed and
                     // reinserted at the selected node's old index, which moves the selected node
                     // up one place.
@@ -485,8 +488,11 @@ namespace Common
                     object _order1 = dataService.ExcuteScalar(SelectOrder, CodeParameters(node1, null));
                     object _order0 = dataService.ExcuteScalar(SelectOrder, CodeParameters(node2, null));
 
-                    int _record1 = dataService.ExcuteCommand(UpdateOrder, CodeParameters(node1, _order0));
-                    int _record_1 = dataService.ExcuteCommand(UpdateOrder, CodeParameters(node2, _order1));
+                    if (dataService.ExcuteCommand(SwapOrder, SwapParameters(node1, _order0, node2, _order1)) != 2)
+                    {
+                        MessageBox.Show("移动字典项失败！");
+                        return;
+                    }
                     tViewDictionaryItems.SelectedNode = node1;
                     node2.Remove();
                     (node1.Parent == null ? tViewDictionaryItems.Nodes : node1.Parent.Nodes).Insert(_indexTem_1, node2);
@@ -499,7 +505,8 @@ namespace Common
         }
 
         private const string SelectOrder = "select COL_NRM_ORDERNO from BIZ_NRM_DICTIONARY where COL_NRM_CODE = @COL_NRM_CODE";
-        private const string UpdateOrder = "update BIZ_NRM_DICTIONARY set COL_NRM_ORDERNO = @COL_NRM_ORDERNO where COL_NRM_CODE = @COL_NRM_CODE";
+        private const string SwapOrder = "update BIZ_NRM_DICTIONARY set COL_NRM_ORDERNO = case when COL_NRM_CODE = @COL_NRM_CODE then @COL_NRM_ORDERNO else @OTHER_ORDERNO end"
+            + " where COL_NRM_CODE in (@COL_NRM_CODE, @OTHER_CODE)";
 
         private List<IDataParameter> CodeParameters(TreeNode node, object order)
         {
@@ -507,6 +514,14 @@ namespace Common
             parameters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_CODE", node.Tag.ToString()));
             if (order != null)
                 parameters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_ORDERNO", order));
+            return parameters;
+        }
+
+        private List<IDataParameter> SwapParameters(TreeNode node, object order, TreeNode other, object otherOrder)
+        {
+            List<IDataParameter> parameters = CodeParameters(node, order);
+            parameters.Add(new System.Data.SqlClient.SqlParameter("@OTHER_CODE", other.Tag.ToString()));
+            parameters.Add(new System.Data.SqlClient.SqlParameter("@OTHER_ORDERNO", otherOrder));
             return parameters;
         }
     }
