@@ -108,7 +108,9 @@ namespace CourseManagerSystem
                 _params.Add(new SqlParameter("@COL_NRM_ORDERNO", ord_no));
                 _params.Add(new SqlParameter("@COL_NRM_ISKNOWLEDGE", "否"));
 
-                Data.ExcuteCommand(strbu.ToString(), _params);
+                // DataService reports a failed insert by a count of 0, not by an exception.
+                if (Data.ExcuteCommand(strbu.ToString(), _params) < 1)
+                    throw new Exception("添加一级目录失败！");
             }
             catch (Exception ex)
             {
