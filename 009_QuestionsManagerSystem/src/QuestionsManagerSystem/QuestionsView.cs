@@ -525,6 +525,7 @@ namespace QuestionsManagerSystem
             {
                 if (DialogResult.Yes == MessageBox.Show("你确认要删除这道试题吗？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk))
                 {
+                    bool failed = false;
                     // Rows are walked from last to first so that removing a row does not shift the
                     // indexes still to be visited.
                     for (int rowIndex = QuestionGridView.Rows.Count - 1; rowIndex >= 0; rowIndex--)
@@ -542,12 +543,21 @@ namespace QuestionsManagerSystem
                             sb.Append("'");
                             int delresult = dataService.ExcuteCommand(sb.ToString());
                             // A row leaves the grid only when exactly one database row was
-                            // deleted. Otherwise it stays visible and stays ticked.
+                            // deleted. Otherwise it stays visible and stays ticked, and the
+                            // failure is shown once all ticked rows are tried.
                             if (delresult == 1)
                             {
                                 QuestionGridView.Rows.Remove(dr);
                             }
+                            else
+                            {
+                                failed = true;
+                            }
                         }
+                    }
+                    if (failed)
+                    {
+                        MessageBox.Show("删除试题失败！");
                     }
                 }
             }
