@@ -71,7 +71,7 @@ namespace CourseManagerSystem
             _params.Add(new SqlParameter("@COL_NRM_NAME", tbxPaperOne.Text.Trim()));
             _params.Add(new SqlParameter("@COL_NRM_PARENTID", Root.Tag.ToString()));
             object o = Data.ExcuteScalar(strbud.ToString(), _params);
-            if ((int)o >= 1)
+            if (Convert.ToInt32(o) >= 1)
             {
                 MessageBox.Show("一级目录 ‘" + text + "’ 已存在。");
                 tbxPaperOne.Focus();
