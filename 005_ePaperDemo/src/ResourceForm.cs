@@ -386,14 +386,20 @@ namespace ePaperDemo
 			// Links are wired here, after base.ShowNewForm, because ReloadContent may have
 			// replaced every panel field with a new instance. Links made earlier, such as
 			// Folder.View in the constructor, would point at discarded panels.
+			LinkPanels();
+			
+			Folder.Activate();
+		}
+
+		/// <summary>Links the panes to the resource view; a pane made anew by its toggle is linked again.</summary>
+		private void LinkPanels()
+		{
 			ResourceView.DBProperty = DBProperty;
 			DBProperty.View = ResourceView;
 			ResourceView.FileProperty = FileProperty;
 			Folder.View = ResourceView;
 			ResourceView.MultiMedia = MultiMedia;
 			Search.Viewer = ResourceView;
-			
-			Folder.Activate();
 		}
 
 		protected override void CreateBasicLayout()
@@ -451,8 +457,7 @@ namespace ePaperDemo
 				if(DBProperty.IsDisposed)
 				{
 					DBProperty = new ResourceManageSystem.DBProperty();
-					ResourceView.DBProperty = DBProperty;
-					DBProperty.View = ResourceView;
+					LinkPanels();
 					DBPropertyItem.Checked = false;
 				}
 				// Checked is flipped first, so the new state decides whether the panel is shown or
@@ -472,7 +477,7 @@ namespace ePaperDemo
 				if(FileProperty.IsDisposed)
 				{
 					FileProperty = new ResourceManageSystem.FileProperty();
-					ResourceView.FileProperty = FileProperty;
+					LinkPanels();
 					FilePropertyItem.Checked = false;
 				}
 				UpdateUI(FilePropertyItem);
@@ -490,7 +495,7 @@ namespace ePaperDemo
 				if(Folder.IsDisposed)
 				{
 					Folder = new ResourceManageSystem.Folder();
-					Folder.View = ResourceView;
+					LinkPanels();
 					FolderItem.Checked = false;
 				}
 				UpdateUI(FolderItem);
@@ -508,7 +513,7 @@ namespace ePaperDemo
 				if(MultiMedia.IsDisposed)
 				{
 					MultiMedia = new ResourceManageSystem.MultiMedia();
-					ResourceView.MultiMedia = MultiMedia;
+					LinkPanels();
 					MultiMediaItem.Checked = false;
 				}
 				UpdateUI(MultiMediaItem);
@@ -526,12 +531,7 @@ namespace ePaperDemo
 				if(ResourceView.IsDisposed)
 				{
 					ResourceView = new ResourceManageSystem.ResourceView();
-					ResourceView.DBProperty = DBProperty;
-					DBProperty.View = ResourceView;
-					ResourceView.FileProperty = FileProperty;
-					Folder.View = ResourceView;
-					ResourceView.MultiMedia = MultiMedia;
-					Search.Viewer = ResourceView;
+					LinkPanels();
 					ViewItem.Checked = false;
 				}
 				UpdateUI(ViewItem);
@@ -549,7 +549,7 @@ namespace ePaperDemo
 				if(Search.IsDisposed)
 				{
 					Search = new ResourceManageSystem.Search();
-					Search.Viewer = ResourceView;
+					LinkPanels();
 					SearchItem.Checked = false;
 				}
 				UpdateUI(SearchItem);
