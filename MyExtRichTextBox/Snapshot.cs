@@ -26,13 +26,12 @@ namespace MyExtRichTextBox
             Graphics g = Graphics.FromImage(bitmap);
 
             IntPtr pUnk = Marshal.GetIUnknownForObject(pUnknown);
-            object o = Marshal.QueryInterface(pUnk, ref IID_IViewObject, out intPtr);
+            Marshal.QueryInterface(pUnk, ref IID_IViewObject, out intPtr);
             try
             {
                 pViewObject = Marshal.GetTypedObjectForIUnknown(intPtr, typeof(IViewObject)) as IViewObject;
-                // Aspect 1 is content and lindex -1 means the whole object; it draws into the GDI+
-                // device context at bmpRect.
-                pViewObject.Draw(1, -1, IntPtr.Zero, null, IntPtr.Zero, g.GetHdc(), new COMRECT(bmpRect), null, IntPtr.Zero, 0);
+                // lindex -1 means the whole object; it draws into the GDI+ device context at bmpRect.
+                pViewObject.Draw((int)DVASPECT.DVASPECT_CONTENT, -1, IntPtr.Zero, null, IntPtr.Zero, g.GetHdc(), new COMRECT(bmpRect), null, IntPtr.Zero, 0);
             }
             catch (Exception ecx)
             {
