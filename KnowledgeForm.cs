@@ -213,18 +213,18 @@ namespace ePaperDemo
 			return newTag;
 		}
 
-		private void Repair(int le,TreeNode tn,ListBox l)
+		private void ListKnowledgePoints(int codeLength,TreeNode tn,ListBox l)
 		{
 			l.Items.Clear();
 			DataTable dt1 = new DataTable();
 			// Single quotes in the tag are doubled so they stay inside the SQL literal. The LIKE
 			// prefix also matches deeper descendants, so the length check below keeps only codes
-			// exactly le characters long.
+			// exactly codeLength characters long.
 			dt1 = Data.GetDataTable("select COL_NRM_CODE,COL_NRM_NAME from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_CODE like '" + tn.Tag.ToString().Replace("'", "''") + "%' order by COL_NRM_ORDERNO");
 			string item;
 			foreach(DataRow dr in dt1.Rows)
 			{
-				if(dr.ItemArray[0].ToString().Length == le)
+				if(dr.ItemArray[0].ToString().Length == codeLength)
 				{
 					item = dr.ItemArray[1].ToString();
 					l.Items.Add(item);
