@@ -71,12 +71,12 @@ namespace ePaperDemo
 
         public bool TestConnection()
         {
-            DataService exeCommand;
+            DataService data;
             IDbConnection DbConnection;
             while (true)
             {
-                exeCommand = new DataService(tBoxServerName.Text, tBoxDBase.Text, tBoxUserName.Text, tBoxPassword.Text);
-                DbConnection = exeCommand.GetConnection();
+                data = new DataService(tBoxServerName.Text, tBoxDBase.Text, tBoxUserName.Text, tBoxPassword.Text);
+                DbConnection = data.GetConnection();
                 try
                 {
                     if (DbConnection.State == ConnectionState.Closed)
