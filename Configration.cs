@@ -28,8 +28,7 @@ namespace ePaperDemo
 
             SetConnectionState(Opened);
 
-            string Text = Opened ? "测试连接成功。" : "测试连接失败。";
-            MessageBox.Show(Text);
+            MessageBox.Show(Opened ? "测试连接成功。" : "测试连接失败。");
         }
 
         private void BtnSave_Click(object sender, EventArgs e)
