@@ -19,7 +19,7 @@ namespace ePaperDemo
     {
         private delegate void SetLoginDialogDelegate(LoginDialog This);
         private IContainer components = null;
-        private Boolean IsShow=false;      
+        private Boolean IsChangePasswordShown=false;      
 
         public LoginDialog()
         {
@@ -186,15 +186,15 @@ namespace ePaperDemo
 
         private void button2_Click(object sender, EventArgs e)
         {
-            if (!IsShow)
+            if (!IsChangePasswordShown)
             {
                 this.Height = this.Height + 92;
-                IsShow = !IsShow;
+                IsChangePasswordShown = !IsChangePasswordShown;
             }
             else
             {
                 this.Height = this.Height - 92;
-                IsShow = !IsShow;
+                IsChangePasswordShown = !IsChangePasswordShown;
             }            
         }
 
@@ -237,7 +237,7 @@ namespace ePaperDemo
                     {
                         MessageBox.Show("修改成功！");
                         this.Height = this.Height - 92;
-                        IsShow = !IsShow;
+                        IsChangePasswordShown = !IsChangePasswordShown;
                     }
                 }
             }
