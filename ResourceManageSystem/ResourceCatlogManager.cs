@@ -608,12 +608,12 @@ namespace ResourceManageSystem
              
         }
         /// <summary>
-        /// p is the new folder name and p_3 the old one, as passed by treeCatlog_AfterLabelEdit.
+        /// newName is the new folder name and oldName the old one, as passed by treeCatlog_AfterLabelEdit.
         /// </summary>
-        public void UpdateDbProperty(string ParentPath, string p, string p_3)
+        public void UpdateDbProperty(string ParentPath, string newName, string oldName)
         {
-            string oldPath = Path.Combine(ParentPath, p_3);
-            string newPath = Path.Combine(ParentPath, p);
+            string oldPath = Path.Combine(ParentPath, oldName);
+            string newPath = Path.Combine(ParentPath, newName);
             StringBuilder strBuild = new StringBuilder();
             strBuild.Append("Select COL_NRM_AccessTime From BIZ_NRM_Resource Where COL_NRM_FilePath like @COL_NRM_FilePath");
             List<IDataParameter> paramList = new List<IDataParameter>();
