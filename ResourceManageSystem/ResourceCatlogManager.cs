@@ -873,7 +873,7 @@ namespace ResourceManageSystem
                 //The mouse locations are relative to the screen, so they must be 
                 //converted to client coordinates.
                 Point p = treeCatlog.PointToClient(new Point(e.X, e.Y));
-                TreeNode tempDragTargetNode = (TreeNode)treeCatlog.GetNodeAt(p.X, p.Y);
+                TreeNode tempDragTargetNode = treeCatlog.GetNodeAt(p.X, p.Y);
 
                 if (tempDragTargetNode == null)
                 {
@@ -898,7 +898,7 @@ namespace ResourceManageSystem
                     mytempDragNode = tempDragTargetNode;
                 }
                 // Checks that the target node is not a descendant of the node being dragged. 
-                TreeNode tempNode = (TreeNode)tempDragTargetNode;
+                TreeNode tempNode = tempDragTargetNode;
                 // Walks up from the target and refuses the drop if the dragged node is an
                 // ancestor, so a folder cannot move into its own subtree. For a drag from the file
                 // list myDragNode is null and nothing matches.
@@ -906,7 +906,7 @@ namespace ResourceManageSystem
                 {
                     if (tempNode.Parent == myDragNode)
                         e.Effect = DragDropEffects.None;
-                    tempNode = (TreeNode)tempNode.Parent;
+                    tempNode = tempNode.Parent;
                 }
 
             }
@@ -928,7 +928,7 @@ namespace ResourceManageSystem
 
             DragHelper.ImageList_DragLeave(treeCatlog.Handle);
             Point treeP = treeCatlog.PointToClient(new Point(e.X, e.Y));
-            TreeNode targetNode = (TreeNode)treeCatlog.GetNodeAt(treeP.X, treeP.Y);
+            TreeNode targetNode = treeCatlog.GetNodeAt(treeP.X, treeP.Y);
             try
             {
                 if (myDragNode == null)
@@ -1007,13 +1007,13 @@ namespace ResourceManageSystem
             try
             {
                 Point treeP = treeCatlog.PointToClient(System.Windows.Forms.Control.MousePosition);
-                TreeNode tempDragTargetNode = (TreeNode)treeCatlog.GetNodeAt(treeP.X, treeP.Y);
+                TreeNode tempDragTargetNode = treeCatlog.GetNodeAt(treeP.X, treeP.Y);
                 if (tempDragTargetNode == null)
                     return;
                 TreeNode SelectNode;
                 if (treeP.Y < 30)
                 {
-                    SelectNode = (TreeNode)tempDragTargetNode.PrevVisibleNode;
+                    SelectNode = tempDragTargetNode.PrevVisibleNode;
                     if (SelectNode != null)
                     {
                         DragHelper.ImageList_DragShowNolock(false);
@@ -1023,7 +1023,7 @@ namespace ResourceManageSystem
                 }
                 else if (treeP.Y > treeCatlog.Size.Height - 30)
                 {
-                    SelectNode = (TreeNode)tempDragTargetNode.PrevVisibleNode;
+                    SelectNode = tempDragTargetNode.PrevVisibleNode;
                     if (SelectNode != null)
                     {
                         DragHelper.ImageList_DragShowNolock(false);
