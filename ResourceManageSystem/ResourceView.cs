@@ -209,7 +209,7 @@ namespace ResourceManageSystem
         /// </summary>
         protected void expList1_KeyUp(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue== (char)13)
+            if (e.KeyValue == (int)Keys.Enter)
             {
                 // IsCanProcess is set to true for Enter, while the arrow keys and single clicks
                 // set it to false, always before any Play call.
@@ -252,7 +252,7 @@ namespace ResourceManageSystem
                 catch (Exception ex)
                 { }
             }
-            else if (e.KeyValue == (char)37 || e.KeyValue == (char)38 || e.KeyValue == (char)39 || e.KeyValue == (char)40)
+            else if (e.KeyValue == (int)Keys.Left || e.KeyValue == (int)Keys.Up || e.KeyValue == (int)Keys.Right || e.KeyValue == (int)Keys.Down)
             {
                 MultiMedia.IsCanProcess = false;
                 if (expList1.SelectedItems.Count != 1) return;
@@ -1848,7 +1848,7 @@ namespace ResourceManageSystem
         /// </summary>
         private void listView1_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == (char)13)
+            if (e.KeyValue == (int)Keys.Enter)
             {
                 MultiMedia.IsCanProcess = true;
                 if (listView1.SelectedItems.Count != 1) return;
@@ -1898,7 +1898,7 @@ namespace ResourceManageSystem
         /// </summary>
         private void listView1_KeyUp(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == (char) 13)
+            if (e.KeyValue == (int)Keys.Enter)
             {
                 MultiMedia.IsCanProcess = true;
                 if (listView1.SelectedItems.Count != 1) return;
@@ -1939,7 +1939,7 @@ namespace ResourceManageSystem
                 {
                 }
             }
-            else if (e.KeyValue == (char)37 || e.KeyValue == (char)38 || e.KeyValue == (char)39 || e.KeyValue == (char)40)
+            else if (e.KeyValue == (int)Keys.Left || e.KeyValue == (int)Keys.Up || e.KeyValue == (int)Keys.Right || e.KeyValue == (int)Keys.Down)
             {
                 MultiMedia.IsCanProcess = false;
                 if (listView1.SelectedItems.Count != 1) return;
