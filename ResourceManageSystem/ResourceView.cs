@@ -742,13 +742,12 @@ namespace ResourceManageSystem
                     bool isFirstSelect = true;
                     foreach(string path in TargetFileList)
                     {
-                          string currPath= path;
                           // Items are matched by exact, case-sensitive comparison of Tag with the
                           // expected path, so a path that differs only in letter case is not
                           // selected.
                           foreach (ListViewItem curritem in expList1.Items)
                           {
-                              if (curritem.Tag.ToString() == currPath)
+                              if (curritem.Tag.ToString() == path)
                               {
                                   if (isFirstSelect)
                                   {
@@ -770,10 +769,9 @@ namespace ResourceManageSystem
                     bool isFirstSelect = true;
                     foreach (string path in TargetFileList)
                     {
-                        string currPath = path;
                         foreach (ListViewItem curritem in listView1.Items)
                         {
-                            if (curritem.Tag.ToString() == currPath)
+                            if (curritem.Tag.ToString() == path)
                             {
                                 if (isFirstSelect)
                                 {
