@@ -500,20 +500,20 @@ namespace ResourceManageSystem
         /// </summary>
         void CreatDirectory()
         {
-            TreeNode newMenu = new TreeNode();
-            newMenu.Text = "新建文件夹";
+            TreeNode newNode = new TreeNode();
+            newNode.Text = "新建文件夹";
             string RootName = GetFullPath(treeCatlog.SelectedNode);
-            RootName = Path.Combine(RootName, newMenu.Text);
+            RootName = Path.Combine(RootName, newNode.Text);
             string dirName = RootName;
             if (Directory.Exists(dirName))
             {
-                dirName = GetRealPathName(GetFullPath(treeCatlog.SelectedNode), newMenu.Text);
+                dirName = GetRealPathName(GetFullPath(treeCatlog.SelectedNode), newNode.Text);
             }
             // CreateDirectory also creates any missing intermediate folders along dirName.
             Directory.CreateDirectory(dirName);
             ExpandNode(treeCatlog.SelectedNode);
             SelectPath(treeCatlog.SelectedNode, true);
-            newMenu.BeginEdit();
+            newNode.BeginEdit();
         }
         /// <summary>
         /// Appends (1), (2) and so on to the name inside the parent RootName until a path is free.
@@ -722,11 +722,11 @@ namespace ResourceManageSystem
 
         public void DeleteResource()
         {
-            string RootName = GetFullPath(this.treeCatlog.SelectedNode);
+            string folderPath = GetFullPath(this.treeCatlog.SelectedNode);
             TreeNode ParentNode = this.treeCatlog.SelectedNode.Parent;
             // The root node has no parent, so it is never deleted; the && skips the Shell call
             // entirely in that case.
-            if (ParentNode != null && Delete(RootName, true) == 0)
+            if (ParentNode != null && Delete(folderPath, true) == 0)
             {
                 ExpandNode(ParentNode);
                 SelectPath(ParentNode, true);

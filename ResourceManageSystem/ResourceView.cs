@@ -893,11 +893,11 @@ namespace ResourceManageSystem
             // Appends (1), (2) and so on to the combined path until no directory of that name
             // exists. With D:\Res already holding 新建文件夹 and 新建文件夹(1), it returns D:\Res\新建文件夹(2).
             int i = 1;
-            string ss = System.IO.Path.Combine(RootName, Name);
-            string newPath = ss;
+            string basePath = System.IO.Path.Combine(RootName, Name);
+            string newPath = basePath;
             while (System.IO.Directory.Exists(newPath))
             {
-                newPath = ss + "(" + i.ToString() + ")";
+                newPath = basePath + "(" + i.ToString() + ")";
                 i++;
             }
             return newPath;
