@@ -500,20 +500,20 @@ namespace ResourceManageSystem
         /// </summary>
         void CreatDirectory()
         {
-            TreeNode newMenu = new TreeNode();
-            newMenu.Text = "新建文件夹";
+            TreeNode newNode = new TreeNode();
+            newNode.Text = "新建文件夹";
             string RootName = GetFullPath(treeCatlog.SelectedNode);
-            RootName = Path.Combine(RootName, newMenu.Text);
+            RootName = Path.Combine(RootName, newNode.Text);
             string dirName = RootName;
             if (Directory.Exists(dirName))
             {
-                dirName = GetRealPathName(GetFullPath(treeCatlog.SelectedNode), newMenu.Text);
+                dirName = GetRealPathName(GetFullPath(treeCatlog.SelectedNode), newNode.Text);
             }
             // CreateDirectory also creates any missing intermediate folders along dirName.
             Directory.CreateDirectory(dirName);
             ExpandNode(treeCatlog.SelectedNode);
             SelectPath(treeCatlog.SelectedNode, true);
-            newMenu.BeginEdit();
+            newNode.BeginEdit();
         }
         /// <summary>
         /// Appends (1), (2) and so on to the name inside the parent RootName until a path is free.
@@ -608,12 +608,12 @@ namespace ResourceManageSystem
              
         }
         /// <summary>
-        /// p is the new folder name and p_3 the old one, as passed by treeCatlog_AfterLabelEdit.
+        /// newName is the new folder name and oldName the old one, as passed by treeCatlog_AfterLabelEdit.
         /// </summary>
-        public void UpdateDbProperty(string ParentPath, string p, string p_3)
+        public void UpdateDbProperty(string ParentPath, string newName, string oldName)
         {
-            string oldPath = Path.Combine(ParentPath, p_3);
-            string newPath = Path.Combine(ParentPath, p);
+            string oldPath = Path.Combine(ParentPath, oldName);
+            string newPath = Path.Combine(ParentPath, newName);
             StringBuilder strBuild = new StringBuilder();
             strBuild.Append("Select COL_NRM_AccessTime From BIZ_NRM_Resource Where COL_NRM_FilePath like @COL_NRM_FilePath");
             List<IDataParameter> paramList = new List<IDataParameter>();
@@ -722,11 +722,11 @@ namespace ResourceManageSystem
 
         public void DeleteResource()
         {
-            string RootName = GetFullPath(this.treeCatlog.SelectedNode);
+            string folderPath = GetFullPath(this.treeCatlog.SelectedNode);
             TreeNode ParentNode = this.treeCatlog.SelectedNode.Parent;
             // The root node has no parent, so it is never deleted; the && skips the Shell call
             // entirely in that case.
-            if (ParentNode != null && Delete(RootName, true) == 0)
+            if (ParentNode != null && Delete(folderPath, true) == 0)
             {
                 ExpandNode(ParentNode);
                 SelectPath(ParentNode, true);
@@ -873,7 +873,7 @@ namespace ResourceManageSystem
                 //The mouse locations are relative to the screen, so they must be 
                 //converted to client coordinates.
                 Point p = treeCatlog.PointToClient(new Point(e.X, e.Y));
-                TreeNode tempDragTargetNode = (TreeNode)treeCatlog.GetNodeAt(p.X, p.Y);
+                TreeNode tempDragTargetNode = treeCatlog.GetNodeAt(p.X, p.Y);
 
                 if (tempDragTargetNode == null)
                 {
@@ -898,7 +898,7 @@ namespace ResourceManageSystem
                     mytempDragNode = tempDragTargetNode;
                 }
                 // Checks that the target node is not a descendant of the node being dragged. 
-                TreeNode tempNode = (TreeNode)tempDragTargetNode;
+                TreeNode tempNode = tempDragTargetNode;
                 // Walks up from the target and refuses the drop if the dragged node is an
                 // ancestor, so a folder cannot move into its own subtree. For a drag from the file
                 // list myDragNode is null and nothing matches.
@@ -906,7 +906,7 @@ namespace ResourceManageSystem
                 {
                     if (tempNode.Parent == myDragNode)
                         e.Effect = DragDropEffects.None;
-                    tempNode = (TreeNode)tempNode.Parent;
+                    tempNode = tempNode.Parent;
                 }
 
             }
@@ -928,7 +928,7 @@ namespace ResourceManageSystem
 
             DragHelper.ImageList_DragLeave(treeCatlog.Handle);
             Point treeP = treeCatlog.PointToClient(new Point(e.X, e.Y));
-            TreeNode targetNode = (TreeNode)treeCatlog.GetNodeAt(treeP.X, treeP.Y);
+            TreeNode targetNode = treeCatlog.GetNodeAt(treeP.X, treeP.Y);
             try
             {
                 if (myDragNode == null)
@@ -1007,13 +1007,13 @@ namespace ResourceManageSystem
             try
             {
                 Point treeP = treeCatlog.PointToClient(System.Windows.Forms.Control.MousePosition);
-                TreeNode tempDragTargetNode = (TreeNode)treeCatlog.GetNodeAt(treeP.X, treeP.Y);
+                TreeNode tempDragTargetNode = treeCatlog.GetNodeAt(treeP.X, treeP.Y);
                 if (tempDragTargetNode == null)
                     return;
                 TreeNode SelectNode;
                 if (treeP.Y < 30)
                 {
-                    SelectNode = (TreeNode)tempDragTargetNode.PrevVisibleNode;
+                    SelectNode = tempDragTargetNode.PrevVisibleNode;
                     if (SelectNode != null)
                     {
                         DragHelper.ImageList_DragShowNolock(false);
@@ -1023,7 +1023,7 @@ namespace ResourceManageSystem
                 }
                 else if (treeP.Y > treeCatlog.Size.Height - 30)
                 {
-                    SelectNode = (TreeNode)tempDragTargetNode.PrevVisibleNode;
+                    SelectNode = tempDragTargetNode.PrevVisibleNode;
                     if (SelectNode != null)
                     {
                         DragHelper.ImageList_DragShowNolock(false);

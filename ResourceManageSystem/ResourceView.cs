@@ -209,7 +209,7 @@ namespace ResourceManageSystem
         /// </summary>
         protected void expList1_KeyUp(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue== (char)13)
+            if (e.KeyValue == (int)Keys.Enter)
             {
                 // IsCanProcess is set to true for Enter, while the arrow keys and single clicks
                 // set it to false, always before any Play call.
@@ -252,7 +252,7 @@ namespace ResourceManageSystem
                 catch (Exception ex)
                 { }
             }
-            else if (e.KeyValue == (char)37 || e.KeyValue == (char)38 || e.KeyValue == (char)39 || e.KeyValue == (char)40)
+            else if (e.KeyValue == (int)Keys.Left || e.KeyValue == (int)Keys.Up || e.KeyValue == (int)Keys.Right || e.KeyValue == (int)Keys.Down)
             {
                 MultiMedia.IsCanProcess = false;
                 if (expList1.SelectedItems.Count != 1) return;
@@ -742,13 +742,12 @@ namespace ResourceManageSystem
                     bool isFirstSelect = true;
                     foreach(string path in TargetFileList)
                     {
-                          string currPath= path;
                           // Items are matched by exact, case-sensitive comparison of Tag with the
                           // expected path, so a path that differs only in letter case is not
                           // selected.
                           foreach (ListViewItem curritem in expList1.Items)
                           {
-                              if (curritem.Tag.ToString() == currPath)
+                              if (curritem.Tag.ToString() == path)
                               {
                                   if (isFirstSelect)
                                   {
@@ -770,10 +769,9 @@ namespace ResourceManageSystem
                     bool isFirstSelect = true;
                     foreach (string path in TargetFileList)
                     {
-                        string currPath = path;
                         foreach (ListViewItem curritem in listView1.Items)
                         {
-                            if (curritem.Tag.ToString() == currPath)
+                            if (curritem.Tag.ToString() == path)
                             {
                                 if (isFirstSelect)
                                 {
@@ -895,11 +893,11 @@ namespace ResourceManageSystem
             // Appends (1), (2) and so on to the combined path until no directory of that name
             // exists. With D:\Res already holding 新建文件夹 and 新建文件夹(1), it returns D:\Res\新建文件夹(2).
             int i = 1;
-            string ss = System.IO.Path.Combine(RootName, Name);
-            string newPath = ss;
+            string basePath = System.IO.Path.Combine(RootName, Name);
+            string newPath = basePath;
             while (System.IO.Directory.Exists(newPath))
             {
-                newPath = ss + "(" + i.ToString() + ")";
+                newPath = basePath + "(" + i.ToString() + ")";
                 i++;
             }
             return newPath;
@@ -1848,7 +1846,7 @@ namespace ResourceManageSystem
         /// </summary>
         private void listView1_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == (char)13)
+            if (e.KeyValue == (int)Keys.Enter)
             {
                 MultiMedia.IsCanProcess = true;
                 if (listView1.SelectedItems.Count != 1) return;
@@ -1898,7 +1896,7 @@ namespace ResourceManageSystem
         /// </summary>
         private void listView1_KeyUp(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == (char) 13)
+            if (e.KeyValue == (int)Keys.Enter)
             {
                 MultiMedia.IsCanProcess = true;
                 if (listView1.SelectedItems.Count != 1) return;
@@ -1939,7 +1937,7 @@ namespace ResourceManageSystem
                 {
                 }
             }
-            else if (e.KeyValue == (char)37 || e.KeyValue == (char)38 || e.KeyValue == (char)39 || e.KeyValue == (char)40)
+            else if (e.KeyValue == (int)Keys.Left || e.KeyValue == (int)Keys.Up || e.KeyValue == (int)Keys.Right || e.KeyValue == (int)Keys.Down)
             {
                 MultiMedia.IsCanProcess = false;
                 if (listView1.SelectedItems.Count != 1) return;
