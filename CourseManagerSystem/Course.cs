@@ -7,7 +7,3 @@ namespace CourseManagerSystem
     {
     }
 }
-
-namespace CourseManagerSystem.OperateClass
-{
-}

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using CourseManagerSystem.OperateClass;
 using CourseManagerSystem.OperateForm;
 using Cyroto.Controls;
 using WeifenLuo.WinFormsUI.Docking;
