@@ -70,8 +70,8 @@ namespace CourseManagerSystem
             List<IDataParameter> _params = new List<IDataParameter>();
             _params.Add(new SqlParameter("@COL_NRM_NAME", tbxPaperOne.Text.Trim()));
             _params.Add(new SqlParameter("@COL_NRM_PARENTID", Root.Tag.ToString()));
-            object o = Data.ExcuteScalar(strbud.ToString(), _params);
-            if (Convert.ToInt32(o) >= 1)
+            object count = Data.ExcuteScalar(strbud.ToString(), _params);
+            if (Convert.ToInt32(count) >= 1)
             {
                 MessageBox.Show("一级目录 ‘" + text + "’ 已存在。");
                 tbxPaperOne.Focus();
@@ -165,8 +165,8 @@ namespace CourseManagerSystem
                 List<IDataParameter> _params = new List<IDataParameter>();
                 _params.Add(new SqlParameter("@COL_NRM_NAME", tbxPaperTwo.Text.Trim()));
                 _params.Add(new SqlParameter("@COL_NRM_PARENTID", curr_node.Tag.ToString()));
-                object o = Data.ExcuteScalar(strbud.ToString(), _params);
-                if ((int)o >= 1)
+                object count = Data.ExcuteScalar(strbud.ToString(), _params);
+                if ((int)count >= 1)
                 {
                     MessageBox.Show("二级目录 ‘" + tbxPaperTwo.Text.Trim() + "’ 已存在！");
                     return;
@@ -208,8 +208,8 @@ namespace CourseManagerSystem
             strbud.Append("select ID from " + Table + " where COL_NRM_NAME = @COL_NRM_NAME and COL_NRM_ISKNOWLEDGE = '否'");
             List<IDataParameter> _params = new List<IDataParameter>();
             _params.Add(new SqlParameter("@COL_NRM_NAME", ItemName));
-            object o = Data.ExcuteScalar(strbud.ToString(), _params);
-            return o.ToString();
+            object id = Data.ExcuteScalar(strbud.ToString(), _params);
+            return id.ToString();
         }
 
         /// <summary>
@@ -225,8 +225,8 @@ namespace CourseManagerSystem
             List<IDataParameter> _params = new List<IDataParameter>();
             _params.Add(new SqlParameter("@COL_NRM_NAME", ItemName));
             _params.Add(new SqlParameter("@COL_NRM_PARENTID", ParentID));
-            object o = Data.ExcuteScalar(strbud.ToString(), _params);
-            return o.ToString();
+            object orderNo = Data.ExcuteScalar(strbud.ToString(), _params);
+            return orderNo.ToString();
         }
 
         /// <summary>
@@ -406,8 +406,8 @@ namespace CourseManagerSystem
                 // Duplicate names are checked among first-level entries only, since the parent is
                 // always the root id.
                 _params.Add(new SqlParameter("@COL_NRM_PARENTID", Root.Tag.ToString()));
-                object o = Data.ExcuteScalar(strbud.ToString(), _params);
-                if ((int)o >= 1)
+                object count = Data.ExcuteScalar(strbud.ToString(), _params);
+                if ((int)count >= 1)
                 {
                     MessageBox.Show("一级目录 ‘" + newLable + "’ 已存在！");
                     // Cancelling puts the node's previous text back in the tree, so the tree and
@@ -453,12 +453,12 @@ namespace CourseManagerSystem
                     // The code is fetched by name under the selected first-level entry before the
                     // user confirms. Its value with %
                     // appended becomes the prefix of the delete.
-                    object o = Data.ExcuteScalar(strbud.ToString(), _params);
+                    object code = Data.ExcuteScalar(strbud.ToString(), _params);
                     if (MessageBox.Show("你确认要删除二级目录 ‘" + LsbTwo.SelectedItem.ToString() + "’ 吗？",
                     "删除二级目录", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                     {
                         _params = new List<IDataParameter>();
-                        _params.Add(new SqlParameter("@COL_NRM_CODE", o.ToString() + "%"));
+                        _params.Add(new SqlParameter("@COL_NRM_CODE", code.ToString() + "%"));
                         int i = Data.ExcuteCommand("delete from " + Table + " where COL_NRM_CODE" +
                             " like @COL_NRM_CODE", _params);
                         // The item leaves the list only when exactly one row was deleted.
@@ -511,10 +511,10 @@ namespace CourseManagerSystem
                             List<IDataParameter> _params = new List<IDataParameter>();
                             _params.Add(new SqlParameter("@COL_NRM_NAME", consummary1Form.textBox1.Text));
                             _params.Add(new SqlParameter("@COL_NRM_PARENTID", curr_node.Tag.ToString()));
-                            object o = Data.ExcuteScalar(strbud.ToString(), _params);
+                            object count = Data.ExcuteScalar(strbud.ToString(), _params);
                             // The rename happens only when no sibling under the same first-level
                             // parent already has this name.
-                            if ((int)o < 1)
+                            if ((int)count < 1)
                             {
                                 StringBuilder strbu = new StringBuilder();
                                 // The row is found by its old name and must also belong to the
