@@ -262,16 +262,16 @@ namespace CourseManagerSystem
                 // through, and the catch then absorbs the resulting error.
                 if (LsbTwo.SelectedIndex != 0)
                 {
-                    object o1 = LsbTwo.SelectedItem;
+                    object moveItemName = LsbTwo.SelectedItem;
                     int i = LsbTwo.SelectedIndex;
-                    object o2 = LsbTwo.Items[i - 1];
+                    object movedDownItemName = LsbTwo.Items[i - 1];
                     // Moving swaps the stored order numbers of the two neighbouring rows, which
                     // are looked up by name. After that the list is reloaded and the moved item is
                     // selected again at its new index.
-                    string ordo1 = GetOrderNo(o1.ToString(), curr_node.Tag.ToString());
-                    string ordo2 = GetOrderNo(o2.ToString(), curr_node.Tag.ToString());
-                    UpdateOrderNo(ordo2, o1.ToString(), curr_node.Tag.ToString());
-                    UpdateOrderNo(ordo1, o2.ToString(), curr_node.Tag.ToString());
+                    string moveItemNo = GetOrderNo(moveItemName.ToString(), curr_node.Tag.ToString());
+                    string movedDownItemNo = GetOrderNo(movedDownItemName.ToString(), curr_node.Tag.ToString());
+                    UpdateOrderNo(movedDownItemNo, moveItemName.ToString(), curr_node.Tag.ToString());
+                    UpdateOrderNo(moveItemNo, movedDownItemName.ToString(), curr_node.Tag.ToString());
                     RefreshItems(18, curr_node, LsbTwo);
                     LsbTwo.SelectedItem = LsbTwo.Items[i - 1];
                 }
@@ -296,13 +296,13 @@ namespace CourseManagerSystem
                 // The last item cannot move down.
                 if (LsbTwo.SelectedIndex != LsbTwo.Items.Count - 1)
                 {
-                    object o1 = LsbTwo.SelectedItem;
+                    object moveItemName = LsbTwo.SelectedItem;
                     int i = LsbTwo.SelectedIndex;
-                    object o2 = LsbTwo.Items[i + 1];
-                    string ordo1 = GetOrderNo(o1.ToString(), curr_node.Tag.ToString());
-                    string ordo2 = GetOrderNo(o2.ToString(), curr_node.Tag.ToString());
-                    UpdateOrderNo(ordo2, o1.ToString(), curr_node.Tag.ToString());
-                    UpdateOrderNo(ordo1, o2.ToString(), curr_node.Tag.ToString());
+                    object movedUpItemName = LsbTwo.Items[i + 1];
+                    string moveItemNo = GetOrderNo(moveItemName.ToString(), curr_node.Tag.ToString());
+                    string movedUpItemNo = GetOrderNo(movedUpItemName.ToString(), curr_node.Tag.ToString());
+                    UpdateOrderNo(movedUpItemNo, moveItemName.ToString(), curr_node.Tag.ToString());
+                    UpdateOrderNo(moveItemNo, movedUpItemName.ToString(), curr_node.Tag.ToString());
                     RefreshItems(18, curr_node, LsbTwo);
                     LsbTwo.SelectedItem = LsbTwo.Items[i + 1];
                 }
@@ -606,14 +606,14 @@ namespace CourseManagerSystem
                 TreeNode node_now = TvwOne.SelectedNode;
                 TreeNode node_next = TvwOne.SelectedNode.NextNode;
                 int index = node_now.Index;
-                string str1 = TvwOne.SelectedNode.Text;
-                string str2 = Root.Nodes[index + 1].Text;
+                string nowText = TvwOne.SelectedNode.Text;
+                string nextText = Root.Nodes[index + 1].Text;
 
                 // 解决节点编号的问题
-                string ordno1 = GetOrderNo(str1, Root.Tag.ToString());
-                string ordno2 = GetOrderNo(str2, Root.Tag.ToString());
-                UpdateOrderNo(ordno2, str1, Root.Tag.ToString());
-                UpdateOrderNo(ordno1, str2, Root.Tag.ToString());
+                string ordno1 = GetOrderNo(nowText, Root.Tag.ToString());
+                string ordno2 = GetOrderNo(nextText, Root.Tag.ToString());
+                UpdateOrderNo(ordno2, nowText, Root.Tag.ToString());
+                UpdateOrderNo(ordno1, nextText, Root.Tag.ToString());
                 TvwOne.SelectedNode = node_now;
                 Root.Nodes.Remove(node_next);
                 // After the next node is removed, it is inserted at the current node's index, so
