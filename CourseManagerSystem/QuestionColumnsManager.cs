@@ -492,24 +492,24 @@ namespace CourseManagerSystem
                     // cancels, leaves the name empty, or a unique name is saved.
                     while (true)
                     {
-                        string str = LsbTwo.SelectedItem as string;
-                        KnowledgeconfirmForm consummary1Form = new KnowledgeconfirmForm();
-                        consummary1Form.textBox1.Text = str;
-                        consummary1Form.textBox1.Focus();
-                        consummary1Form.textBox1.SelectAll();
-                        if (DialogResult.OK != consummary1Form.ShowDialog())
+                        string oldName = LsbTwo.SelectedItem as string;
+                        KnowledgeconfirmForm confirmForm = new KnowledgeconfirmForm();
+                        confirmForm.textBox1.Text = oldName;
+                        confirmForm.textBox1.Focus();
+                        confirmForm.textBox1.SelectAll();
+                        if (DialogResult.OK != confirmForm.ShowDialog())
                         {
                             break;
                         }
                         TreeNode curr_node = TvwOne.SelectedNode;
-                        if (!string.IsNullOrEmpty(consummary1Form.textBox1.Text))
+                        if (!string.IsNullOrEmpty(confirmForm.textBox1.Text))
                         {
 
                             StringBuilder strbud = new StringBuilder();
                             strbud.Append("select Count(ID) from " + Table + " where COL_NRM_NAME = @COL_NRM_NAME" +
                                 " and COL_NRM_PARENTID = @COL_NRM_PARENTID and COL_NRM_ISKNOWLEDGE = '否'");
                             List<IDataParameter> _params = new List<IDataParameter>();
-                            _params.Add(new SqlParameter("@COL_NRM_NAME", consummary1Form.textBox1.Text));
+                            _params.Add(new SqlParameter("@COL_NRM_NAME", confirmForm.textBox1.Text));
                             _params.Add(new SqlParameter("@COL_NRM_PARENTID", curr_node.Tag.ToString()));
                             object count = Data.ExcuteScalar(strbud.ToString(), _params);
                             // The rename happens only when no sibling under the same first-level
@@ -525,8 +525,8 @@ namespace CourseManagerSystem
                                 " where COL_NRM_NAME = @COL_NRM_NAME1 and COL_NRM_ISKNOWLEDGE = '否')" +
                                 " and COL_NRM_PARENTID = @COL_NRM_PARENTID and COL_NRM_ISKNOWLEDGE = '否'");
                                 _params = new List<IDataParameter>();
-                                _params.Add(new SqlParameter("@COL_NRM_NAME", consummary1Form.textBox1.Text));
-                                _params.Add(new SqlParameter("@COL_NRM_NAME1", str));
+                                _params.Add(new SqlParameter("@COL_NRM_NAME", confirmForm.textBox1.Text));
+                                _params.Add(new SqlParameter("@COL_NRM_NAME1", oldName));
                                 _params.Add(new SqlParameter("@COL_NRM_PARENTID", curr_node.Tag.ToString()));
                                 Data.ExcuteCommand(strbu.ToString(), _params);
                                 LsbTwo.Items.Clear();
@@ -540,7 +540,7 @@ namespace CourseManagerSystem
                         }
                         // This is reached only when the new name is already taken, and the loop
                         // then asks again.
-                        MessageBox.Show("二级目录 ‘" + consummary1Form.textBox1.Text + "’ 已存在！");
+                        MessageBox.Show("二级目录 ‘" + confirmForm.textBox1.Text + "’ 已存在！");
                     }
                 }
                 catch (Exception)
