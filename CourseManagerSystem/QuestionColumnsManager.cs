@@ -88,8 +88,8 @@ namespace CourseManagerSystem
             Root.Expand();
             KnowledgePoint kg = new KnowledgePoint();
             kg.ParentID = Root.Tag.ToString();
-            kg.KnowledgeID = node.Tag.ToString(); ;
-            kg.Caption = node.Text.ToString();
+            kg.KnowledgeID = node.Tag.ToString();
+            kg.Caption = node.Text;
             // The order number starts equal to the code, so new entries sort by code until they
             // are moved.
             string ord_no = kg.KnowledgeID;
@@ -625,7 +625,7 @@ namespace CourseManagerSystem
 
                 // Unlike the other handlers, this one shows the error message instead of ignoring
                 // it.
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
 
         }
