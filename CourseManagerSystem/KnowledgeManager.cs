@@ -342,20 +342,20 @@ namespace CourseManagerSystem
             }
         }
 
-        private void lbxKnowItemsChange(TreeNode EvANode)
+        private void lbxKnowItemsChange(TreeNode node)
         {
             TreeNode tn = TvwColumns.SelectedNode;
             lbxkonw.Items.Clear();
 
             // 加载知识点树节点
-            if (EvANode.Tag != null && 12 == EvANode.Tag.ToString().Length)
+            if (node.Tag != null && 12 == node.Tag.ToString().Length)
             {
                 StringBuilder SqlText = new StringBuilder();
                 SqlText.Append("select COL_NRM_NAME from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_PARENTID = @COL_NRM_PARENTID");
                 SqlText.Append(" and COL_NRM_ISKNOWLEDGE = '是' order by COL_NRM_ORDERNO DESC");
 
                 List<IDataParameter> Paramters = new List<IDataParameter>();
-                Paramters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_PARENTID", EvANode.Tag.ToString()));
+                Paramters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_PARENTID", node.Tag.ToString()));
                 DataTable dttable = Data.GetDataTable(SqlText.ToString(), Paramters);
                 foreach (DataRow dr in dttable.Rows)
                 {
@@ -393,11 +393,11 @@ namespace CourseManagerSystem
                 List<IDataParameter> Paramters = new List<IDataParameter>();
                 Paramters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_NAME", NewKnowName));
                 Paramters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_PARENTID", tn.Tag.ToString()));
-                object obj1 = Data.ExcuteScalar(SqlText1.ToString(), Paramters);
+                object count = Data.ExcuteScalar(SqlText1.ToString(), Paramters);
 
                 // A new point is inserted only when no point with the same trimmed name already
                 // exists under this category.
-                if (0 == Convert.ToInt32(obj1))
+                if (0 == Convert.ToInt32(count))
                 {
                     #region 加载控件参数
                     KnowledgePoint KP = new KnowledgePoint();
