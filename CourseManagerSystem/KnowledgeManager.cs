@@ -296,7 +296,6 @@ namespace CourseManagerSystem
         private void InitTree(TreeNodeCollection TreeNodes, string ParentID, int CodeLength)
         {
             TreeNode TN;
-            string strParentID;
             // The whole table is read once per call. The filter is a DataView expression built by
             // string concatenation with the parent code unquoted, so it is compared as a number
             // rather than as text.
@@ -320,7 +319,6 @@ namespace CourseManagerSystem
                 }
 
                 TreeNodes.Add(TN);
-                strParentID = dr["COL_NRM_PARENTID"].ToString();
                 TN.Expand();
             }
         }
@@ -420,7 +418,7 @@ namespace CourseManagerSystem
                     Paramters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_PARENTID", KP.ParentID));
                     Paramters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_ORDERNO", OrderNo));
                     Paramters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_ISKNOWLEDGE", "是"));
-                    int ret = Data.ExcuteCommand(SqlText2.ToString(), Paramters);
+                    Data.ExcuteCommand(SqlText2.ToString(), Paramters);
                     #endregion 生成知识点代码,并更新到数据库的表COL_NRM_KNOWLEDGEPOINT
 
                     // 更新输入树菜单
@@ -543,7 +541,7 @@ namespace CourseManagerSystem
                                 Paramters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_NAME", OldKnowForm.tbxNewKnowName.Text));
                                 Paramters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_Old_NAME", SelectOldName));
                                 Paramters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_PARENTID", tn.Tag.ToString()));
-                                int ret = Data.ExcuteCommand(SqlText2.ToString(), Paramters);
+                                Data.ExcuteCommand(SqlText2.ToString(), Paramters);
                                 #endregion
 
                                 // 更新输入树菜单
