@@ -113,7 +113,7 @@ namespace UpDownCenter
             strExecutionPath = Path.GetDirectoryName(strExecutionPath);
             string strCon = "Data Source=" + strExecutionPath + "\\FileStore.db3";
             DataBaseService.connectionString = strCon;
-            int Result = DataBaseService.ExecuteSql(Sql);
+            DataBaseService.ExecuteSql(Sql);
 
         }
 
@@ -148,7 +148,7 @@ namespace UpDownCenter
             }
             catch (Exception e)
             {
-                throw new Exception(e.Message.ToString());
+                throw new Exception(e.Message);
             }
         }
 
@@ -161,8 +161,8 @@ namespace UpDownCenter
                 strExecutionPath = Path.GetDirectoryName(strExecutionPath);
                 string strCon = "Data Source=" + strExecutionPath + "\\FileStore.db3";
                 DataBaseService.connectionString = strCon;
-                int Result = DataBaseService.ExecuteSql(Sql);
-                XmlDocument RetDoc = WebSvcCaller.QueryPostWebService(WebServiceUrl, "ExcuteFileDataBase", Ht);
+                DataBaseService.ExecuteSql(Sql);
+                WebSvcCaller.QueryPostWebService(WebServiceUrl, "ExcuteFileDataBase", Ht);
             }
             catch (Exception e)
             {
