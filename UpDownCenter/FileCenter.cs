@@ -176,18 +176,18 @@ namespace UpDownCenter
             {
                 string fname = fi.Name;
                 string extensionname = fi.Extension;
-                string fileSender = fi.FullName;
+                string filePath = fi.FullName;
                 string sql =
                     "insert into FileInfo(ID, FileName,ExtensionName,FileSize,IfTransferd,FilePath,TransferType,RuquestUser) values('"
                     + FileId + "','" + EscapeSql(fname) + "','" + EscapeSql(extensionname) + "'," + numBytes + ","
-                    + 0 + ",'" + EscapeSql(fileSender) + "','Up','" + EscapeSql(RuquestUser) + "')";
+                    + 0 + ",'" + EscapeSql(filePath) + "','Up','" + EscapeSql(RuquestUser) + "')";
                 Hashtable Ht = new Hashtable();
                 Ht["ID"] = FileId;
                 Ht["FileName"] = fname;
                 Ht["ExtensionName"] = extensionname;
                 Ht["FileSize"] = numBytes;
                 Ht["IfTransferd"] = 0;
-                Ht["FilePath"] = fileSender;
+                Ht["FilePath"] = filePath;
                 Ht["TransferType"] = "Up";
                 Ht["RuquestUser"] = RuquestUser;
                 DoTaskInfo(sql, Ht);
