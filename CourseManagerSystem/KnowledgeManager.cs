@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using CourseManagerSystem.OperateClass;
 using CourseManagerSystem.OperateForm;
 using Cyroto.Controls;
 using WeifenLuo.WinFormsUI.Docking;
@@ -297,7 +296,6 @@ namespace CourseManagerSystem
         private void InitTree(TreeNodeCollection TreeNodes, string ParentID, int CodeLength)
         {
             TreeNode TN;
-            string strParentID;
             // The whole table is read once per call. The filter is a DataView expression built by
             // string concatenation with the parent code unquoted, so it is compared as a number
             // rather than as text.
@@ -321,7 +319,6 @@ namespace CourseManagerSystem
                 }
 
                 TreeNodes.Add(TN);
-                strParentID = dr["COL_NRM_PARENTID"].ToString();
                 TN.Expand();
             }
         }
@@ -343,20 +340,20 @@ namespace CourseManagerSystem
             }
         }
 
-        private void lbxKnowItemsChange(TreeNode EvANode)
+        private void lbxKnowItemsChange(TreeNode node)
         {
             TreeNode tn = TvwColumns.SelectedNode;
             lbxkonw.Items.Clear();
 
             // 加载知识点树节点
-            if (EvANode.Tag != null && 12 == EvANode.Tag.ToString().Length)
+            if (node.Tag != null && 12 == node.Tag.ToString().Length)
             {
                 StringBuilder SqlText = new StringBuilder();
                 SqlText.Append("select COL_NRM_NAME from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_PARENTID = @COL_NRM_PARENTID");
                 SqlText.Append(" and COL_NRM_ISKNOWLEDGE = '是' order by COL_NRM_ORDERNO DESC");
 
                 List<IDataParameter> Paramters = new List<IDataParameter>();
-                Paramters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_PARENTID", EvANode.Tag.ToString()));
+                Paramters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_PARENTID", node.Tag.ToString()));
                 DataTable dttable = Data.GetDataTable(SqlText.ToString(), Paramters);
                 foreach (DataRow dr in dttable.Rows)
                 {
@@ -394,11 +391,11 @@ namespace CourseManagerSystem
                 List<IDataParameter> Paramters = new List<IDataParameter>();
                 Paramters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_NAME", NewKnowName));
                 Paramters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_PARENTID", tn.Tag.ToString()));
-                object obj1 = Data.ExcuteScalar(SqlText1.ToString(), Paramters);
+                object count = Data.ExcuteScalar(SqlText1.ToString(), Paramters);
 
                 // A new point is inserted only when no point with the same trimmed name already
                 // exists under this category.
-                if (0 == Convert.ToInt32(obj1))
+                if (0 == Convert.ToInt32(count))
                 {
                     #region 加载控件参数
                     KnowledgePoint KP = new KnowledgePoint();
@@ -421,7 +418,7 @@ namespace CourseManagerSystem
                     Paramters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_PARENTID", KP.ParentID));
                     Paramters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_ORDERNO", OrderNo));
                     Paramters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_ISKNOWLEDGE", "是"));
-                    int ret = Data.ExcuteCommand(SqlText2.ToString(), Paramters);
+                    Data.ExcuteCommand(SqlText2.ToString(), Paramters);
                     #endregion 生成知识点代码,并更新到数据库的表COL_NRM_KNOWLEDGEPOINT
 
                     // 更新输入树菜单
@@ -544,7 +541,7 @@ namespace CourseManagerSystem
                                 Paramters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_NAME", OldKnowForm.tbxNewKnowName.Text));
                                 Paramters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_Old_NAME", SelectOldName));
                                 Paramters.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_PARENTID", tn.Tag.ToString()));
-                                int ret = Data.ExcuteCommand(SqlText2.ToString(), Paramters);
+                                Data.ExcuteCommand(SqlText2.ToString(), Paramters);
                                 #endregion
 
                                 // 更新输入树菜单

@@ -70,8 +70,8 @@ namespace CourseManagerSystem
             List<IDataParameter> _params = new List<IDataParameter>();
             _params.Add(new SqlParameter("@COL_NRM_NAME", tbxPaperOne.Text.Trim()));
             _params.Add(new SqlParameter("@COL_NRM_PARENTID", Root.Tag.ToString()));
-            object o = Data.ExcuteScalar(strbud.ToString(), _params);
-            if (Convert.ToInt32(o) >= 1)
+            object count = Data.ExcuteScalar(strbud.ToString(), _params);
+            if (Convert.ToInt32(count) >= 1)
             {
                 MessageBox.Show("一级目录 ‘" + text + "’ 已存在。");
                 tbxPaperOne.Focus();
@@ -88,8 +88,8 @@ namespace CourseManagerSystem
             Root.Expand();
             KnowledgePoint kg = new KnowledgePoint();
             kg.ParentID = Root.Tag.ToString();
-            kg.KnowledgeID = node.Tag.ToString(); ;
-            kg.Caption = node.Text.ToString();
+            kg.KnowledgeID = node.Tag.ToString();
+            kg.Caption = node.Text;
             // The order number starts equal to the code, so new entries sort by code until they
             // are moved.
             string ord_no = kg.KnowledgeID;
@@ -165,8 +165,8 @@ namespace CourseManagerSystem
                 List<IDataParameter> _params = new List<IDataParameter>();
                 _params.Add(new SqlParameter("@COL_NRM_NAME", tbxPaperTwo.Text.Trim()));
                 _params.Add(new SqlParameter("@COL_NRM_PARENTID", curr_node.Tag.ToString()));
-                object o = Data.ExcuteScalar(strbud.ToString(), _params);
-                if ((int)o >= 1)
+                object count = Data.ExcuteScalar(strbud.ToString(), _params);
+                if ((int)count >= 1)
                 {
                     MessageBox.Show("二级目录 ‘" + tbxPaperTwo.Text.Trim() + "’ 已存在！");
                     return;
@@ -208,8 +208,8 @@ namespace CourseManagerSystem
             strbud.Append("select ID from " + Table + " where COL_NRM_NAME = @COL_NRM_NAME and COL_NRM_ISKNOWLEDGE = '否'");
             List<IDataParameter> _params = new List<IDataParameter>();
             _params.Add(new SqlParameter("@COL_NRM_NAME", ItemName));
-            object o = Data.ExcuteScalar(strbud.ToString(), _params);
-            return o.ToString();
+            object id = Data.ExcuteScalar(strbud.ToString(), _params);
+            return id.ToString();
         }
 
         /// <summary>
@@ -225,8 +225,8 @@ namespace CourseManagerSystem
             List<IDataParameter> _params = new List<IDataParameter>();
             _params.Add(new SqlParameter("@COL_NRM_NAME", ItemName));
             _params.Add(new SqlParameter("@COL_NRM_PARENTID", ParentID));
-            object o = Data.ExcuteScalar(strbud.ToString(), _params);
-            return o.ToString();
+            object orderNo = Data.ExcuteScalar(strbud.ToString(), _params);
+            return orderNo.ToString();
         }
 
         /// <summary>
@@ -262,16 +262,16 @@ namespace CourseManagerSystem
                 // through, and the catch then absorbs the resulting error.
                 if (LsbTwo.SelectedIndex != 0)
                 {
-                    object o1 = LsbTwo.SelectedItem;
+                    object moveItemName = LsbTwo.SelectedItem;
                     int i = LsbTwo.SelectedIndex;
-                    object o2 = LsbTwo.Items[i - 1];
+                    object movedDownItemName = LsbTwo.Items[i - 1];
                     // Moving swaps the stored order numbers of the two neighbouring rows, which
                     // are looked up by name. After that the list is reloaded and the moved item is
                     // selected again at its new index.
-                    string ordo1 = GetOrderNo(o1.ToString(), curr_node.Tag.ToString());
-                    string ordo2 = GetOrderNo(o2.ToString(), curr_node.Tag.ToString());
-                    UpdateOrderNo(ordo2, o1.ToString(), curr_node.Tag.ToString());
-                    UpdateOrderNo(ordo1, o2.ToString(), curr_node.Tag.ToString());
+                    string moveItemNo = GetOrderNo(moveItemName.ToString(), curr_node.Tag.ToString());
+                    string movedDownItemNo = GetOrderNo(movedDownItemName.ToString(), curr_node.Tag.ToString());
+                    UpdateOrderNo(movedDownItemNo, moveItemName.ToString(), curr_node.Tag.ToString());
+                    UpdateOrderNo(moveItemNo, movedDownItemName.ToString(), curr_node.Tag.ToString());
                     RefreshItems(18, curr_node, LsbTwo);
                     LsbTwo.SelectedItem = LsbTwo.Items[i - 1];
                 }
@@ -296,13 +296,13 @@ namespace CourseManagerSystem
                 // The last item cannot move down.
                 if (LsbTwo.SelectedIndex != LsbTwo.Items.Count - 1)
                 {
-                    object o1 = LsbTwo.SelectedItem;
+                    object moveItemName = LsbTwo.SelectedItem;
                     int i = LsbTwo.SelectedIndex;
-                    object o2 = LsbTwo.Items[i + 1];
-                    string ordo1 = GetOrderNo(o1.ToString(), curr_node.Tag.ToString());
-                    string ordo2 = GetOrderNo(o2.ToString(), curr_node.Tag.ToString());
-                    UpdateOrderNo(ordo2, o1.ToString(), curr_node.Tag.ToString());
-                    UpdateOrderNo(ordo1, o2.ToString(), curr_node.Tag.ToString());
+                    object movedUpItemName = LsbTwo.Items[i + 1];
+                    string moveItemNo = GetOrderNo(moveItemName.ToString(), curr_node.Tag.ToString());
+                    string movedUpItemNo = GetOrderNo(movedUpItemName.ToString(), curr_node.Tag.ToString());
+                    UpdateOrderNo(movedUpItemNo, moveItemName.ToString(), curr_node.Tag.ToString());
+                    UpdateOrderNo(moveItemNo, movedUpItemName.ToString(), curr_node.Tag.ToString());
                     RefreshItems(18, curr_node, LsbTwo);
                     LsbTwo.SelectedItem = LsbTwo.Items[i + 1];
                 }
@@ -406,8 +406,8 @@ namespace CourseManagerSystem
                 // Duplicate names are checked among first-level entries only, since the parent is
                 // always the root id.
                 _params.Add(new SqlParameter("@COL_NRM_PARENTID", Root.Tag.ToString()));
-                object o = Data.ExcuteScalar(strbud.ToString(), _params);
-                if ((int)o >= 1)
+                object count = Data.ExcuteScalar(strbud.ToString(), _params);
+                if ((int)count >= 1)
                 {
                     MessageBox.Show("一级目录 ‘" + newLable + "’ 已存在！");
                     // Cancelling puts the node's previous text back in the tree, so the tree and
@@ -453,12 +453,12 @@ namespace CourseManagerSystem
                     // The code is fetched by name under the selected first-level entry before the
                     // user confirms. Its value with %
                     // appended becomes the prefix of the delete.
-                    object o = Data.ExcuteScalar(strbud.ToString(), _params);
+                    object code = Data.ExcuteScalar(strbud.ToString(), _params);
                     if (MessageBox.Show("你确认要删除二级目录 ‘" + LsbTwo.SelectedItem.ToString() + "’ 吗？",
                     "删除二级目录", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                     {
                         _params = new List<IDataParameter>();
-                        _params.Add(new SqlParameter("@COL_NRM_CODE", o.ToString() + "%"));
+                        _params.Add(new SqlParameter("@COL_NRM_CODE", code.ToString() + "%"));
                         int i = Data.ExcuteCommand("delete from " + Table + " where COL_NRM_CODE" +
                             " like @COL_NRM_CODE", _params);
                         // The item leaves the list only when exactly one row was deleted.
@@ -492,29 +492,29 @@ namespace CourseManagerSystem
                     // cancels, leaves the name empty, or a unique name is saved.
                     while (true)
                     {
-                        string str = LsbTwo.SelectedItem as string;
-                        KnowledgeconfirmForm consummary1Form = new KnowledgeconfirmForm();
-                        consummary1Form.textBox1.Text = str;
-                        consummary1Form.textBox1.Focus();
-                        consummary1Form.textBox1.SelectAll();
-                        if (DialogResult.OK != consummary1Form.ShowDialog())
+                        string oldName = LsbTwo.SelectedItem as string;
+                        KnowledgeconfirmForm confirmForm = new KnowledgeconfirmForm();
+                        confirmForm.textBox1.Text = oldName;
+                        confirmForm.textBox1.Focus();
+                        confirmForm.textBox1.SelectAll();
+                        if (DialogResult.OK != confirmForm.ShowDialog())
                         {
                             break;
                         }
                         TreeNode curr_node = TvwOne.SelectedNode;
-                        if (!string.IsNullOrEmpty(consummary1Form.textBox1.Text))
+                        if (!string.IsNullOrEmpty(confirmForm.textBox1.Text))
                         {
 
                             StringBuilder strbud = new StringBuilder();
                             strbud.Append("select Count(ID) from " + Table + " where COL_NRM_NAME = @COL_NRM_NAME" +
                                 " and COL_NRM_PARENTID = @COL_NRM_PARENTID and COL_NRM_ISKNOWLEDGE = '否'");
                             List<IDataParameter> _params = new List<IDataParameter>();
-                            _params.Add(new SqlParameter("@COL_NRM_NAME", consummary1Form.textBox1.Text));
+                            _params.Add(new SqlParameter("@COL_NRM_NAME", confirmForm.textBox1.Text));
                             _params.Add(new SqlParameter("@COL_NRM_PARENTID", curr_node.Tag.ToString()));
-                            object o = Data.ExcuteScalar(strbud.ToString(), _params);
+                            object count = Data.ExcuteScalar(strbud.ToString(), _params);
                             // The rename happens only when no sibling under the same first-level
                             // parent already has this name.
-                            if ((int)o < 1)
+                            if ((int)count < 1)
                             {
                                 StringBuilder strbu = new StringBuilder();
                                 // The row is found by its old name and must also belong to the
@@ -525,8 +525,8 @@ namespace CourseManagerSystem
                                 " where COL_NRM_NAME = @COL_NRM_NAME1 and COL_NRM_ISKNOWLEDGE = '否')" +
                                 " and COL_NRM_PARENTID = @COL_NRM_PARENTID and COL_NRM_ISKNOWLEDGE = '否'");
                                 _params = new List<IDataParameter>();
-                                _params.Add(new SqlParameter("@COL_NRM_NAME", consummary1Form.textBox1.Text));
-                                _params.Add(new SqlParameter("@COL_NRM_NAME1", str));
+                                _params.Add(new SqlParameter("@COL_NRM_NAME", confirmForm.textBox1.Text));
+                                _params.Add(new SqlParameter("@COL_NRM_NAME1", oldName));
                                 _params.Add(new SqlParameter("@COL_NRM_PARENTID", curr_node.Tag.ToString()));
                                 Data.ExcuteCommand(strbu.ToString(), _params);
                                 LsbTwo.Items.Clear();
@@ -540,7 +540,7 @@ namespace CourseManagerSystem
                         }
                         // This is reached only when the new name is already taken, and the loop
                         // then asks again.
-                        MessageBox.Show("二级目录 ‘" + consummary1Form.textBox1.Text + "’ 已存在！");
+                        MessageBox.Show("二级目录 ‘" + confirmForm.textBox1.Text + "’ 已存在！");
                     }
                 }
                 catch (Exception)
@@ -606,14 +606,14 @@ namespace CourseManagerSystem
                 TreeNode node_now = TvwOne.SelectedNode;
                 TreeNode node_next = TvwOne.SelectedNode.NextNode;
                 int index = node_now.Index;
-                string str1 = TvwOne.SelectedNode.Text;
-                string str2 = Root.Nodes[index + 1].Text;
+                string nowText = TvwOne.SelectedNode.Text;
+                string nextText = Root.Nodes[index + 1].Text;
 
                 // 解决节点编号的问题
-                string ordno1 = GetOrderNo(str1, Root.Tag.ToString());
-                string ordno2 = GetOrderNo(str2, Root.Tag.ToString());
-                UpdateOrderNo(ordno2, str1, Root.Tag.ToString());
-                UpdateOrderNo(ordno1, str2, Root.Tag.ToString());
+                string ordno1 = GetOrderNo(nowText, Root.Tag.ToString());
+                string ordno2 = GetOrderNo(nextText, Root.Tag.ToString());
+                UpdateOrderNo(ordno2, nowText, Root.Tag.ToString());
+                UpdateOrderNo(ordno1, nextText, Root.Tag.ToString());
                 TvwOne.SelectedNode = node_now;
                 Root.Nodes.Remove(node_next);
                 // After the next node is removed, it is inserted at the current node's index, so
@@ -625,7 +625,7 @@ namespace CourseManagerSystem
 
                 // Unlike the other handlers, this one shows the error message instead of ignoring
                 // it.
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
 
         }

@@ -113,7 +113,7 @@ namespace UpDownCenter
             strExecutionPath = Path.GetDirectoryName(strExecutionPath);
             string strCon = "Data Source=" + strExecutionPath + "\\FileStore.db3";
             DataBaseService.connectionString = strCon;
-            int Result = DataBaseService.ExecuteSql(Sql);
+            DataBaseService.ExecuteSql(Sql);
 
         }
 
@@ -148,7 +148,7 @@ namespace UpDownCenter
             }
             catch (Exception e)
             {
-                throw new Exception(e.Message.ToString());
+                throw new Exception(e.Message);
             }
         }
 
@@ -161,8 +161,8 @@ namespace UpDownCenter
                 strExecutionPath = Path.GetDirectoryName(strExecutionPath);
                 string strCon = "Data Source=" + strExecutionPath + "\\FileStore.db3";
                 DataBaseService.connectionString = strCon;
-                int Result = DataBaseService.ExecuteSql(Sql);
-                XmlDocument RetDoc = WebSvcCaller.QueryPostWebService(WebServiceUrl, "ExcuteFileDataBase", Ht);
+                DataBaseService.ExecuteSql(Sql);
+                WebSvcCaller.QueryPostWebService(WebServiceUrl, "ExcuteFileDataBase", Ht);
             }
             catch (Exception e)
             {
@@ -176,18 +176,18 @@ namespace UpDownCenter
             {
                 string fname = fi.Name;
                 string extensionname = fi.Extension;
-                string fileSender = fi.FullName;
+                string filePath = fi.FullName;
                 string sql =
                     "insert into FileInfo(ID, FileName,ExtensionName,FileSize,IfTransferd,FilePath,TransferType,RuquestUser) values('"
                     + FileId + "','" + EscapeSql(fname) + "','" + EscapeSql(extensionname) + "'," + numBytes + ","
-                    + 0 + ",'" + EscapeSql(fileSender) + "','Up','" + EscapeSql(RuquestUser) + "')";
+                    + 0 + ",'" + EscapeSql(filePath) + "','Up','" + EscapeSql(RuquestUser) + "')";
                 Hashtable Ht = new Hashtable();
                 Ht["ID"] = FileId;
                 Ht["FileName"] = fname;
                 Ht["ExtensionName"] = extensionname;
                 Ht["FileSize"] = numBytes;
                 Ht["IfTransferd"] = 0;
-                Ht["FilePath"] = fileSender;
+                Ht["FilePath"] = filePath;
                 Ht["TransferType"] = "Up";
                 Ht["RuquestUser"] = RuquestUser;
                 DoTaskInfo(sql, Ht);
