@@ -38,7 +38,7 @@ namespace PaperManagerSystem
 
         private void wizard1_Load(object sender, EventArgs e)
         {
-            foreach (string name in GetDicNames("题型")) o.Items.Add(name);
+            foreach (string name in GetDicNames("题型")) lvwQuesType.Items.Add(name);
             foreach (string name in GetDicNames("一级编号")) cbxOneNumber.Items.Add(name);
             foreach (string name in GetDicNames("二级编号")) cbxTwoNumber.Items.Add(name);
             foreach (string name in GetDicNames("试卷模板")) cbxPaperStyle.Items.Add(name);
@@ -68,7 +68,7 @@ namespace PaperManagerSystem
         /// <summary>
         /// 题型顺序即勾选的顺序。
         /// </summary>
-        private void o_ItemChecked(object sender, ItemCheckedEventArgs e)
+        private void lvwQuesType_ItemChecked(object sender, ItemCheckedEventArgs e)
         {
             if (e.Item.Checked && !lbxCheckQuesType.Items.Contains(e.Item.Text))
             {

@@ -29,7 +29,7 @@ namespace PaperManagerSystem
         /// Question-type list built in code at load: column 0 is a check column, column 1 the type
         /// name, column 2 an editable description written back to the dictionary table.
         /// </summary>
-        private ObjectListView o = new ObjectListView();
+        private ObjectListView lvwQuesType = new ObjectListView();
         private TreeNode RootNode = new TreeNode("栏目库");
 
         //已经选择的知识点
@@ -116,27 +116,27 @@ namespace PaperManagerSystem
 
             // The width 212 matches the three column widths added below, 20 + 114 + 108 less
             // borders, so no horizontal scroll bar appears.
-            o.Dock = DockStyle.Left;
-            o.HeaderStyle = ColumnHeaderStyle.Nonclickable;
-            o.CheckBoxes = true;
-            o.Width = 212;
-            o.SubItemClicked += new SubItemEventHandler(o_SubItemClicked);
-            this.groupBox13.Controls.Add(o);
+            lvwQuesType.Dock = DockStyle.Left;
+            lvwQuesType.HeaderStyle = ColumnHeaderStyle.Nonclickable;
+            lvwQuesType.CheckBoxes = true;
+            lvwQuesType.Width = 212;
+            lvwQuesType.SubItemClicked += new SubItemEventHandler(lvwQuesType_SubItemClicked);
+            this.groupBox13.Controls.Add(lvwQuesType);
             System.Windows.Forms.ColumnHeader columnHeader1 = new System.Windows.Forms.ColumnHeader();
             columnHeader1.Text = "";
             columnHeader1.Width = 20;
-            o.Columns.Add(columnHeader1);
+            lvwQuesType.Columns.Add(columnHeader1);
             System.Windows.Forms.ColumnHeader columnHeader2 = new System.Windows.Forms.ColumnHeader();
             columnHeader2.Text = "题型";
             columnHeader2.Width = 114;
-            o.Columns.Add(columnHeader2);
+            lvwQuesType.Columns.Add(columnHeader2);
             System.Windows.Forms.ColumnHeader columnHeader3 = new System.Windows.Forms.ColumnHeader();
             columnHeader3.Text = "题型描述";
             columnHeader3.Width = 108;
-            o.Columns.Add(columnHeader3);
+            lvwQuesType.Columns.Add(columnHeader3);
             // The handler is attached only after the list is filled, so adding the initial items
             // does not copy them into lbxCheckQuesType.
-            o.ItemChecked += new ItemCheckedEventHandler(o_ItemChecked);
+            lvwQuesType.ItemChecked += new ItemCheckedEventHandler(lvwQuesType_ItemChecked);
             this.cbxPaperStyle.SelectedIndex = 0;
             this.cbxTwoNumber.SelectedIndex = 0;
             this.cbxOneNumber.SelectedIndex = 0;
@@ -146,7 +146,7 @@ namespace PaperManagerSystem
         /// Keeps lbxCheckQuesType in step with the checked items of the type list. The Contains
         /// checks stop duplicates when the same item is checked twice.
         /// </summary>
-        private void o_ItemChecked(object sender, ItemCheckedEventArgs e)
+        private void lvwQuesType_ItemChecked(object sender, ItemCheckedEventArgs e)
         {
             string txt = e.Item.Text;
             if (e.Item.Checked)
@@ -254,7 +254,7 @@ namespace PaperManagerSystem
 
         /// <summary>
         /// Removing a type from the order list also unchecks it in the type list. That raises
-        /// o_ItemChecked, which then finds the text already gone.
+        /// lvwQuesType_ItemChecked, which then finds the text already gone.
         /// </summary>
         private void BtnDelete_Click(object sender, EventArgs e)
         {
@@ -263,7 +263,7 @@ namespace PaperManagerSystem
                 string quesType = this.lbxCheckQuesType.SelectedItem.ToString();
                 this.lbxCheckQuesType.Items.Remove(lbxCheckQuesType.SelectedItem);
                 //listview打勾
-                foreach (ListViewItem item in o.Items)
+                foreach (ListViewItem item in lvwQuesType.Items)
                 {
                     if (item.Text == quesType)
                     {
@@ -308,7 +308,7 @@ namespace PaperManagerSystem
         private void InitQuesTypeDic()
         {
             QuesDic.Clear();
-            foreach (ListViewItem item in this.o.CheckedItems)
+            foreach (ListViewItem item in this.lvwQuesType.CheckedItems)
             {
                 foreach (string diff in QuesDiffDic.Keys) QuesDic.Add(item.Text + "," + diff, 0);
             }
@@ -318,14 +318,14 @@ namespace PaperManagerSystem
         /// Only column 2, the description, is editable. A new TextBox is created on each click and
         /// placed over the cell by the list view.
         /// </summary>
-        void o_SubItemClicked(object sender, SubItemEventArgs e)
+        void lvwQuesType_SubItemClicked(object sender, SubItemEventArgs e)
         {
             if ((e.SubItem == 2))
             {
                 NewItem.Text = e.Item.Text;
                 TextBox t = new TextBox();
-                o.Controls.Add(t);
-                o.StartEditing(t, e.Item, e.SubItem);
+                lvwQuesType.Controls.Add(t);
+                lvwQuesType.StartEditing(t, e.Item, e.SubItem);
                 t.LostFocus += new EventHandler(t_LostFocus);
             }
         }
@@ -360,10 +360,10 @@ namespace PaperManagerSystem
                     string ItemName = dr.ItemArray[0].ToString();
                     // The sub-item array puts the name in column 1. Setting Text afterwards
                     // overwrites column 0 with the same name, so both columns read the type name
-                    // and o_ItemChecked reads it from Text.
+                    // and lvwQuesType_ItemChecked reads it from Text.
                     ListViewItem _item = new ListViewItem(new string[] { "", ItemName, "" });
                     _item.Text = ItemName;
-                    o.Items.Add(_item);
+                    lvwQuesType.Items.Add(_item);
                 }
 
             }
@@ -797,7 +797,7 @@ namespace PaperManagerSystem
                 {
                     //下面进行试卷结构的设计
                     StringBuilder sb = new StringBuilder();
-                    if (this.o.CheckedItems.Count != 0)
+                    if (this.lvwQuesType.CheckedItems.Count != 0)
                     {
                         initQuesDic();
 
@@ -1032,11 +1032,11 @@ namespace PaperManagerSystem
                 try                     //加载下拉列表(试题类型和难度) 
                 {
                     // Takes types from the checked list rather than the ordered list. The two
-                    // match only while BtnDelete and o_ItemChecked keep them in step.
+                    // match only while BtnDelete and lvwQuesType_ItemChecked keep them in step.
                     this.cbxQuesType.Items.Clear();
-                    if (this.o.CheckedItems.Count != 0)
+                    if (this.lvwQuesType.CheckedItems.Count != 0)
                     {
-                        foreach (ListViewItem item in this.o.CheckedItems)
+                        foreach (ListViewItem item in this.lvwQuesType.CheckedItems)
                         {
                             this.cbxQuesType.Items.Add(item.Text);
                         }
@@ -1645,7 +1645,7 @@ namespace PaperManagerSystem
         private void BtnLookStruct_Click(object sender, EventArgs e)
         {
             GetCount();
-            PaperManagerSystem.HandPapersForm.OneQuesCount = this.o.CheckedItems.Count.ToString();
+            PaperManagerSystem.HandPapersForm.OneQuesCount = this.lvwQuesType.CheckedItems.Count.ToString();
             PaperManagerSystem.HandPapersForm.SmallQuesCount = QuesTotal.ToString();
 
             PaperStructLook.PaperType = "Hand";

@@ -71,7 +71,7 @@ namespace Tests
             F<TextBox>(form, "tbxPaperName").Text = "自动卷";
             F<TextBox>(form, "tbxScore").Text = "100";
             F<TextBox>(form, "txtTestTime").Text = "90";
-            foreach (ListViewItem item in F<ObjectListView>(form, "o").Items)
+            foreach (ListViewItem item in F<ObjectListView>(form, "lvwQuesType").Items)
                 if (item.Text == "单选题" || item.Text == "填空题") item.Checked = true;
             Next(form);
             Choose(form, "单选题", "方程");

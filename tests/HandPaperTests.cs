@@ -100,7 +100,7 @@ namespace Tests
             F<TextBox>(form, "tbxScore").Text = "100";
             F<TextBox>(form, "txtTestTime").Text = "90";
             F<ComboBox>(form, "cbxOneNumber").SelectedItem = "一、二、三";
-            foreach (ListViewItem item in F<ObjectListView>(form, "o").Items)
+            foreach (ListViewItem item in F<ObjectListView>(form, "lvwQuesType").Items)
                 if (item.Text == "单选题" || item.Text == "填空题") item.Checked = true;
         }
 
@@ -253,8 +253,8 @@ namespace Tests
                 Ui.Click(form, "BtnUp");
                 Assert.Equal(new[] { "填空题", "单选题" }, Items(order));
 
-                ObjectListView types = F<ObjectListView>(form, "o");
-                Call(form, "o_SubItemClicked", types, new SubItemEventArgs(types.Items.Cast<ListViewItem>().Single(i => i.Text == "填空题"), 2));
+                ObjectListView types = F<ObjectListView>(form, "lvwQuesType");
+                Call(form, "lvwQuesType_SubItemClicked", types, new SubItemEventArgs(types.Items.Cast<ListViewItem>().Single(i => i.Text == "填空题"), 2));
                 TextBox editor = types.Controls.OfType<TextBox>().Last();
                 editor.Text = "每空2分";
                 Call(form, "t_LostFocus", editor, EventArgs.Empty);
