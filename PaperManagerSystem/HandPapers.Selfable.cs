@@ -16,14 +16,14 @@ namespace PaperManagerSystem
         /// </summary>
         static Dictionary<string, string> DicStyle = new Dictionary<string, string>();
         //数据服务类
-        static string h_server = Common.GlobalConstants.ServerName;
+        static string serverName = Common.GlobalConstants.ServerName;
         /// <summary>
         /// Connection settings are copied once, when the class is first used, so later changes to
-        /// GlobalConstants do not reach h_Data.
+        /// GlobalConstants do not reach dataService.
         /// </summary>
-        static string h_database = Common.GlobalConstants.DBaseName;
-        static string h_user = Common.GlobalConstants.UserName;
-        static string h_pass = Common.GlobalConstants.Password;
+        static string databaseName = Common.GlobalConstants.DBaseName;
+        static string userName = Common.GlobalConstants.UserName;
+        static string password = Common.GlobalConstants.Password;
         /// <summary>
         /// Question type to knowledge point codes; removal in button2_Click_1 resolves codes back
         /// to names.

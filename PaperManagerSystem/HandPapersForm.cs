@@ -89,7 +89,7 @@ namespace PaperManagerSystem
             cbxPaperSchmea.Items.Clear();
             try
             {
-                DataTable datatable = h_Data.GetDataTable("select COL_NRM_PAPERNAME from BIZ_NRM_PAPERSCHEME");
+                DataTable datatable = dataService.GetDataTable("select COL_NRM_PAPERNAME from BIZ_NRM_PAPERSCHEME");
                 foreach (DataRow rows in datatable.Rows)
                 {
                     this.cbxPaperSchmea.Items.Add(rows.ItemArray[0].ToString());
@@ -282,7 +282,7 @@ namespace PaperManagerSystem
         /// One connection object per form, built from the static connection settings in the
         /// Selfable part. Field initialisers run before the constructor, so it exists before load.
         /// </summary>
-        DataService h_Data = new DataService(h_server, h_database, h_user, h_pass);
+        DataService dataService = new DataService(serverName, databaseName, userName, password);
         /// <summary>
         /// Rebuilds the difficulty keys from the children of the '题型难度' dictionary node and resets
         /// every count to 0. The parent row is matched by its own LIKE prefix, so it is skipped by
@@ -291,7 +291,7 @@ namespace PaperManagerSystem
         private void InitDiffDic()
         {
             QuesDiffDic.Clear();
-            DataTable datatble = this.h_Data.GetDataTable("select COL_NRM_NAME from BIZ_NRM_DICTIONARY where COL_NRM_CODE like (select COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '题型难度')+'%'");
+            DataTable datatble = this.dataService.GetDataTable("select COL_NRM_NAME from BIZ_NRM_DICTIONARY where COL_NRM_CODE like (select COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '题型难度')+'%'");
             foreach (DataRow diffrows in datatble.Rows)
             {
                 if (diffrows.ItemArray[0].ToString() != "题型难度")
@@ -338,7 +338,7 @@ namespace PaperManagerSystem
         {
             TextBox t = sender as TextBox;
             NewItem.Tag = t.Text;
-            int result = h_Data.ExcuteCommand("update BIZ_NRM_DICTIONARY set COL_NRM_DESCRIPTION ='" + SqlText(NewItem.Tag.ToString()) + "' where COL_NRM_NAME ='" + SqlText(NewItem.Text.ToString()) + "'");           
+            int result = dataService.ExcuteCommand("update BIZ_NRM_DICTIONARY set COL_NRM_DESCRIPTION ='" + SqlText(NewItem.Tag.ToString()) + "' where COL_NRM_NAME ='" + SqlText(NewItem.Text.ToString()) + "'");           
         }
 
 
@@ -426,8 +426,8 @@ namespace PaperManagerSystem
         /// </summary>
         private DataTable GetDicType(string ParentName)
         {
-            object obj = h_Data.ExcuteScalar("select COL_NRM_ORDERNO from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '" + SqlText(ParentName) + "'");
-            DataTable dt = h_Data.GetDataTable("select COL_NRM_NAME from BIZ_NRM_DICTIONARY where COL_NRM_ORDERNO like '" + SqlText(obj.ToString()) + "%'");
+            object obj = dataService.ExcuteScalar("select COL_NRM_ORDERNO from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '" + SqlText(ParentName) + "'");
+            DataTable dt = dataService.GetDataTable("select COL_NRM_NAME from BIZ_NRM_DICTIONARY where COL_NRM_ORDERNO like '" + SqlText(obj.ToString()) + "%'");
             return dt;
         }
 
@@ -725,7 +725,7 @@ namespace PaperManagerSystem
                         string kname;
                         foreach (string item in QuestionKnowCodeDic[lbxSelectQues.SelectedItem.ToString()])
                         {
-                            kname = h_Data.ExcuteScalar("Select COL_NRM_NAME From BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_CODE = '" + SqlText(item) + "'").ToString();
+                            kname = dataService.ExcuteScalar("Select COL_NRM_NAME From BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_CODE = '" + SqlText(item) + "'").ToString();
                             if (know == kname)
                             {
                                 QuestionCode = item;
@@ -822,7 +822,7 @@ namespace PaperManagerSystem
                     SB.Append(" and len(b.COL_NRM_ORDERNO) = 12) d left join BIZ_NRM_QUESTIONS c on c.COL_NRM_TYPE = d.CODE and");
                     SB.Append(" c.COL_NRM_DIFFICULTY = d.DIFFCODE group by d.QUESTYPE, d.DIFF,c.COL_NRM_TYPE ");
                     DataTable datatable = new DataTable();
-                    datatable = this.h_Data.GetDataTable(SB.ToString());
+                    datatable = this.dataService.GetDataTable(SB.ToString());
 
                     this.DgvQuesType.DataSource = datatable;
                 }
@@ -1089,7 +1089,7 @@ namespace PaperManagerSystem
             StringBuilder SB = new StringBuilder();
             //第一步先检索出一级栏目
             SB.Append("select ID,COL_NRM_CODE,COL_NRM_PARENTID,COL_NRM_NAME,COL_NRM_COURSE,COL_NRM_GRADE,COL_NRM_DESCRIPTION from BIZ_NRM_KNOWLEDGEPOINT where Len(COL_NRM_CODE) <= 12 and COL_NRM_ISKNOWLEDGE = '否' order by COL_NRM_ORDERNO");
-            DataTable dt = h_Data.GetDataTable(SB.ToString());
+            DataTable dt = dataService.GetDataTable(SB.ToString());
             if (dt != null)
             {
                 CourseManagerSystem.TagInfo RootTagInfo;
@@ -1114,7 +1114,7 @@ namespace PaperManagerSystem
                     SB.Append("select ID,COL_NRM_CODE,COL_NRM_PARENTID,COL_NRM_NAME,COL_NRM_COURSE,COL_NRM_GRADE,COL_NRM_DESCRIPTION from BIZ_NRM_KNOWLEDGEPOINT where Len(COL_NRM_CODE) = 18 and COL_NRM_ISKNOWLEDGE ='否' and  COL_NRM_PARENTID = '");
                     SB.Append(SqlText(RootTagInfo.Code));
                     SB.Append("' order by COL_NRM_ORDERNO");
-                    dt1 = h_Data.GetDataTable(SB.ToString());
+                    dt1 = dataService.GetDataTable(SB.ToString());
                     if (dt1 != null)
                     {
                         CourseManagerSystem.TagInfo SubNodeTagInfo;
@@ -1175,7 +1175,7 @@ namespace PaperManagerSystem
             SB.Append(" (select COL_NRM_NAME from BIZ_NRM_DICTIONARY where COL_NRM_CODE = BIZ_NRM_QUESTIONS.COL_NRM_DIFFICULTY) diff");
             SB.Append("  from BIZ_NRM_QUESTIONS where ");
             SB.Append("  COL_NRM_TWOBARNAME like '" + SqlText(ColumnsCode) + "%' or COL_NRM_ONEBARNAME like '" + SqlText(ColumnsCode) + "%' ");
-            dt = h_Data.GetDataTable(SB.ToString());
+            dt = dataService.GetDataTable(SB.ToString());
 
             DgvQuesList.DataSource = dt;
             ShowSelectedQuestion();
@@ -1252,7 +1252,7 @@ namespace PaperManagerSystem
                 }
                 else
                 {
-                    object content = h_Data.ExcuteScalar("select COL_NRM_RTFCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM = '" + SqlText(quesNum) + "'");
+                    object content = dataService.ExcuteScalar("select COL_NRM_RTFCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM = '" + SqlText(quesNum) + "'");
                     if (content != null)
                     {
                         rtBoxLook.Rtf = content.ToString();
@@ -1469,7 +1469,7 @@ namespace PaperManagerSystem
             sb.Append(dgvKnowListString);
             sb.Append(" ) and COL_NRM_TYPE = (select COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_NAME ='" + SqlText(QuesType) + "')");
             sb.Append(" and COL_NRM_DIFFICULTY = (select COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_NAME ='" + SqlText(QuesDiff) + "')");
-            dt = h_Data.GetDataTable(sb.ToString());
+            dt = dataService.GetDataTable(sb.ToString());
             DgvQuesList.DataSource = dt;
         }
 
@@ -1477,7 +1477,7 @@ namespace PaperManagerSystem
         {
             // Only leaf knowledge points, flagged '是', are matched. A name that is not found
             // returns null, and ToString throws.
-            object obj = h_Data.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_NAME ='" + SqlText(Know) + "' and COL_NRM_ISKNOWLEDGE = '是'");
+            object obj = dataService.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_NAME ='" + SqlText(Know) + "' and COL_NRM_ISKNOWLEDGE = '是'");
             return obj.ToString();
         }
 
@@ -1588,7 +1588,7 @@ namespace PaperManagerSystem
                     string type = this.DgvQuesList["Type", e.RowIndex].Value.ToString();
                     string diff = this.DgvQuesList["Dlevel", e.RowIndex].Value.ToString();
 
-                    object content = h_Data.ExcuteScalar("select COL_NRM_RTFCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM = '" + SqlText(quesNum) + "'");
+                    object content = dataService.ExcuteScalar("select COL_NRM_RTFCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM = '" + SqlText(quesNum) + "'");
                     if (content != null)
                     {
                         rtBoxLook.Rtf = content.ToString();
@@ -1755,7 +1755,7 @@ namespace PaperManagerSystem
                 sb.Append(" from BIZ_NRM_QUESTIONS");
                 sb.Append(" where COL_NRM_QUESNUM in (" + QuestionCodeList.ToString().TrimEnd(',') + ")");
 
-                table = h_Data.GetDataTable(sb.ToString());
+                table = dataService.GetDataTable(sb.ToString());
 
                 this.RbnOnlyCreatPaper.Checked = true;
             }
@@ -2008,7 +2008,7 @@ namespace PaperManagerSystem
                 string SchemaName = this.cbxPaperSchmea.SelectedItem.ToString();
                 // The success message appears only when exactly one row was deleted. Duplicate
                 // names, or none, leave the combo unchanged without a message.
-                int result = this.h_Data.ExcuteCommand("delete from BIZ_NRM_PAPERSCHEME where COL_NRM_PAPERNAME = '" + SqlText(SchemaName) + "'");
+                int result = this.dataService.ExcuteCommand("delete from BIZ_NRM_PAPERSCHEME where COL_NRM_PAPERNAME = '" + SqlText(SchemaName) + "'");
                 if (result == 1)
                 {
                     MessageBox.Show("删除成功！");
