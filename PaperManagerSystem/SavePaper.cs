@@ -169,14 +169,14 @@ namespace PaperManagerSystem
                 return false;
 
         }
-        static string h_server = GlobalConstants.ServerName;
-        static string h_database = GlobalConstants.DBaseName;
-        static string h_user = GlobalConstants.UserName;
-        static string h_pass = GlobalConstants.Password;
+        static string serverName = GlobalConstants.ServerName;
+        static string databaseName = GlobalConstants.DBaseName;
+        static string userName = GlobalConstants.UserName;
+        static string password = GlobalConstants.Password;
         /// <summary>
         /// This connection is shared by all the static methods below.
         /// </summary>
-        static DataService h_Data = new DataService(h_server, h_database, h_user, h_pass);
+        static DataService dataService = new DataService(serverName, databaseName, userName, password);
         public static string GetPaperContent(Dictionary<string, List<string>> QuesNumDic)
         {
             DataTable dt_ques = new DataTable();     
@@ -205,7 +205,7 @@ namespace PaperManagerSystem
            
             sqldef.Append(ln.ToString());
 
-            dt_ques = h_Data.GetDataTable(sqldef.ToString());
+            dt_ques = dataService.GetDataTable(sqldef.ToString());
             // Texts are joined with no separator, in the order the database returns them, not the
             // order of the dictionary.
             foreach (DataRow da in dt_ques.Rows)
@@ -255,7 +255,7 @@ namespace PaperManagerSystem
          public static bool CheckPaperRename(string paperName)
         {
             bool checktt = true;
-            DataTable dt_TT = h_Data.GetDataTable("select COL_NRM_PAPERNAME From BIZ_NRM_PAPER");
+            DataTable dt_TT = dataService.GetDataTable("select COL_NRM_PAPERNAME From BIZ_NRM_PAPER");
 
             if (dt_TT.Rows.Count > 0)
             {
@@ -290,7 +290,7 @@ namespace PaperManagerSystem
              parms.Add(new SqlParameter("@PaperBar", SP.PaperBar ?? string.Empty));
              parms.Add(new SqlParameter("@papername", SP.PaperName ?? string.Empty));
              // Returns true only when exactly one row matched and was updated.
-             return h_Data.ExcuteCommand(stb.ToString(), parms) == 1;
+             return dataService.ExcuteCommand(stb.ToString(), parms) == 1;
 
          }
        

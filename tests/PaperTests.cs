@@ -25,7 +25,7 @@ namespace Tests
             TestDb.Create();
             GlobalConstants.LoginUser = "admin";
             // SavePaper keeps the connection of the first database it met.
-            typeof(SavePaper).GetField("h_Data", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Db);
+            typeof(SavePaper).GetField("dataService", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Db);
             File.Delete(Path.Combine(Program, "DockingConfig", "PaperDockPanel.config"));
             Exec("insert into BIZ_NRM_PAPERCATLOG (COL_NRM_CODE,COL_NRM_NAME,COL_NRM_PARENTID,COL_NRM_ORDERNO) values "
                 + "('000000000001','语文','000000','000000000001'),('000000000002','数学','000000','000000000002')");
