@@ -25,10 +25,10 @@ namespace PaperManagerSystem
         /// </summary>
         public static string CreatPaperType = null;
         private DataGridView dataGridView1;
-        private static string c_database = GlobalConstants.DBaseName;
-        private static string c_pass = GlobalConstants.Password;
-        private static string c_server = GlobalConstants.ServerName;
-        private static string c_user = GlobalConstants.UserName;
+        private static string databaseName = GlobalConstants.DBaseName;
+        private static string password = GlobalConstants.Password;
+        private static string serverName = GlobalConstants.ServerName;
+        private static string userName = GlobalConstants.UserName;
         private ComboBox cbxDiffLevel;
         private ComboBox cbxSelectQuesType;
         private DataGridViewTextBoxColumn Dlevel;
@@ -39,14 +39,14 @@ namespace PaperManagerSystem
         public static System.Data.DataTable NewTable = new System.Data.DataTable();
         public static List<string> NewQuesCodeList = new List<string>();
         public static StringBuilder Knowlist = new StringBuilder();
-        private DataService c_Data = new DataService(c_server, c_database, c_user, c_pass);
+        private DataService dataService = new DataService(serverName, databaseName, userName, password);
         private Label label10;
         private Label label9;
         private Dictionary<string, List<string>> QuesKnowLedgeDic = new Dictionary<string, List<string>>();
         private static string QuesCode = null;
         private int RowIndex = 0;
         private RichTextBox RtxLookQuestion;
-        private StringBuilder str = new StringBuilder();
+        private StringBuilder diffQuery = new StringBuilder();
         private DataGridViewTextBoxColumn Type;
         private DataGridViewTextBoxColumn Number;
 
@@ -233,7 +233,7 @@ namespace PaperManagerSystem
                 {
                     string quesType = this.dgvQuesList[1, this.RowIndex].Value.ToString();
                     string quesDiff = this.dgvQuesList[2, this.RowIndex].Value.ToString();
-                    object rtfcon = this.c_Data.ExcuteScalar("select COL_NRM_RTFCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM = '" + SqlEscape(quesNum) + "'");
+                    object rtfcon = this.dataService.ExcuteScalar("select COL_NRM_RTFCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM = '" + SqlEscape(quesNum) + "'");
                     QuesCode = quesNum.ToString();
                     // When the question has no stored RTF, the preview keeps whatever it showed
                     // before.
@@ -264,7 +264,7 @@ namespace PaperManagerSystem
         {
             // Only entries flagged COL_NRM_ISKNOWLEDGE = '是' count as knowledge points. When no
             // code is found, ToString on the null result throws.
-            object code = this.c_Data.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_NAME ='" + SqlEscape(Know) + "' and COL_NRM_ISKNOWLEDGE = '是'");
+            object code = this.dataService.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_NAME ='" + SqlEscape(Know) + "' and COL_NRM_ISKNOWLEDGE = '是'");
             return code.ToString();
         }
 
@@ -465,16 +465,16 @@ namespace PaperManagerSystem
         {
             this.cbxDiffLevel.Items.Clear();
             DataTable dt = new DataTable();
-            // str is a field and is never cleared. Calling InitQuesDiff a second time would append
+            // diffQuery is a field and is never cleared. Calling InitQuesDiff a second time would append
             // a second query to the first.
-            this.str.Append("select COL_NRM_NAME from BIZ_NRM_DICTIONARY ");
-            this.str.Append(" where COL_NRM_ORDERNO like ");
+            this.diffQuery.Append("select COL_NRM_NAME from BIZ_NRM_DICTIONARY ");
+            this.diffQuery.Append(" where COL_NRM_ORDERNO like ");
             // Child entries are found by order number. Their code starts with the order number of
             // the "题型难度" entry and is 12 characters long, which keeps out the parent and deeper
             // descendants.
-            this.str.Append(" (select COL_NRM_ORDERNO from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '题型难度')+'%'");
-            this.str.Append(" and len(COL_NRM_ORDERNO) = 12");
-            dt = this.c_Data.GetDataTable(this.str.ToString());
+            this.diffQuery.Append(" (select COL_NRM_ORDERNO from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '题型难度')+'%'");
+            this.diffQuery.Append(" and len(COL_NRM_ORDERNO) = 12");
+            dt = this.dataService.GetDataTable(this.diffQuery.ToString());
             foreach (DataRow dr in dt.Rows)
             {
                 this.cbxDiffLevel.Items.Add(dr.ItemArray[0].ToString());
@@ -547,7 +547,7 @@ namespace PaperManagerSystem
             strBlr.Append(refStr);
             strBlr.Append(" ) and COL_NRM_TYPE = (select COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_NAME ='" + SqlEscape(QuesType) + "')");
             strBlr.Append(" and COL_NRM_DIFFICULTY = (select COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_NAME ='" + SqlEscape(QuesDiff) + "')");
-            dt = this.c_Data.GetDataTable(strBlr.ToString());
+            dt = this.dataService.GetDataTable(strBlr.ToString());
             this.dgvQuesList.DataSource = dt;
         }
 
@@ -568,7 +568,7 @@ namespace PaperManagerSystem
                 queryKnowStr.Append("(");
                 foreach (string knowName in QuesKnowDic["包含"])
                 {
-                    object likeStr = this.c_Data.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_ISKNOWLEDGE='是' and COL_NRM_NAME ='" + SqlEscape(knowName) + "'");
+                    object likeStr = this.dataService.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_ISKNOWLEDGE='是' and COL_NRM_NAME ='" + SqlEscape(knowName) + "'");
                     queryKnowStr.Append(" COL_NRM_KNOWLEDGELIST like '%|" + likeStr.ToString() + "|%' or");
                 }
                 // Drops the trailing "or" (2 characters) left after the last name, e.g. "... like
@@ -590,7 +590,7 @@ namespace PaperManagerSystem
                 }
                 foreach (string knowName in QuesKnowDic["或者"])
                 {
-                    object likeStr = this.c_Data.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_ISKNOWLEDGE='是' and COL_NRM_NAME ='" + SqlEscape(knowName) + "'");
+                    object likeStr = this.dataService.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_ISKNOWLEDGE='是' and COL_NRM_NAME ='" + SqlEscape(knowName) + "'");
                     queryKnowStr.Append("COL_NRM_KNOWLEDGELIST like '%|" + likeStr.ToString() + "|%' or");
                 }
                 queryKnowStr.Remove(queryKnowStr.Length - 2, 2);
@@ -608,7 +608,7 @@ namespace PaperManagerSystem
                 }
                 foreach (string knowName in QuesKnowDic["仅包含"])
                 {
-                    object likeStr = this.c_Data.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_ISKNOWLEDGE='是' and COL_NRM_NAME ='" + SqlEscape(knowName) + "'");
+                    object likeStr = this.dataService.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_ISKNOWLEDGE='是' and COL_NRM_NAME ='" + SqlEscape(knowName) + "'");
                     queryKnowStr.Append(" COL_NRM_KNOWLEDGELIST like '%|" + likeStr + "|%' and");
                 }
                 // Drops the trailing "and" (3 characters) left after the last name.
@@ -623,7 +623,7 @@ namespace PaperManagerSystem
             strBlr.Append(queryKnowStr.ToString());
             strBlr.Append(" ) and COL_NRM_TYPE = (select COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_NAME ='" + SqlEscape(QuesType) + "')");
             strBlr.Append(" and COL_NRM_DIFFICULTY = (select COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_NAME ='" + SqlEscape(QuesDiff) + "')");
-            dt = this.c_Data.GetDataTable(strBlr.ToString());
+            dt = this.dataService.GetDataTable(strBlr.ToString());
             try
             {
                 foreach (DataRow QuesInfor in dt.Select())
@@ -634,7 +634,7 @@ namespace PaperManagerSystem
                     {
                         foreach (string knowName in QuesKnowDic["不包含"])
                         {
-                            object likeStr = this.c_Data.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_ISKNOWLEDGE='是' and COL_NRM_NAME ='" + SqlEscape(knowName) + "'");
+                            object likeStr = this.dataService.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_ISKNOWLEDGE='是' and COL_NRM_NAME ='" + SqlEscape(knowName) + "'");
                             if (QuesInfor["know"].ToString().Contains(likeStr.ToString()))
                             {
                                 dt.Rows.Remove(QuesInfor);

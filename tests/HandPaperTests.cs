@@ -27,8 +27,8 @@ namespace Tests
                 foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public))
                 {
                     if (field.FieldType == typeof(DataService)) field.SetValue(null, Db);
-                    if (field.Name.EndsWith("_server") || field.Name == "serverName") field.SetValue(null, GlobalConstants.ServerName);
-                    if (field.Name.EndsWith("_database") || field.Name == "databaseName") field.SetValue(null, GlobalConstants.DBaseName);
+                    if (field.Name == "serverName") field.SetValue(null, GlobalConstants.ServerName);
+                    if (field.Name == "databaseName") field.SetValue(null, GlobalConstants.DBaseName);
                 }
             HandPapersForm.QuesAndKnowDictionary.Clear();
             PaperStructScore.QuesScoreDic.Clear();
