@@ -27,7 +27,7 @@ namespace PaperManagerSystem
         public static Dictionary<string, List<string>> QuesAndKnowDictionary = new Dictionary<string, List<string>>();
 
         string _paperName, _FpaperName, _paperStyle, _oneTitle, _twoTitle, _testtime;
-        DataService a_Data = new DataService(GlobalConstants.ServerName, GlobalConstants.DBaseName, GlobalConstants.UserName, GlobalConstants.Password);
+        DataService dataService = new DataService(GlobalConstants.ServerName, GlobalConstants.DBaseName, GlobalConstants.UserName, GlobalConstants.Password);
         Random random = new Random();
 
         public AutoPapersForm()
@@ -58,7 +58,7 @@ namespace PaperManagerSystem
             sb.Append("select COL_NRM_NAME from BIZ_NRM_DICTIONARY where len(COL_NRM_ORDERNO) = 12 and COL_NRM_ORDERNO like");
             sb.Append(" (select COL_NRM_ORDERNO from BIZ_NRM_DICTIONARY where COL_NRM_NAME = @name)+'%' order by COL_NRM_ORDERNO");
             List<string> names = new List<string>();
-            foreach (DataRow row in a_Data.GetDataTable(sb.ToString(), ps).Rows)
+            foreach (DataRow row in dataService.GetDataTable(sb.ToString(), ps).Rows)
             {
                 names.Add(row[0].ToString());
             }
@@ -224,7 +224,7 @@ namespace PaperManagerSystem
             }
             sb.Append(") order by COL_NRM_QUESNUM");
             List<string> nums = new List<string>();
-            foreach (DataRow row in a_Data.GetDataTable(sb.ToString(), ps).Rows)
+            foreach (DataRow row in dataService.GetDataTable(sb.ToString(), ps).Rows)
             {
                 nums.Add(row[0].ToString());
             }
@@ -308,7 +308,7 @@ namespace PaperManagerSystem
                 {
                     List<IDataParameter> ps = new List<IDataParameter>();
                     ps.Add(new SqlParameter("@num", num));
-                    object diff = a_Data.ExcuteScalar("select COL_NRM_NAME from BIZ_NRM_DICTIONARY where COL_NRM_CODE = (select COL_NRM_DIFFICULTY from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM = @num)", ps);
+                    object diff = dataService.ExcuteScalar("select COL_NRM_NAME from BIZ_NRM_DICTIONARY where COL_NRM_CODE = (select COL_NRM_DIFFICULTY from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM = @num)", ps);
                     if (diff != null && QuesDiffDic.ContainsKey(diff.ToString())) QuesDiffDic[diff.ToString()]++;
                     total++;
                 }

@@ -18,18 +18,18 @@ namespace PaperManagerSystem
             InitializeComponent();
         }
 
-        private TreeNode p_RootNode = new TreeNode("栏目库");
-        private DataService p_Data = new DataService
+        private TreeNode RootNode = new TreeNode("栏目库");
+        private DataService dataService = new DataService
             (GlobalConstants.ServerName, GlobalConstants.DBaseName, GlobalConstants.UserName, GlobalConstants.Password);// 创建一个数据访问类
         private void PaperSelectBar_Load(object sender, EventArgs e)
         {
             selectNode = new TreeNode();
-            tvwSelectLanMu.Nodes.Add(p_RootNode);
+            tvwSelectLanMu.Nodes.Add(RootNode);
             // The root carries ID "000000"; top-level categories are the rows whose parent ID
             // matches it.
-            p_RootNode.Tag = "000000";//设置栏目库的ID为000000
-            InitTreeCatlog(p_RootNode.Nodes, p_RootNode.Tag.ToString());
-            p_RootNode.ExpandAll();
+            RootNode.Tag = "000000";//设置栏目库的ID为000000
+            InitTreeCatlog(RootNode.Nodes, RootNode.Tag.ToString());
+            RootNode.ExpandAll();
         }
         /// <summary>
         /// 初始化树形目录
@@ -41,7 +41,7 @@ namespace PaperManagerSystem
             DataTable dt = new DataTable();
             // The whole category table is read again on every recursive call, once per node in the
             // tree.
-            dt = p_Data.GetDataTable("select * from BIZ_NRM_PAPERCATLOG order by COL_NRM_ORDERNO");
+            dt = dataService.GetDataTable("select * from BIZ_NRM_PAPERCATLOG order by COL_NRM_ORDERNO");
             v.Table = dt;
             // The parent ID is concatenated unquoted into the filter, so it is compared as a
             // number and leading zeros do not matter.
