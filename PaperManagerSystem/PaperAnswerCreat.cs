@@ -242,7 +242,7 @@ namespace PaperManagerSystem
         {
             // Fetches the section description by section name. ExcuteScalar returns null when
             // the name is not in the dictionary table; that section gets an empty description.
-            object obj = Q_Data.ExcuteScalar("select COL_NRM_DESCRIPTION from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '" + EscapeSql(OneQuesName) + "'");
+            object obj = dataService.ExcuteScalar("select COL_NRM_DESCRIPTION from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '" + EscapeSql(OneQuesName) + "'");
             // Result is wrapped in parentheses and appended directly to the section title, e.g.
             // "一、选择题(每题2分)".
             return "(" + Convert.ToString(obj) + ")";
@@ -253,7 +253,7 @@ namespace PaperManagerSystem
         /// paste with its formatting.
         /// </summary>
         public static RichTextBox AnswerBox = new RichTextBox();
-        static private DataService Q_Data = new DataService(GlobalConstants.ServerName, GlobalConstants.DBaseName, GlobalConstants.UserName, GlobalConstants.Password);
+        static private DataService dataService = new DataService(GlobalConstants.ServerName, GlobalConstants.DBaseName, GlobalConstants.UserName, GlobalConstants.Password);
 
         /// <summary>
         /// 获取答案
@@ -263,7 +263,7 @@ namespace PaperManagerSystem
         {
             // Answers are stored as RTF text keyed by question number; a number with no row
             // gives an empty answer.
-            object obj = Q_Data.ExcuteScalar("select COL_NRM_ANSWER from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM ='" + EscapeSql(num) + "'");
+            object obj = dataService.ExcuteScalar("select COL_NRM_ANSWER from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM ='" + EscapeSql(num) + "'");
             AnswerBox.Rtf = Convert.ToString(obj);
             // Empty answers are skipped, leaving the number with nothing after it.
             if (AnswerBox.Text.Length > 0)

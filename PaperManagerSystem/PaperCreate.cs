@@ -27,7 +27,7 @@ namespace PaperManagerSystem
         /// file, and shows a message instead when it is null.
         /// </summary>
         public static object WordPaperFileName = null;
-        private static DataService Q_Data = new DataService(GlobalConstants.ServerName, GlobalConstants.DBaseName, GlobalConstants.UserName, GlobalConstants.Password);
+        private static DataService dataService = new DataService(GlobalConstants.ServerName, GlobalConstants.DBaseName, GlobalConstants.UserName, GlobalConstants.Password);
         /// <summary>
         /// Passed by ref for every optional Word interop argument, so Word uses its default for
         /// that argument.
@@ -489,7 +489,7 @@ namespace PaperManagerSystem
         /// </summary>
         private static void GetQuestion(string num)
         {
-            object o = Q_Data.ExcuteScalar("select COL_NRM_RTFCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM ='" + (num ?? "").Replace("'", "''") + "'");
+            object o = dataService.ExcuteScalar("select COL_NRM_RTFCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM ='" + (num ?? "").Replace("'", "''") + "'");
             // A question code with no row in the table gives an empty question.
             rtBox.Rtf = Convert.ToString(o);
             // Questions whose RTF has no visible text are skipped, so nothing is pasted.
@@ -506,7 +506,7 @@ namespace PaperManagerSystem
         /// </summary>
         private static string GetQuestionContent(string num)
         {
-            object o = Q_Data.ExcuteScalar("select COL_NRM_TEXTCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM ='" + (num ?? "").Replace("'", "''") + "'");
+            object o = dataService.ExcuteScalar("select COL_NRM_TEXTCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM ='" + (num ?? "").Replace("'", "''") + "'");
             return o.ToString();
         }
         /// <summary>
@@ -514,7 +514,7 @@ namespace PaperManagerSystem
         /// </summary>
         private static void GetPaperAnswer(string num)
         {
-            object o = Q_Data.ExcuteScalar("select COL_NRM_ANSWER from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM ='" + (num ?? "").Replace("'", "''") + "'");
+            object o = dataService.ExcuteScalar("select COL_NRM_ANSWER from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM ='" + (num ?? "").Replace("'", "''") + "'");
             rtBox.Rtf = o.ToString();
             if (rtBox.Text.Length > 0)//如果试题非空
             {
@@ -530,7 +530,7 @@ namespace PaperManagerSystem
         /// </summary>
         public static void GetAnswer(string num)
         {
-            object o = Q_Data.ExcuteScalar("select COL_NRM_ANSWER from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM ='" + (num ?? "").Replace("'", "''") + "'");
+            object o = dataService.ExcuteScalar("select COL_NRM_ANSWER from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM ='" + (num ?? "").Replace("'", "''") + "'");
             rtBox.Rtf = Convert.ToString(o);
             if (rtBox.Text.Length > 0)//如果试题非空
             {
@@ -552,7 +552,7 @@ namespace PaperManagerSystem
         private static string GetDescription(string OneQuesName)
         {
             string Description = "";
-            object o = Q_Data.ExcuteScalar("select COL_NRM_DESCRIPTION from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '" + (OneQuesName ?? "").Replace("'", "''") + "'");
+            object o = dataService.ExcuteScalar("select COL_NRM_DESCRIPTION from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '" + (OneQuesName ?? "").Replace("'", "''") + "'");
             // A section without a score in BigQuesScoreDic gets only its description; one with no
             // row in the dictionary gets an empty description.
             if (!PaperStructScore.BigQuesScoreDic.ContainsKey(OneQuesName) || PaperStructScore.BigQuesScoreDic[OneQuesName].ToString() == "0")
@@ -570,7 +570,7 @@ namespace PaperManagerSystem
         public static DataTable GetQuesDataTable(StringBuilder QuesCodeList, string QuestionType)
         {
             DataTable dt = new DataTable();
-            dt = Q_Data.GetDataTable("select  COL_NRM_TEXTCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_CODE in (" + QuesCodeList + ") and COL_NRM_TYPE = (select COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_NAME ='" + (QuestionType ?? "").Replace("'", "''") + "')" + "order by COL_NRM_TYPE");
+            dt = dataService.GetDataTable("select  COL_NRM_TEXTCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_CODE in (" + QuesCodeList + ") and COL_NRM_TYPE = (select COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_NAME ='" + (QuestionType ?? "").Replace("'", "''") + "')" + "order by COL_NRM_TYPE");
             return dt;
         }
         //插入段落文字 
