@@ -348,18 +348,18 @@ namespace PaperManagerSystem
         public static void quit()
         {
             object oMissing = System.Type.Missing;
-            // Despite its name the value is wdSaveChanges, so quitting saves any open documents.
-            object oFlase = WdSaveOptions.wdSaveChanges;
+            // Quitting saves any open documents.
+            object saveChange = WdSaveOptions.wdSaveChanges;
             try
             {
                 // Throws if _wordApplication is null or its process is gone; the catch then starts
                 // a new instance just to quit it.
-                _wordApplication.Quit(ref oFlase, ref oMissing, ref oMissing);
+                _wordApplication.Quit(ref saveChange, ref oMissing, ref oMissing);
             }
             catch (System.Exception ex)
             {
                 _wordApplication = new ApplicationClass();
-                _wordApplication.Quit(ref oFlase, ref oMissing, ref oMissing);
+                _wordApplication.Quit(ref saveChange, ref oMissing, ref oMissing);
             }
         }
 
@@ -373,8 +373,8 @@ namespace PaperManagerSystem
             {
                 Object nomissing = System.Reflection.Missing.Value;
                 // Closing prompts the user to save rather than saving or discarding silently.
-                Object WdNol = WdSaveOptions.wdPromptToSaveChanges;
-                ((Microsoft.Office.Interop.Word._Document)_wordApplication.ActiveDocument).Close(ref WdNol, ref nomissing, ref nomissing);
+                Object saveOption = WdSaveOptions.wdPromptToSaveChanges;
+                ((Microsoft.Office.Interop.Word._Document)_wordApplication.ActiveDocument).Close(ref saveOption, ref nomissing, ref nomissing);
             }
             catch (Exception ex)
             {
