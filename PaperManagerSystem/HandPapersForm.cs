@@ -884,7 +884,6 @@ namespace PaperManagerSystem
                         if (DgvQuesType["QuestionsCount", e.RowIndex].Value != null)
                         {
                             int quesnt = Convert.ToInt32(DgvQuesType["QuestionsCount", e.RowIndex].Value.ToString());
-                            int senqtn = i;
                             if (i > quesnt)
                             {
                                 MessageBox.Show("设定的题数超出了已有的题数");

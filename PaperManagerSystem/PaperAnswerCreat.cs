@@ -65,13 +65,11 @@ namespace PaperManagerSystem
                             // Sections are written in the dictionary's key enumeration order; each
                             // key is a section name and its list holds question numbers looked up
                             // by GetAnswer.
-                            foreach (string one in LastQuesDic.Keys)
+                            foreach (string one_q in LastQuesDic.Keys)
                             {
-                                string one_q = one;
                                 InsertText(Arabic_Numerals_Convert.Chinese_Numerals(ti) + "、" + one_q + GetDescription(one_q.ToString()), 12, 0, 1, WdParagraphAlignment.wdAlignParagraphLeft);
-                                foreach (string child in LastQuesDic[one_q])
+                                foreach (string child_q in LastQuesDic[one_q])
                                 {
-                                    string child_q = child;
                                     // Two paragraph breaks before each numbered answer leave a
                                     // blank line between answers.
                                     NewLine();
@@ -92,13 +90,11 @@ namespace PaperManagerSystem
                         }
                         if (OneTitle.Contains("I"))
                         {
-                            foreach (string one in LastQuesDic.Keys)
+                            foreach (string one_q in LastQuesDic.Keys)
                             {
-                                string one_q = one;
                                 InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(ti) + "、" + one_q + GetDescription(one_q.ToString()), 12, 0, 1, WdParagraphAlignment.wdAlignParagraphLeft);
-                                foreach (string child in LastQuesDic[one_q])
+                                foreach (string child_q in LastQuesDic[one_q])
                                 {
-                                    string child_q = child;
                                     NewLine();
                                     NewLine();
                                     InsertText(i.ToString() + ".", 10, 0, 0, WdParagraphAlignment.wdAlignParagraphLeft);
@@ -156,13 +152,11 @@ namespace PaperManagerSystem
                     {
                         if (OneTitle.Contains("一"))
                         {
-                            foreach (string one in LastQuesDic.Keys)
+                            foreach (string one_q in LastQuesDic.Keys)
                             {
-                                string one_q = one;
                                 InsertText(Arabic_Numerals_Convert.Chinese_Numerals(ti) + "、" + one_q + GetDescription(one_q.ToString()), 12, 0, 1, WdParagraphAlignment.wdAlignParagraphLeft);
-                                foreach (string child in LastQuesDic[one_q])
+                                foreach (string child_q in LastQuesDic[one_q])
                                 {
-                                    string child_q = child;
                                     NewLine();
                                     InsertText(i.ToString() + ".", 10, 0, 0, WdParagraphAlignment.wdAlignParagraphLeft);
                                     i++;
@@ -190,13 +184,11 @@ namespace PaperManagerSystem
                         }
                         if (OneTitle.Contains("I"))
                         {
-                            foreach (string one in LastQuesDic.Keys)
+                            foreach (string one_q in LastQuesDic.Keys)
                             {
-                                string one_q = one;
                                 InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(ti) + "、" + one_q + GetDescription(one_q.ToString()), 12, 0, 1, WdParagraphAlignment.wdAlignParagraphLeft);
-                                foreach (string child in LastQuesDic[one_q])
+                                foreach (string child_q in LastQuesDic[one_q])
                                 {
-                                    string child_q = child;
                                     NewLine();
                                     InsertText(i.ToString() + ".", 10, 0, 0, WdParagraphAlignment.wdAlignParagraphLeft);
                                     i++;

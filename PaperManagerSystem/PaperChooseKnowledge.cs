@@ -74,11 +74,10 @@ namespace PaperManagerSystem
 
                 foreach (string strCode in HandPapersForm.QuestionKnowCodeDic[SelectQuestionType])       
                 {
-                    string s = strCode;
                     // A category is checked when any stored point code contains its code, so prior
                     // selections reopen their categories. Setting Checked fires AfterCheck, which
                     // rebuilds the grid each time.
-                    if (s.Contains(item["COL_NRM_CODE"].ToString()))
+                    if (strCode.Contains(item["COL_NRM_CODE"].ToString()))
                     {
                         treenode.Checked = true; //设置TreeNode为已选中的
                     }
@@ -94,8 +93,7 @@ namespace PaperManagerSystem
 
                     foreach (string strCode in AutoPapersForm.QuestionKnowCodeDic[SelectQuestionType])
                     {
-                        string s = strCode;
-                        if (s.Contains(item["COL_NRM_CODE"].ToString()))
+                        if (strCode.Contains(item["COL_NRM_CODE"].ToString()))
                         {
                             treenode.Checked = true; //设置TreeNode为已选中的
                         }
@@ -367,12 +365,11 @@ namespace PaperManagerSystem
             {
                 foreach (String strCode in HandPapersForm.QuestionKnowCodeDic[SelectQuestionType])
                 {
-                    string strCodeX = strCode;
                     CellInfo info = new CellInfo();
                     // Each code costs one query; a code with no matching point row makes
                     // ExcuteScalar's result null and ToString throws.
-                    info.Text = this.dataService.ExcuteScalar("Select COL_NRM_NAME From BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_ISKNOWLEDGE = '是' and COL_NRM_CODE = '" + EscapeSql(strCodeX) + "'").ToString();
-                    info.Code = strCodeX;
+                    info.Text = this.dataService.ExcuteScalar("Select COL_NRM_NAME From BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_ISKNOWLEDGE = '是' and COL_NRM_CODE = '" + EscapeSql(strCode) + "'").ToString();
+                    info.Code = strCode;
                     info.State = true;
                     this.CellList.Add(info);
                 }
@@ -383,10 +380,9 @@ namespace PaperManagerSystem
                 {
                     foreach (String strCode in AutoPapersForm.QuestionKnowCodeDic[SelectQuestionType])
                     {
-                        string strCodeX = strCode;
                         CellInfo info = new CellInfo();
-                        info.Text = this.dataService.ExcuteScalar("Select COL_NRM_NAME From BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_ISKNOWLEDGE = '是' and COL_NRM_CODE = '" + EscapeSql(strCodeX) + "'").ToString();
-                        info.Code = strCodeX;
+                        info.Text = this.dataService.ExcuteScalar("Select COL_NRM_NAME From BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_ISKNOWLEDGE = '是' and COL_NRM_CODE = '" + EscapeSql(strCode) + "'").ToString();
+                        info.Code = strCode;
                         info.State = true;
                         this.CellList.Add(info);
                     }

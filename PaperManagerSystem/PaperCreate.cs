@@ -82,14 +82,12 @@ namespace PaperManagerSystem
                         if (OneTitle.Contains("一"))
                         {
                             NewLine();
-                            foreach (string BigQuesName in LastQuesDic.Keys)
+                            foreach (string OneBigQues in LastQuesDic.Keys)
                             {
-                                string OneBigQues = BigQuesName;
                                 InsertText(Arabic_Numerals_Convert.Chinese_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues.ToString()), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
 
-                                foreach (string Code in LastQuesDic[OneBigQues])
+                                foreach (string num in LastQuesDic[OneBigQues])
                                 {
-                                    string num = Code;
                                     NewLine();
                                     NewLine();
                                     // A question without a score in QuesScoreDic is printed
@@ -121,13 +119,11 @@ namespace PaperManagerSystem
                         if (OneTitle.Contains("I"))
                         {
                             NewLine();
-                            foreach (string BigQuesName in LastQuesDic.Keys)
+                            foreach (string OneBigQues in LastQuesDic.Keys)
                             {
-                                string OneBigQues = BigQuesName;
                                 InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues.ToString()), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
-                                foreach (string Code in LastQuesDic[OneBigQues])
+                                foreach (string num in LastQuesDic[OneBigQues])
                                 {
-                                    string num = Code;
                                     NewLine();
                                     NewLine();
                                     if (!PaperStructScore.QuesScoreDic.ContainsKey(num) || PaperStructScore.QuesScoreDic[num].ToString() == "0")
@@ -216,13 +212,11 @@ namespace PaperManagerSystem
                         if (OneTitle.Contains("一"))
                         {
                             NewLine();
-                            foreach (string BigQuesName in LastQuesDic.Keys)
+                            foreach (string OneBigQues in LastQuesDic.Keys)
                             {
-                                string OneBigQues = BigQuesName;
                                 InsertText(Arabic_Numerals_Convert.Chinese_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues.ToString()), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
-                                foreach (string Code in LastQuesDic[OneBigQues])
+                                foreach (string num in LastQuesDic[OneBigQues])
                                 {
-                                    string num = Code;
                                     NewLine();
                                     NewLine();
                                     if (!PaperStructScore.QuesScoreDic.ContainsKey(num) || PaperStructScore.QuesScoreDic[num].ToString() == "0")
@@ -246,13 +240,11 @@ namespace PaperManagerSystem
                         if (OneTitle.Contains("I"))
                         {
                             NewLine();
-                            foreach (string BigQuesName in LastQuesDic.Keys)
+                            foreach (string OneBigQues in LastQuesDic.Keys)
                             {
-                                string OneBigQues = BigQuesName;
                                 InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues.ToString()), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
-                                foreach (string Code in LastQuesDic[OneBigQues])
+                                foreach (string num in LastQuesDic[OneBigQues])
                                 {
-                                    string num = Code;
                                     NewLine();
                                     NewLine();
                                     if (!PaperStructScore.QuesScoreDic.ContainsKey(num) || PaperStructScore.QuesScoreDic[num].ToString() == "0")
@@ -288,13 +280,11 @@ namespace PaperManagerSystem
                     {
                         if (OneTitle.Contains("一"))
                         {
-                            foreach (string BigQuesName in LastQuesDic.Keys)
+                            foreach (string OneBigQues in LastQuesDic.Keys)
                             {
-                                string OneBigQues = BigQuesName;
                                 InsertText(Arabic_Numerals_Convert.Chinese_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues.ToString()), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
-                                foreach (string Code in LastQuesDic[OneBigQues])
+                                foreach (string num in LastQuesDic[OneBigQues])
                                 {
-                                    string num = Code;
                                     NewLine();
                                     NewLine();
                                     // Answer numbers carry no score text, unlike the question
@@ -312,13 +302,11 @@ namespace PaperManagerSystem
                         }
                         if (OneTitle.Contains("I"))
                         {
-                            foreach (string BigQuesName in LastQuesDic.Keys)
+                            foreach (string OneBigQues in LastQuesDic.Keys)
                             {
-                                string OneBigQues = BigQuesName;
                                 InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues.ToString()), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
-                                foreach (string Code in LastQuesDic[OneBigQues])
+                                foreach (string num in LastQuesDic[OneBigQues])
                                 {
-                                    string num = Code;
                                     NewLine();
                                     NewLine();
                                     InsertText(smallnum + ".", 10, WdColor.wdColorBlack, 0, WdParagraphAlignment.wdAlignParagraphLeft);
@@ -391,13 +379,11 @@ namespace PaperManagerSystem
                         if (OneTitle.Contains("一"))
                         {
                             NewLine();
-                            foreach (string BigQuesName in LastQuesDic.Keys)
+                            foreach (string OneBigQues in LastQuesDic.Keys)
                             {
-                                string OneBigQues = BigQuesName;
                                 InsertText(Arabic_Numerals_Convert.Chinese_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues.ToString()), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
-                                foreach (string Code in LastQuesDic[OneBigQues])
+                                foreach (string num in LastQuesDic[OneBigQues])
                                 {
-                                    string num = Code;
                                     NewLine();
                                     NewLine();
                                     if (!PaperStructScore.QuesScoreDic.ContainsKey(num) || PaperStructScore.QuesScoreDic[num].ToString() == "0")
@@ -428,13 +414,11 @@ namespace PaperManagerSystem
                         if (OneTitle.Contains("I"))
                         {
                             NewLine();
-                            foreach (string BigQuesName in LastQuesDic.Keys)
+                            foreach (string OneBigQues in LastQuesDic.Keys)
                             {
-                                string OneBigQues = BigQuesName;
                                 InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues.ToString()), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
-                                foreach (string Code in LastQuesDic[OneBigQues])
+                                foreach (string num in LastQuesDic[OneBigQues])
                                 {
-                                    string num = Code;
                                     NewLine();
                                     NewLine();
                                     if (!PaperStructScore.QuesScoreDic.ContainsKey(num) || PaperStructScore.QuesScoreDic[num].ToString() == "0")
@@ -675,9 +659,8 @@ namespace PaperManagerSystem
                             tHead.Cell(i * 4 + 1, j + 1).Range.Text = Arabic_Numerals_Convert.Chinese_Numerals(i * 5 + j);
                             if (PaperStructScore.BigQuesScoreDic.Keys.Count != 0)
                             {
-                                foreach (string Key in PaperStructScore.BigQuesScoreDic.Keys)
+                                foreach (string OneKey in PaperStructScore.BigQuesScoreDic.Keys)
                                 {
-                                    string OneKey = Key;
                                     // BigQuesScoreDic is keyed by the section name.
                                     if (OneKey == new List<string>(dic.Keys)[i * 5 + j - 1])
                                     {
@@ -705,9 +688,8 @@ namespace PaperManagerSystem
                             tHead.Cell(i * 4 + 1, j + 1).Range.Text = "(" + Arabic_Numerals_Convert.Chinese_Numerals(i * 5 + j) + ")";
                             if (PaperStructScore.BigQuesScoreDic.Keys.Count != 0)
                             {
-                                foreach (string Key in PaperStructScore.BigQuesScoreDic.Keys)
+                                foreach (string OneKey in PaperStructScore.BigQuesScoreDic.Keys)
                                 {
-                                    string OneKey = Key;
                                     if (OneKey == new List<string>(dic.Keys)[i * 5 + j - 1])
                                     {
                                         tHead.Cell(i * 4 + 2, j + 1).Range.Text = "(" + PaperStructScore.BigQuesScoreDic[OneKey].ToString() + ")";
@@ -733,9 +715,8 @@ namespace PaperManagerSystem
                             tHead.Cell(i * 4 + 1, j + 1).Range.Text = Arabic_Numerals_Convert.ToRoman_Numerals(i * 5 + j);
                             if (PaperStructScore.BigQuesScoreDic.Keys.Count != 0)
                             {
-                                foreach (string Key in PaperStructScore.BigQuesScoreDic.Keys)
+                                foreach (string OneKey in PaperStructScore.BigQuesScoreDic.Keys)
                                 {
-                                    string OneKey = Key;
                                     if (OneKey == new List<string>(dic.Keys)[i * 5 + j - 1])
                                     {
                                         tHead.Cell(i * 4 + 2, j + 1).Range.Text = PaperStructScore.BigQuesScoreDic[OneKey].ToString();
@@ -762,9 +743,8 @@ namespace PaperManagerSystem
                             tHead.Cell(i * 4 + 1, j + 1).Range.Text = "(" + Arabic_Numerals_Convert.ToRoman_Numerals(i * 5 + j) + ")";
                             if (PaperStructScore.BigQuesScoreDic.Keys.Count != 0)
                             {
-                                foreach (string Key in PaperStructScore.BigQuesScoreDic.Keys)
+                                foreach (string OneKey in PaperStructScore.BigQuesScoreDic.Keys)
                                 {
-                                    string OneKey = Key;
                                     if (OneKey == new List<string>(dic.Keys)[i * 5 + j - 1])
                                     {
                                         tHead.Cell(i * 4 + 2, j + 1).Range.Text = "(" + PaperStructScore.BigQuesScoreDic[OneKey].ToString() + ")";

@@ -229,11 +229,9 @@ namespace PaperManagerSystem
                 DgvDiffLevelStruct.Rows.Clear();//清除表格中所有的行
                 foreach (string key in HandPapersForm.QuesDiffDic.Keys)//根据难度集合遍历表格,给表格添加数据
                 {
-                    string tempkey = key;
                     DgvDiffLevelStruct.Rows.Add(1);
-                    string tempDiffkey = tempkey;
-                    DgvDiffLevelStruct[0, i].Value = tempDiffkey;
-                    DgvDiffLevelStruct[1, i].Value = HandPapersForm.QuesDiffDic[tempDiffkey].ToString();
+                    DgvDiffLevelStruct[0, i].Value = key;
+                    DgvDiffLevelStruct[1, i].Value = HandPapersForm.QuesDiffDic[key].ToString();
                     i++;
                 }
             }
@@ -243,11 +241,9 @@ namespace PaperManagerSystem
                 DgvDiffLevelStruct.Rows.Clear();//清除表格中所有的行
                 foreach (string key in AutoPapersForm.QuesDiffDic.Keys)//根据难度集合遍历表格,给表格添加数据
                 {
-                    string tempkey = key;
                     DgvDiffLevelStruct.Rows.Add(1);
-                    string tempDiffkey = tempkey;
-                    DgvDiffLevelStruct[0, i].Value = tempDiffkey;
-                    DgvDiffLevelStruct[1, i].Value = AutoPapersForm.QuesDiffDic[tempDiffkey].ToString();
+                    DgvDiffLevelStruct[0, i].Value = key;
+                    DgvDiffLevelStruct[1, i].Value = AutoPapersForm.QuesDiffDic[key].ToString();
                     i++;
                 }
             }

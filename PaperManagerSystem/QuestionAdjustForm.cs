@@ -28,9 +28,8 @@ namespace PaperManagerSystem
             // construction before being refilled from QuesNumDic.
             itemslist.Clear();
             QuesCountDic.Clear();
-            foreach (string item in QuesNumDic.Keys)
+            foreach (string QuesType in QuesNumDic.Keys)
             {
-                string QuesType = item;
                 itemslist.Add(QuesType);
                 // QuesCountDic records how many questions each type had when the form opened, and
                 // it is not updated by later edits.
@@ -46,15 +45,13 @@ namespace PaperManagerSystem
             }
             treeView1.ImageList = IconList.ImageList;
             treeView1.Nodes.Add(RootNode);
-            string question;
             foreach (string item in QuesNumDic.Keys)
             {
                 TreeNode newNode = new TreeNode(item);
                 RootNode.Nodes.Add(newNode);//将试题类型加入RootNode结点中
                 foreach (string items in QuesNumDic[item])
                 {
-                    question = items;
-                    newNode.Nodes.Add(question);//将各试题类型的试题题号加入该试题类型的结点中
+                    newNode.Nodes.Add(items);//将各试题类型的试题题号加入该试题类型的结点中
                 }
             }
             treeView1.ExpandAll();
