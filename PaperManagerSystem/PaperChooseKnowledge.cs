@@ -160,7 +160,7 @@ namespace PaperManagerSystem
                     if (data.Rows.Count > 0)
                     {
                         // Five points per row; for example 9 points give Ceiling(9/5) = 2 rows.
-                        rowCount = (int)Math.Ceiling((double)data.Rows.Count / 5.0);
+                        rowCount = (int)Math.Ceiling(data.Rows.Count / 5.0);
                     }
                     // Rows go in at the top, so categories processed later appear above earlier
                     // ones; the extra row holds the category title.

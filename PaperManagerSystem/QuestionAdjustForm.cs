@@ -166,7 +166,7 @@ namespace PaperManagerSystem
                     HandPapersForm.quesNumList.Clear();//清空手动出卷的所有原始值
                     foreach (TreeNode items in RootNode.Nodes)
                     {
-                        qt = (TreeNode)items;
+                        qt = items;
                         // Keys are added in a first pass, and questions are filled in a second
                         // pass. A duplicate type text makes Add throw, which reports failure after
                         // the dictionary has already been cleared.
@@ -174,12 +174,12 @@ namespace PaperManagerSystem
                     }
                     foreach (TreeNode items in RootNode.Nodes)
                     {
-                        qt = (TreeNode)items;
+                        qt = items;
                         if (HandPapersForm.quesNumList.ContainsKey(qt.Text))
                         {
                             foreach (TreeNode item in qt.Nodes)
                             {
-                                que = (TreeNode)item;
+                                que = item;
                                 HandPapersForm.quesNumList[qt.Text].Add(que.Text);//将试题类型下的试题加入试题类型的Value值中
                             }
                         }
@@ -198,17 +198,17 @@ namespace PaperManagerSystem
                     AutoPapersForm.quesNumList.Clear();//清空自动出卷的所有原始值
                     foreach (TreeNode items in RootNode.Nodes)
                     {
-                        qt = (TreeNode)items;
+                        qt = items;
                         AutoPapersForm.quesNumList.Add(qt.Text, new List<string>());//将试题类型加入quesNumList字典中的Key值
                     }
                     foreach (TreeNode items in RootNode.Nodes)
                     {
-                        qt = (TreeNode)items;
+                        qt = items;
                         if (AutoPapersForm.quesNumList.ContainsKey(qt.Text))
                         {
                             foreach (TreeNode item in qt.Nodes)
                             {
-                                que = (TreeNode)item;
+                                que = item;
                                 AutoPapersForm.quesNumList[qt.Text].Add(que.Text);//将试题类型下的试题加入试题类型的Value值中
                             }
                         }

@@ -230,7 +230,7 @@ namespace PaperManagerSystem
                 {
                     // The document is opened through Word automation, so Word must be installed on
                     // this machine.
-                    Microsoft.Office.Interop.Word.Document wordDoc = (Microsoft.Office.Interop.Word.Document)WordApp.Documents.Open(ref readOnly,
+                    Microsoft.Office.Interop.Word.Document wordDoc = WordApp.Documents.Open(ref readOnly,
                          ref oMissing, ref oMissing, ref oMissing, ref oMissing,
                           ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing,
                           ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing);
