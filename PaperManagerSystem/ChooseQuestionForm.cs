@@ -234,7 +234,7 @@ namespace PaperManagerSystem
                     string quesType = this.dgvQuesList[1, this.RowIndex].Value.ToString();
                     string quesDiff = this.dgvQuesList[2, this.RowIndex].Value.ToString();
                     object rtfcon = this.dataService.ExcuteScalar("select COL_NRM_RTFCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM = '" + SqlEscape(quesNum) + "'");
-                    QuesCode = quesNum.ToString();
+                    QuesCode = quesNum;
                     // When the question has no stored RTF, the preview keeps whatever it showed
                     // before.
                     if (rtfcon != null)

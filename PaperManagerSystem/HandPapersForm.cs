@@ -338,7 +338,7 @@ namespace PaperManagerSystem
         {
             TextBox t = sender as TextBox;
             NewItem.Tag = t.Text;
-            int result = dataService.ExcuteCommand("update BIZ_NRM_DICTIONARY set COL_NRM_DESCRIPTION ='" + SqlText(NewItem.Tag.ToString()) + "' where COL_NRM_NAME ='" + SqlText(NewItem.Text.ToString()) + "'");           
+            int result = dataService.ExcuteCommand("update BIZ_NRM_DICTIONARY set COL_NRM_DESCRIPTION ='" + SqlText(NewItem.Tag.ToString()) + "' where COL_NRM_NAME ='" + SqlText(NewItem.Text) + "'");           
         }
 
 
@@ -635,7 +635,7 @@ namespace PaperManagerSystem
             }
             catch (Exception ex)
             {
-                MessageBox.Show("错误信息：" + ex.Message.ToString());
+                MessageBox.Show("错误信息：" + ex.Message);
             }
         }
 
@@ -843,7 +843,7 @@ namespace PaperManagerSystem
             {
                 foreach (var key in QuesDiffDic.Keys)
                 {
-                    QuesDic.Add(lbxSelectQues.Items[i].ToString() + "," + key.ToString(), 0);
+                    QuesDic.Add(lbxSelectQues.Items[i].ToString() + "," + key, 0);
                 }
             }
         }
@@ -1451,7 +1451,7 @@ namespace PaperManagerSystem
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(ex.Message.ToString());
+                    MessageBox.Show(ex.Message);
                     return;
                 }
             }
@@ -1633,7 +1633,7 @@ namespace PaperManagerSystem
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
 

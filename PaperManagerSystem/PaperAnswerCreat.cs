@@ -67,7 +67,7 @@ namespace PaperManagerSystem
                             // by GetAnswer.
                             foreach (string one_q in LastQuesDic.Keys)
                             {
-                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(ti) + "、" + one_q + GetDescription(one_q.ToString()), 12, 0, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(ti) + "、" + one_q + GetDescription(one_q), 12, 0, 1, WdParagraphAlignment.wdAlignParagraphLeft);
                                 foreach (string child_q in LastQuesDic[one_q])
                                 {
                                     // Two paragraph breaks before each numbered answer leave a
@@ -92,7 +92,7 @@ namespace PaperManagerSystem
                         {
                             foreach (string one_q in LastQuesDic.Keys)
                             {
-                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(ti) + "、" + one_q + GetDescription(one_q.ToString()), 12, 0, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(ti) + "、" + one_q + GetDescription(one_q), 12, 0, 1, WdParagraphAlignment.wdAlignParagraphLeft);
                                 foreach (string child_q in LastQuesDic[one_q])
                                 {
                                     NewLine();
@@ -154,7 +154,7 @@ namespace PaperManagerSystem
                         {
                             foreach (string one_q in LastQuesDic.Keys)
                             {
-                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(ti) + "、" + one_q + GetDescription(one_q.ToString()), 12, 0, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(ti) + "、" + one_q + GetDescription(one_q), 12, 0, 1, WdParagraphAlignment.wdAlignParagraphLeft);
                                 foreach (string child_q in LastQuesDic[one_q])
                                 {
                                     NewLine();
@@ -186,7 +186,7 @@ namespace PaperManagerSystem
                         {
                             foreach (string one_q in LastQuesDic.Keys)
                             {
-                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(ti) + "、" + one_q + GetDescription(one_q.ToString()), 12, 0, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(ti) + "、" + one_q + GetDescription(one_q), 12, 0, 1, WdParagraphAlignment.wdAlignParagraphLeft);
                                 foreach (string child_q in LastQuesDic[one_q])
                                 {
                                     NewLine();

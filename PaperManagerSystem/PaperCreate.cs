@@ -84,7 +84,7 @@ namespace PaperManagerSystem
                             NewLine();
                             foreach (string OneBigQues in LastQuesDic.Keys)
                             {
-                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues.ToString()), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
 
                                 foreach (string num in LastQuesDic[OneBigQues])
                                 {
@@ -121,7 +121,7 @@ namespace PaperManagerSystem
                             NewLine();
                             foreach (string OneBigQues in LastQuesDic.Keys)
                             {
-                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues.ToString()), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
                                 foreach (string num in LastQuesDic[OneBigQues])
                                 {
                                     NewLine();
@@ -214,7 +214,7 @@ namespace PaperManagerSystem
                             NewLine();
                             foreach (string OneBigQues in LastQuesDic.Keys)
                             {
-                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues.ToString()), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
                                 foreach (string num in LastQuesDic[OneBigQues])
                                 {
                                     NewLine();
@@ -242,7 +242,7 @@ namespace PaperManagerSystem
                             NewLine();
                             foreach (string OneBigQues in LastQuesDic.Keys)
                             {
-                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues.ToString()), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
                                 foreach (string num in LastQuesDic[OneBigQues])
                                 {
                                     NewLine();
@@ -282,7 +282,7 @@ namespace PaperManagerSystem
                         {
                             foreach (string OneBigQues in LastQuesDic.Keys)
                             {
-                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues.ToString()), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
                                 foreach (string num in LastQuesDic[OneBigQues])
                                 {
                                     NewLine();
@@ -304,7 +304,7 @@ namespace PaperManagerSystem
                         {
                             foreach (string OneBigQues in LastQuesDic.Keys)
                             {
-                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues.ToString()), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
                                 foreach (string num in LastQuesDic[OneBigQues])
                                 {
                                     NewLine();
@@ -381,7 +381,7 @@ namespace PaperManagerSystem
                             NewLine();
                             foreach (string OneBigQues in LastQuesDic.Keys)
                             {
-                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues.ToString()), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
                                 foreach (string num in LastQuesDic[OneBigQues])
                                 {
                                     NewLine();
@@ -416,7 +416,7 @@ namespace PaperManagerSystem
                             NewLine();
                             foreach (string OneBigQues in LastQuesDic.Keys)
                             {
-                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues.ToString()), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
                                 foreach (string num in LastQuesDic[OneBigQues])
                                 {
                                     NewLine();

@@ -176,7 +176,7 @@ namespace PaperManagerSystem
                             colCellValues.Add(false);
                             // Throws if an ID is shorter than six characters; the catch below shows
                             // the error and the grid stays half filled.
-                            colCellValues.Add(ID.ToString().Substring(0, 6));
+                            colCellValues.Add(ID.Substring(0, 6));
                             colCellValues.Add(Name);
                             colCellValues.Add(Time);
                             colCellValues.Add(Founder);
@@ -292,7 +292,7 @@ namespace PaperManagerSystem
                     string isPass = dr["COL_NRM_UPLOAD"].ToString();
                     List<object> colCellValues = new List<object>();
                     colCellValues.Add(false);
-                    colCellValues.Add(ID.ToString().Substring(0, 6));
+                    colCellValues.Add(ID.Substring(0, 6));
                     colCellValues.Add(Name);
                     colCellValues.Add(Time);
                     colCellValues.Add(Founder);
@@ -597,7 +597,7 @@ namespace PaperManagerSystem
                     string isPass = dr["COL_NRM_UPLOAD"].ToString();
                     List<object> colCellValues = new List<object>();
                     colCellValues.Add(false);
-                    colCellValues.Add(ID.ToString().Substring(0, 6));
+                    colCellValues.Add(ID.Substring(0, 6));
                     colCellValues.Add(Name);
                     colCellValues.Add(Time);
                     colCellValues.Add(Founder);
@@ -640,7 +640,7 @@ namespace PaperManagerSystem
                         string isPass = dr["COL_NRM_UPLOAD"].ToString();
                         List<object> colCellValues = new List<object>();
                         colCellValues.Add(false);
-                        colCellValues.Add(ID.ToString().Substring(0, 6));
+                        colCellValues.Add(ID.Substring(0, 6));
                         colCellValues.Add(Name);
                         colCellValues.Add(Time);
                         colCellValues.Add(Founder);

@@ -188,7 +188,7 @@ namespace PaperManagerSystem
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show("试题调整失败！原因：" + ex.Message.ToString());
+                    MessageBox.Show("试题调整失败！原因：" + ex.Message);
                 }
             }
             else if (ChooseQuestionForm.CreatPaperType == "自动出卷")
@@ -217,7 +217,7 @@ namespace PaperManagerSystem
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show("试题调整失败！原因：" + ex.Message.ToString());
+                    MessageBox.Show("试题调整失败！原因：" + ex.Message);
                 }
             }
             // The form closes whether the save succeeded or failed.
