@@ -46,7 +46,7 @@ namespace PaperManagerSystem
                     _wordDocument = _wordApplication.Documents.Open(ref AnswerFileName, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing);
 
                     //插入标题
-                    InsertText("答案", 16, 0, 1, WdParagraphAlignment.wdAlignParagraphCenter);
+                    InsertText("答案", 16, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphCenter);
                     NewLine();
 
                     // ti numbers the sections and i numbers questions within a section; i is reset
@@ -67,14 +67,14 @@ namespace PaperManagerSystem
                             // by GetAnswer.
                             foreach (string one_q in LastQuesDic.Keys)
                             {
-                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(ti) + "、" + one_q + GetDescription(one_q), 12, 0, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(ti) + "、" + one_q + GetDescription(one_q), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
                                 foreach (string child_q in LastQuesDic[one_q])
                                 {
                                     // Two paragraph breaks before each numbered answer leave a
                                     // blank line between answers.
                                     NewLine();
                                     NewLine();
-                                    InsertText(i.ToString() + ".", 10, 0, 0, WdParagraphAlignment.wdAlignParagraphLeft);
+                                    InsertText(i.ToString() + ".", 10, WdColor.wdColorBlack, 0, WdParagraphAlignment.wdAlignParagraphLeft);
                                     // The answer is pasted at the current selection right after
                                     // the number, so it lands on the same line as "1.".
                                     GetAnswer(child_q);
@@ -92,12 +92,12 @@ namespace PaperManagerSystem
                         {
                             foreach (string one_q in LastQuesDic.Keys)
                             {
-                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(ti) + "、" + one_q + GetDescription(one_q), 12, 0, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(ti) + "、" + one_q + GetDescription(one_q), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
                                 foreach (string child_q in LastQuesDic[one_q])
                                 {
                                     NewLine();
                                     NewLine();
-                                    InsertText(i.ToString() + ".", 10, 0, 0, WdParagraphAlignment.wdAlignParagraphLeft);
+                                    InsertText(i.ToString() + ".", 10, WdColor.wdColorBlack, 0, WdParagraphAlignment.wdAlignParagraphLeft);
                                     GetAnswer(child_q);
                                     i++;
                                 }
@@ -143,7 +143,7 @@ namespace PaperManagerSystem
                     _wordDocument = _wordApplication.Documents.Open(ref AnswerFileName, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing);
 
                     //插入标题
-                    InsertText("答题卡", 16, 0, 1, WdParagraphAlignment.wdAlignParagraphCenter);
+                    InsertText("答题卡", 16, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphCenter);
                     NewLine();
 
                     int ti = 1;
@@ -154,11 +154,11 @@ namespace PaperManagerSystem
                         {
                             foreach (string one_q in LastQuesDic.Keys)
                             {
-                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(ti) + "、" + one_q + GetDescription(one_q), 12, 0, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(ti) + "、" + one_q + GetDescription(one_q), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
                                 foreach (string child_q in LastQuesDic[one_q])
                                 {
                                     NewLine();
-                                    InsertText(i.ToString() + ".", 10, 0, 0, WdParagraphAlignment.wdAlignParagraphLeft);
+                                    InsertText(i.ToString() + ".", 10, WdColor.wdColorBlack, 0, WdParagraphAlignment.wdAlignParagraphLeft);
                                     i++;
                                     // Fill-in and choice sections get only a number per line; any
                                     // other section gets five extra empty paragraphs as writing
@@ -186,11 +186,11 @@ namespace PaperManagerSystem
                         {
                             foreach (string one_q in LastQuesDic.Keys)
                             {
-                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(ti) + "、" + one_q + GetDescription(one_q), 12, 0, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(ti) + "、" + one_q + GetDescription(one_q), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
                                 foreach (string child_q in LastQuesDic[one_q])
                                 {
                                     NewLine();
-                                    InsertText(i.ToString() + ".", 10, 0, 0, WdParagraphAlignment.wdAlignParagraphLeft);
+                                    InsertText(i.ToString() + ".", 10, WdColor.wdColorBlack, 0, WdParagraphAlignment.wdAlignParagraphLeft);
                                     i++;
                                     if (!one_q.Contains("填空")
                                         && !one_q.Contains("选择"))
