@@ -18,7 +18,7 @@ namespace PaperManagerSystem
 
         TreeNode RootNode = new TreeNode("栏目库");
 
-        Common.DataService tree_Data = new Common.DataService(Common.GlobalConstants.ServerName,
+        Common.DataService dataService = new Common.DataService(Common.GlobalConstants.ServerName,
                                                                Common.GlobalConstants.DBaseName,
                                                                Common.GlobalConstants.UserName,
                                                                Common.GlobalConstants.Password);
@@ -62,7 +62,7 @@ namespace PaperManagerSystem
 
             // Ordering by COL_NRM_ORDERNO sets sibling order, since the DataView keeps the table's
             // row order.
-            basetreeData = tree_Data.GetDataTable("select * from BIZ_NRM_PAPERCATLOG order by COL_NRM_ORDERNO");
+            basetreeData = dataService.GetDataTable("select * from BIZ_NRM_PAPERCATLOG order by COL_NRM_ORDERNO");
             dv.Table = basetreeData;
 
             // No quotes around parentId: a code with leading zeros still matches only while the
