@@ -376,7 +376,7 @@ namespace PaperManagerSystem
                 else if (RbnOnlyCreatPaper.Checked)
                 {
                     HandPapersForm.CopyPaperStyle(_paperStyle);
-                    PaperCreate.Creatfolder(_paperName, _FpaperName, _Paperscore, _oneTitle, _twoTitle, _testtime, _paperStyle, CodeList, quesNumList);
+                    PaperCreate.CreatPaper(_paperName, _FpaperName, _Paperscore, _oneTitle, _twoTitle, _testtime, _paperStyle, CodeList, quesNumList);
                     if (IsLook)
                         PaperCreate.OpenDocument(PaperCreate.WordPaperFileName.ToString());
                 }
@@ -389,14 +389,14 @@ namespace PaperManagerSystem
                 else if (RbnCreatAnswerAndQues.Checked && RbnOneAnswerAfterQues.Checked)
                 {
                     HandPapersForm.CopyPaperStyle(_paperStyle);
-                    PaperCreate.CreatfolderContentAnswerAfterQuestion(_paperName, _FpaperName, _Paperscore, _oneTitle, _twoTitle, _testtime, _paperStyle, CodeList, quesNumList);
+                    PaperCreate.CreatPaperContentAnswerAfterQuestion(_paperName, _FpaperName, _Paperscore, _oneTitle, _twoTitle, _testtime, _paperStyle, CodeList, quesNumList);
                     if (IsLook)
                         PaperCreate.OpenDocument(PaperCreate.WordPaperFileName.ToString());
                 }
                 else if (RbnCreatAnswerAndQues.Checked && RbtAllAnswerAfterQues.Checked)
                 {
                     HandPapersForm.CopyPaperStyle(_paperStyle);
-                    PaperCreate.CreatfolderContentAnswerAfter(_paperName, _FpaperName, _Paperscore, _oneTitle, _twoTitle, _testtime, _paperStyle, CodeList, quesNumList);
+                    PaperCreate.CreatPaperContentAnswerAfter(_paperName, _FpaperName, _Paperscore, _oneTitle, _twoTitle, _testtime, _paperStyle, CodeList, quesNumList);
                     if (IsLook)
                         PaperCreate.OpenDocument(PaperCreate.WordPaperFileName.ToString());
                 }

@@ -1843,7 +1843,7 @@ namespace PaperManagerSystem
                     // Each mode that creates a paper copies a fresh template first, so it never
                     // writes into an earlier output file.
                     CopyPaperStyle(_paperStyle);
-                    PaperCreate.Creatfolder(_paperName, _FpaperName, _Paperscore, _oneTitle, _twoTitle, _testtime, _paperStyle, QuestionCodeList, quesNumList);
+                    PaperCreate.CreatPaper(_paperName, _FpaperName, _Paperscore, _oneTitle, _twoTitle, _testtime, _paperStyle, QuestionCodeList, quesNumList);
                     if (IsLook)
                         PaperCreate.OpenDocument(PaperCreate.WordPaperFileName.ToString());
                 }
@@ -1858,14 +1858,14 @@ namespace PaperManagerSystem
                     if (RbnOneAnswerAfterQues.Checked)
                     {
                         CopyPaperStyle(_paperStyle);
-                        PaperCreate.CreatfolderContentAnswerAfterQuestion(_paperName, _FpaperName, _Paperscore, _oneTitle, _twoTitle, _testtime, _paperStyle, QuestionCodeList, quesNumList);
+                        PaperCreate.CreatPaperContentAnswerAfterQuestion(_paperName, _FpaperName, _Paperscore, _oneTitle, _twoTitle, _testtime, _paperStyle, QuestionCodeList, quesNumList);
                         if (IsLook)
                             PaperCreate.OpenDocument(PaperCreate.WordPaperFileName.ToString());
                     }
                     else if (RbtAllAnswerAfterQues.Checked)
                     {
                         CopyPaperStyle(_paperStyle);
-                        PaperCreate.CreatfolderContentAnswerAfter(_paperName, _FpaperName, _Paperscore, _oneTitle, _twoTitle, _testtime, _paperStyle, QuestionCodeList, quesNumList);
+                        PaperCreate.CreatPaperContentAnswerAfter(_paperName, _FpaperName, _Paperscore, _oneTitle, _twoTitle, _testtime, _paperStyle, QuestionCodeList, quesNumList);
                         if (IsLook)
                             PaperCreate.OpenDocument(PaperCreate.WordPaperFileName.ToString());
                     }

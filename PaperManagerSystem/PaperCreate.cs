@@ -23,7 +23,7 @@ namespace PaperManagerSystem
         public static Microsoft.Office.Interop.Word.Document _wordDocument;
         public static RichTextBox rtBox = new RichTextBox();
         /// <summary>
-        /// Path of an existing paper file. Every Creatfolder method only reopens and fills this
+        /// Path of an existing paper file. Every CreatPaper method only reopens and fills this
         /// file, and shows a message instead when it is null.
         /// </summary>
         public static object WordPaperFileName = null;
@@ -39,7 +39,7 @@ namespace PaperManagerSystem
         /// Writes the paper without answers. Header and score table come first, then one numbered
         /// section per key of LastQuesDic, each with its questions in list order.
         /// </summary>
-        public static void Creatfolder(string Name, string FName, string score, string OneTitle, string TwoTitle, string Time, string PaperStyle, StringBuilder CodeList, Dictionary<string, List<string>> LastQuesDic)
+        public static void CreatPaper(string Name, string FName, string score, string OneTitle, string TwoTitle, string Time, string PaperStyle, StringBuilder CodeList, Dictionary<string, List<string>> LastQuesDic)
         {
             if (WordPaperFileName != null)
             {
@@ -178,7 +178,7 @@ namespace PaperManagerSystem
         /// Paper with all questions first, followed by a separate "答案" section that repeats the
         /// section headings and lists the answers by question number.
         /// </summary>
-        public static void CreatfolderContentAnswerAfter(string Name, string FName, string score, string OneTitle, string TwoTitle, string Time, string PaperStyle, StringBuilder CodeList, Dictionary<string, List<string>> LastQuesDic)
+        public static void CreatPaperContentAnswerAfter(string Name, string FName, string score, string OneTitle, string TwoTitle, string Time, string PaperStyle, StringBuilder CodeList, Dictionary<string, List<string>> LastQuesDic)
         {
             if (WordPaperFileName != null)
             {
@@ -200,7 +200,7 @@ namespace PaperManagerSystem
 
 
                     // This method types no paragraph between the table and this position, unlike
-                    // Creatfolder, and types two NewLines below instead.
+                    // CreatPaper, and types two NewLines below instead.
                     _wordApplication.Selection.Start = _wordDocument.Tables[1].Range.End;
                     // 插入内容
                     int bignum = 1;//大题号
@@ -348,7 +348,7 @@ namespace PaperManagerSystem
         /// <summary>
         /// Paper where each question is followed directly by its answer, labelled "答案：n.".
         /// </summary>
-        public static void CreatfolderContentAnswerAfterQuestion(string Name, string FName, string score, string OneTitle, string TwoTitle, string Time, string PaperStyle, StringBuilder CodeList, Dictionary<string, List<string>> LastQuesDic)
+        public static void CreatPaperContentAnswerAfterQuestion(string Name, string FName, string score, string OneTitle, string TwoTitle, string Time, string PaperStyle, StringBuilder CodeList, Dictionary<string, List<string>> LastQuesDic)
         {
             if (WordPaperFileName != null)
             {

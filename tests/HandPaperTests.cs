@@ -575,7 +575,7 @@ namespace Tests
                 for (int i = 0; i < sections.Length; i++) PaperStructScore.BigQuesScoreDic[sections[i]] = i + 1;
                 PaperCreate.WordPaperFileName = Path.Combine(TestDb.Folder, "paper.doc");
                 File.Copy(Path.Combine(Application.StartupPath, "wordTemplate", "卷A4NO.doc"), PaperCreate.WordPaperFileName.ToString());
-                PaperCreate.Creatfolder("期末考试", "数学", "21", "一、二、三", "1、2、3", "90", "A4不带密封线", new StringBuilder(), paper);
+                PaperCreate.CreatPaper("期末考试", "数学", "21", "一、二、三", "1、2、3", "90", "A4不带密封线", new StringBuilder(), paper);
                 string text = Read(PaperCreate.WordPaperFileName);
                 Assert.Contains("题  号\r\a一\r\a二\r\a三\r\a四\r\a五\r\a\r\a\r\a", text);
                 Assert.Contains("题  分\r\a1\r\a2\r\a3\r\a4\r\a5\r\a\r\a\r\a", text);
@@ -597,15 +597,15 @@ namespace Tests
                 Assert.Contains("答题卡\r一、历史题()\r1.\r2.\r二、单选题()\r1.\r", Read(AnswerFile));
                 PaperCreate.WordPaperFileName = Path.Combine(TestDb.Folder, "paper.doc");
                 File.Copy(Path.Combine(Application.StartupPath, "wordTemplate", "卷A4NO.doc"), PaperCreate.WordPaperFileName.ToString());
-                PaperCreate.CreatfolderContentAnswerAfterQuestion("期末考试", "数学", "100", "一、二、三", "", "90", "A4不带密封线", new StringBuilder(), paper);
+                PaperCreate.CreatPaperContentAnswerAfterQuestion("期末考试", "数学", "100", "一、二、三", "", "90", "A4不带密封线", new StringBuilder(), paper);
                 Assert.Contains("一、历史题()\r1.\r答案：1.\r2.1+1=? A.1 B.2\r答案：2.B\r二、单选题()\r1.2+2=? A.4 B.5\r答案：1.A\r", Read(PaperCreate.WordPaperFileName));
                 Assert.Empty(Ui.Messages);
 
                 // A paper with no sections has no score table to write after.
                 paper.Clear();
-                PaperCreate.Creatfolder("期末考试", "数学", "100", "一、二、三", "", "90", "A4不带密封线", new StringBuilder(), paper);
-                PaperCreate.CreatfolderContentAnswerAfter("期末考试", "数学", "100", "一、二、三", "", "90", "A4不带密封线", new StringBuilder(), paper);
-                PaperCreate.CreatfolderContentAnswerAfterQuestion("期末考试", "数学", "100", "一、二、三", "", "90", "A4不带密封线", new StringBuilder(), paper);
+                PaperCreate.CreatPaper("期末考试", "数学", "100", "一、二、三", "", "90", "A4不带密封线", new StringBuilder(), paper);
+                PaperCreate.CreatPaperContentAnswerAfter("期末考试", "数学", "100", "一、二、三", "", "90", "A4不带密封线", new StringBuilder(), paper);
+                PaperCreate.CreatPaperContentAnswerAfterQuestion("期末考试", "数学", "100", "一、二、三", "", "90", "A4不带密封线", new StringBuilder(), paper);
                 Assert.Equal(3, Ui.Messages.Count);
             });
         }
