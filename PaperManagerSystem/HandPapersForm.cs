@@ -427,8 +427,7 @@ namespace PaperManagerSystem
         private DataTable GetDicType(string ParentName)
         {
             object obj = dataService.ExcuteScalar("select COL_NRM_ORDERNO from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '" + SqlText(ParentName) + "'");
-            DataTable dt = dataService.GetDataTable("select COL_NRM_NAME from BIZ_NRM_DICTIONARY where COL_NRM_ORDERNO like '" + SqlText(obj.ToString()) + "%'");
-            return dt;
+            return dataService.GetDataTable("select COL_NRM_NAME from BIZ_NRM_DICTIONARY where COL_NRM_ORDERNO like '" + SqlText(obj.ToString()) + "%'");
         }
 
         /// <summary>
@@ -821,8 +820,7 @@ namespace PaperManagerSystem
                     SB.Append(" b.COL_NRM_CODE like  (select COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '题型难度')+'%'");
                     SB.Append(" and len(b.COL_NRM_ORDERNO) = 12) d left join BIZ_NRM_QUESTIONS c on c.COL_NRM_TYPE = d.CODE and");
                     SB.Append(" c.COL_NRM_DIFFICULTY = d.DIFFCODE group by d.QUESTYPE, d.DIFF,c.COL_NRM_TYPE ");
-                    DataTable datatable = new DataTable();
-                    datatable = this.dataService.GetDataTable(SB.ToString());
+                    DataTable datatable = this.dataService.GetDataTable(SB.ToString());
 
                     this.DgvQuesType.DataSource = datatable;
                 }

@@ -553,9 +553,7 @@ namespace PaperManagerSystem
         /// </summary>
         public static DataTable GetQuesDataTable(StringBuilder QuesCodeList, string QuestionType)
         {
-            DataTable dt = new DataTable();
-            dt = dataService.GetDataTable("select  COL_NRM_TEXTCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_CODE in (" + QuesCodeList + ") and COL_NRM_TYPE = (select COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_NAME ='" + (QuestionType ?? "").Replace("'", "''") + "')" + "order by COL_NRM_TYPE");
-            return dt;
+            return dataService.GetDataTable("select  COL_NRM_TEXTCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_CODE in (" + QuesCodeList + ") and COL_NRM_TYPE = (select COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_NAME ='" + (QuestionType ?? "").Replace("'", "''") + "')" + "order by COL_NRM_TYPE");
         }
         //插入段落文字 
         public static void InsertText(string pText, int pFontSize, WdColor pFontColor, int pFontBold, WdParagraphAlignment ptextAlignment)
