@@ -78,7 +78,6 @@ namespace PaperManagerSystem
                 node.SelectedImageIndex = IconList.GetFolderImageIndex(Application.StartupPath, Common.IconReader.FolderType.Open);
 
                 Nds.Add(node);
-                string parentCode = tmpView["COL_NRM_PARENTID"].ToString();
                 node.Expand();
                 // Recursion depth equals catalogue depth; a row whose parent chain loops back on
                 // itself would recurse without end.

@@ -46,14 +46,12 @@ namespace PaperManagerSystem
             // The parent ID is concatenated unquoted into the filter, so it is compared as a
             // number and leading zeros do not matter.
             v.RowFilter = "COL_NRM_PARENTID=" + parentId;
-            string loopparentId;
             foreach (DataRowView R in v)
             {
                 N = new TreeNode();
                 N.Tag = R["COL_NRM_CODE"].ToString();
                 N.Text = R["COL_NRM_NAME"].ToString();
                 Nds.Add(N);
-                loopparentId = R["COL_NRM_PARENTID"].ToString();
                 N.Expand();
                 // Recursion ends at nodes that no row names as parent; a row that is its own
                 // ancestor would recurse without end.

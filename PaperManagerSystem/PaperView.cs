@@ -170,7 +170,6 @@ namespace PaperManagerSystem
                         string Name = dr["COL_NRM_PAPERNAME"].ToString();
                         string Time = dr["COL_NRM_PAPERCREATETIME"].ToString();
                         string Founder = dr["COL_NRM_PAPERFOUNDER"].ToString();
-                        string Bar = dr["Bar"].ToString();
                         string isPass=dr["COL_NRM_UPLOAD"].ToString();
                         List<object> colCellValues = new List<object>();
                             colCellValues.Add(false);
@@ -272,7 +271,7 @@ namespace PaperManagerSystem
             SQL.Append(",");
             SQL.Append("COL_NRM_PAPERFOUNDER");
             SQL.Append(",");
-            // Correlated subquery giving the catalogue name. It is read into Bar but never shown.
+            // Correlated subquery giving the catalogue name. It is never shown.
             SQL.Append("(Select COL_NRM_NAME From BIZ_NRM_PAPERCATLOG  where BIZ_NRM_PAPER.COL_NRM_PAPERBAR=BIZ_NRM_PAPERCATLOG.COL_NRM_CODE) Bar");
             SQL.Append(",COL_NRM_UPLOAD from BIZ_NRM_PAPER  where  ");
             SQL.Append(Where);
@@ -288,7 +287,6 @@ namespace PaperManagerSystem
                     string Name = dr["COL_NRM_PAPERNAME"].ToString();
                     string Time = dr["COL_NRM_PAPERCREATETIME"].ToString();
                     string Founder = dr["COL_NRM_PAPERFOUNDER"].ToString();
-                    string Bar = dr["Bar"].ToString();
                     string isPass = dr["COL_NRM_UPLOAD"].ToString();
                     List<object> colCellValues = new List<object>();
                     colCellValues.Add(false);
@@ -364,7 +362,6 @@ namespace PaperManagerSystem
                 // Clears the shared static list on any click on a data row. Header clicks
                 // (RowIndex −1) are skipped.
                 SelectListGuid.Clear();
-                int Index = e.RowIndex;
             }
         }
         public static List<string> SelectListGuid = new List<string>();
@@ -593,7 +590,6 @@ namespace PaperManagerSystem
                     string Name = dr["COL_NRM_PAPERNAME"].ToString();
                     string Time = dr["COL_NRM_PAPERCREATETIME"].ToString();
                     string Founder = dr["COL_NRM_PAPERFOUNDER"].ToString();
-                    string Bar = dr["Bar"].ToString();
                     string isPass = dr["COL_NRM_UPLOAD"].ToString();
                     List<object> colCellValues = new List<object>();
                     colCellValues.Add(false);
@@ -636,7 +632,6 @@ namespace PaperManagerSystem
                         string Name = dr["COL_NRM_PAPERNAME"].ToString();
                         string Time = dr["COL_NRM_PAPERCREATETIME"].ToString();
                         string Founder = dr["COL_NRM_PAPERFOUNDER"].ToString();
-                        string Bar = dr["Bar"].ToString();
                         string isPass = dr["COL_NRM_UPLOAD"].ToString();
                         List<object> colCellValues = new List<object>();
                         colCellValues.Add(false);
