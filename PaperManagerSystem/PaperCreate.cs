@@ -623,11 +623,11 @@ namespace PaperManagerSystem
             }
             for (int i = 1; i <= row / 4; i++)
             {
-                // i - i + 1 is always 1, so the four labels go in the first column of each block.
-                tHead.Cell((i - 1) * 4 + 1, i - i + 1).Range.Text = "题  号";
-                tHead.Cell((i - 1) * 4 + 2, i - i + 1).Range.Text = "题  分";
-                tHead.Cell((i - 1) * 4 + 3, i - i + 1).Range.Text = "得  分";
-                tHead.Cell((i - 1) * 4 + 4, i - i + 1).Range.Text = "评卷人";
+                // The four labels go in the first column of each block.
+                tHead.Cell((i - 1) * 4 + 1, 1).Range.Text = "题  号";
+                tHead.Cell((i - 1) * 4 + 2, 1).Range.Text = "题  分";
+                tHead.Cell((i - 1) * 4 + 3, 1).Range.Text = "得  分";
+                tHead.Cell((i - 1) * 4 + 4, 1).Range.Text = "评卷人";
             }
             // With fewer than 5 sections, "总分" goes in the column after the last section. For
             // example, 3 sections put it in column 5, on the number row (row - 3) and the score

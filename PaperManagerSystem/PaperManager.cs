@@ -20,7 +20,7 @@ namespace PaperManagerSystem
             ExcuteCommandSB.Append(" values (@papername,@paperFounder,@paperCreatetime,@paperfilename,@file,@PaperBar,@papercontent)");
             int ExcuteRowCount = dataService.ExcuteCommand(ExcuteCommandSB.ToString(), PaperParameters(Data));
             // Success means exactly one row was affected.
-            return ExcuteRowCount == 1 ? true : false;
+            return ExcuteRowCount == 1;
         }
 
         #endregion
