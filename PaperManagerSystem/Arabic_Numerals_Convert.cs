@@ -32,8 +32,3 @@ namespace PaperManagerSystem
         }
     }
 }
-
-// PaperAnswerCreat 引用此命名空间，其中没有用到的类型。
-namespace SelectCorpuses
-{
-}

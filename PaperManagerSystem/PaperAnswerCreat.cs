@@ -5,7 +5,6 @@
     using System.Drawing;
     using System.IO;
     using System.Reflection;
-    using SelectCorpuses;
     using System.Runtime.InteropServices;
     using Common;
     using System.Windows.Forms;
