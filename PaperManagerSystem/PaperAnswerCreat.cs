@@ -64,10 +64,10 @@ namespace PaperManagerSystem
                             // Sections are written in the dictionary's key enumeration order; each
                             // key is a section name and its list holds question numbers looked up
                             // by GetAnswer.
-                            foreach (string one_q in LastQuesDic.Keys)
+                            foreach (string OneBigQues in LastQuesDic.Keys)
                             {
-                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(ti) + "、" + one_q + GetDescription(one_q), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
-                                foreach (string child_q in LastQuesDic[one_q])
+                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(ti) + "、" + OneBigQues + GetDescription(OneBigQues), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                foreach (string num in LastQuesDic[OneBigQues])
                                 {
                                     // Two paragraph breaks before each numbered answer leave a
                                     // blank line between answers.
@@ -76,7 +76,7 @@ namespace PaperManagerSystem
                                     InsertText(i.ToString() + ".", 10, WdColor.wdColorBlack, 0, WdParagraphAlignment.wdAlignParagraphLeft);
                                     // The answer is pasted at the current selection right after
                                     // the number, so it lands on the same line as "1.".
-                                    GetAnswer(child_q);
+                                    GetAnswer(num);
                                     i++;
                                 }
                                 NewLine();
@@ -89,15 +89,15 @@ namespace PaperManagerSystem
                         }
                         if (OneTitle.Contains("I"))
                         {
-                            foreach (string one_q in LastQuesDic.Keys)
+                            foreach (string OneBigQues in LastQuesDic.Keys)
                             {
-                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(ti) + "、" + one_q + GetDescription(one_q), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
-                                foreach (string child_q in LastQuesDic[one_q])
+                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(ti) + "、" + OneBigQues + GetDescription(OneBigQues), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                foreach (string num in LastQuesDic[OneBigQues])
                                 {
                                     NewLine();
                                     NewLine();
                                     InsertText(i.ToString() + ".", 10, WdColor.wdColorBlack, 0, WdParagraphAlignment.wdAlignParagraphLeft);
-                                    GetAnswer(child_q);
+                                    GetAnswer(num);
                                     i++;
                                 }
                                 NewLine();
@@ -151,10 +151,10 @@ namespace PaperManagerSystem
                     {
                         if (OneTitle.Contains("一"))
                         {
-                            foreach (string one_q in LastQuesDic.Keys)
+                            foreach (string OneBigQues in LastQuesDic.Keys)
                             {
-                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(ti) + "、" + one_q + GetDescription(one_q), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
-                                foreach (string child_q in LastQuesDic[one_q])
+                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(ti) + "、" + OneBigQues + GetDescription(OneBigQues), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                foreach (string num in LastQuesDic[OneBigQues])
                                 {
                                     NewLine();
                                     InsertText(i.ToString() + ".", 10, WdColor.wdColorBlack, 0, WdParagraphAlignment.wdAlignParagraphLeft);
@@ -162,8 +162,8 @@ namespace PaperManagerSystem
                                     // Fill-in and choice sections get only a number per line; any
                                     // other section gets five extra empty paragraphs as writing
                                     // space under each question.
-                                    if (!one_q.Contains("填空")
-                                        && !one_q.Contains("选择"))
+                                    if (!OneBigQues.Contains("填空")
+                                        && !OneBigQues.Contains("选择"))
                                     {
                                         NewLine();
                                         NewLine();
@@ -183,16 +183,16 @@ namespace PaperManagerSystem
                         }
                         if (OneTitle.Contains("I"))
                         {
-                            foreach (string one_q in LastQuesDic.Keys)
+                            foreach (string OneBigQues in LastQuesDic.Keys)
                             {
-                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(ti) + "、" + one_q + GetDescription(one_q), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
-                                foreach (string child_q in LastQuesDic[one_q])
+                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(ti) + "、" + OneBigQues + GetDescription(OneBigQues), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                foreach (string num in LastQuesDic[OneBigQues])
                                 {
                                     NewLine();
                                     InsertText(i.ToString() + ".", 10, WdColor.wdColorBlack, 0, WdParagraphAlignment.wdAlignParagraphLeft);
                                     i++;
-                                    if (!one_q.Contains("填空")
-                                        && !one_q.Contains("选择"))
+                                    if (!OneBigQues.Contains("填空")
+                                        && !OneBigQues.Contains("选择"))
                                     {
                                         NewLine();
                                         NewLine();
