@@ -1307,8 +1307,8 @@ namespace PaperManagerSystem
             cbxKnow.HeaderText = "选择知识点";
             cbxKnow.Width = 100;
             cbxKnow.Name = "SelectKnow";
-            this.dgvConfigKnowPoint.Columns.Add(this.cbxRe as DataGridViewColumn);
-            this.dgvConfigKnowPoint.Columns.Add(this.cbxKnow as DataGridViewColumn);
+            this.dgvConfigKnowPoint.Columns.Add(this.cbxRe);
+            this.dgvConfigKnowPoint.Columns.Add(this.cbxKnow);
         }
 
         /// <summary>
@@ -1502,7 +1502,7 @@ namespace PaperManagerSystem
             {
                 int cunt = 0;
                 int i = e.RowIndex;
-                string type = DgvQuesList.Rows[i].Cells["Type"].Value.ToString(); ;
+                string type = DgvQuesList.Rows[i].Cells["Type"].Value.ToString();
                 string diff = DgvQuesList.Rows[i].Cells["Dlevel"].Value.ToString();
                 string QuestionCode = DgvQuesList[0, i].Value.ToString();
                 cunt++;
