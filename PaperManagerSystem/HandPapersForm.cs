@@ -1500,12 +1500,10 @@ namespace PaperManagerSystem
         {
             try
             {
-                int cunt = 0;
                 int i = e.RowIndex;
                 string type = DgvQuesList.Rows[i].Cells["Type"].Value.ToString();
                 string diff = DgvQuesList.Rows[i].Cells["Dlevel"].Value.ToString();
                 string QuestionCode = DgvQuesList[0, i].Value.ToString();
-                cunt++;
                 if (QuestionCodeList.ToString().Contains("'" + QuestionCode + "'"))
                 {
                     MessageBox.Show("您已经添加过此试题，请重新选择！");
