@@ -280,7 +280,7 @@ namespace PaperManagerSystem
         }
         /// <summary>
         /// One connection object per form, built from the static connection settings in the
-        /// Selfable part. Field initialisers run before the constructor, so it exists before load.
+        /// State part. Field initialisers run before the constructor, so it exists before load.
         /// </summary>
         DataService dataService = new DataService(serverName, databaseName, userName, password);
         /// <summary>
