@@ -25,10 +25,10 @@ namespace PaperManagerSystem
         /// </summary>
         public static string CreatPaperType = null;
         private DataGridView dataGridView1;
-        private static string c_database = GlobalConstants.DBaseName;
-        private static string c_pass = GlobalConstants.Password;
-        private static string c_server = GlobalConstants.ServerName;
-        private static string c_user = GlobalConstants.UserName;
+        private static string databaseName = GlobalConstants.DBaseName;
+        private static string password = GlobalConstants.Password;
+        private static string serverName = GlobalConstants.ServerName;
+        private static string userName = GlobalConstants.UserName;
         private ComboBox cbxDiffLevel;
         private ComboBox cbxSelectQuesType;
         private DataGridViewTextBoxColumn Dlevel;
@@ -39,14 +39,14 @@ namespace PaperManagerSystem
         public static System.Data.DataTable NewTable = new System.Data.DataTable();
         public static List<string> NewQuesCodeList = new List<string>();
         public static StringBuilder Knowlist = new StringBuilder();
-        private DataService c_Data = new DataService(c_server, c_database, c_user, c_pass);
+        private DataService dataService = new DataService(serverName, databaseName, userName, password);
         private Label label10;
         private Label label9;
         private Dictionary<string, List<string>> QuesKnowLedgeDic = new Dictionary<string, List<string>>();
         private static string QuesCode = null;
         private int RowIndex = 0;
         private RichTextBox RtxLookQuestion;
-        private StringBuilder str = new StringBuilder();
+        private StringBuilder diffQuery = new StringBuilder();
         private DataGridViewTextBoxColumn Type;
         private DataGridViewTextBoxColumn Number;
 
@@ -233,8 +233,8 @@ namespace PaperManagerSystem
                 {
                     string quesType = this.dgvQuesList[1, this.RowIndex].Value.ToString();
                     string quesDiff = this.dgvQuesList[2, this.RowIndex].Value.ToString();
-                    object rtfcon = this.c_Data.ExcuteScalar("select COL_NRM_RTFCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM = '" + SqlEscape(quesNum) + "'");
-                    QuesCode = quesNum.ToString();
+                    object rtfcon = this.dataService.ExcuteScalar("select COL_NRM_RTFCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM = '" + SqlEscape(quesNum) + "'");
+                    QuesCode = quesNum;
                     // When the question has no stored RTF, the preview keeps whatever it showed
                     // before.
                     if (rtfcon != null)
@@ -264,7 +264,7 @@ namespace PaperManagerSystem
         {
             // Only entries flagged COL_NRM_ISKNOWLEDGE = '是' count as knowledge points. When no
             // code is found, ToString on the null result throws.
-            object code = this.c_Data.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_NAME ='" + SqlEscape(Know) + "' and COL_NRM_ISKNOWLEDGE = '是'");
+            object code = this.dataService.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_NAME ='" + SqlEscape(Know) + "' and COL_NRM_ISKNOWLEDGE = '是'");
             return code.ToString();
         }
 
@@ -302,8 +302,8 @@ namespace PaperManagerSystem
             this.groupBox10.Controls.Add(this.dgvQuesList);
             this.groupBox10.Location = new Point(340, 1);
             this.groupBox10.Name = "groupBox10";
-            this.groupBox10.Size = new Size(0x1a9, 0x15d);
-            this.groupBox10.TabIndex = 0x15;
+            this.groupBox10.Size = new Size(425, 349);
+            this.groupBox10.TabIndex = 21;
             this.groupBox10.TabStop = false;
             this.groupBox10.Text = "试题";
             this.dgvQuesList.AllowUserToAddRows = false;
@@ -320,12 +320,12 @@ namespace PaperManagerSystem
             this.dgvQuesList.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dgvQuesList.Columns.AddRange(new DataGridViewColumn[] { this.Number, this.Type, this.Dlevel });
             this.dgvQuesList.Dock = DockStyle.Fill;
-            this.dgvQuesList.Location = new Point(3, 0x11);
+            this.dgvQuesList.Location = new Point(3, 17);
             this.dgvQuesList.Name = "dgvQuesList";
-            this.dgvQuesList.RowTemplate.Height = 0x17;
+            this.dgvQuesList.RowTemplate.Height = 23;
             this.dgvQuesList.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            this.dgvQuesList.Size = new Size(0x1a3, 0x149);
-            this.dgvQuesList.TabIndex = 0x18;
+            this.dgvQuesList.Size = new Size(419, 329);
+            this.dgvQuesList.TabIndex = 24;
             this.dgvQuesList.CellClick += new DataGridViewCellEventHandler(this.dgvQuesList_CellClick);
             this.Number.DataPropertyName = "code";
             this.Number.HeaderText = "编号";
@@ -336,37 +336,37 @@ namespace PaperManagerSystem
             this.Dlevel.DataPropertyName = "diff";
             this.Dlevel.HeaderText = "难度系数";
             this.Dlevel.Name = "Dlevel";
-            this.BtnSearch.Location = new Point(0x115, 0x13);
+            this.BtnSearch.Location = new Point(277, 19);
             this.BtnSearch.Name = "BtnSearch";
-            this.BtnSearch.Size = new Size(0x2e, 0x17);
-            this.BtnSearch.TabIndex = 0x19;
+            this.BtnSearch.Size = new Size(46, 23);
+            this.BtnSearch.TabIndex = 25;
             this.BtnSearch.Text = "搜索";
             this.BtnSearch.UseVisualStyleBackColor = true;
             this.BtnSearch.Click += new EventHandler(this.BtnSearch_Click);
             this.cbxDiffLevel.DropDownStyle = ComboBoxStyle.DropDownList;
             this.cbxDiffLevel.FormattingEnabled = true;
-            this.cbxDiffLevel.Location = new Point(0xcc, 20);
+            this.cbxDiffLevel.Location = new Point(204, 20);
             this.cbxDiffLevel.Name = "cbxDiffLevel";
-            this.cbxDiffLevel.Size = new Size(0x41, 20);
-            this.cbxDiffLevel.TabIndex = 0x15;
+            this.cbxDiffLevel.Size = new Size(65, 20);
+            this.cbxDiffLevel.TabIndex = 21;
             this.label10.AutoSize = true;
-            this.label10.Location = new Point(0xac, 0x18);
+            this.label10.Location = new Point(172, 24);
             this.label10.Name = "label10";
-            this.label10.Size = new Size(0x23, 12);
+            this.label10.Size = new Size(35, 12);
             this.label10.TabIndex = 20;
             this.label10.Text = "难度:";
             this.cbxSelectQuesType.DropDownStyle = ComboBoxStyle.DropDownList;
             this.cbxSelectQuesType.FormattingEnabled = true;
-            this.cbxSelectQuesType.Location = new Point(0x67, 20);
+            this.cbxSelectQuesType.Location = new Point(103, 20);
             this.cbxSelectQuesType.Name = "cbxSelectQuesType";
-            this.cbxSelectQuesType.Size = new Size(0x3f, 20);
-            this.cbxSelectQuesType.TabIndex = 0x13;
+            this.cbxSelectQuesType.Size = new Size(63, 20);
+            this.cbxSelectQuesType.TabIndex = 19;
             this.cbxSelectQuesType.SelectedValueChanged += new EventHandler(this.cbxSelectQuesType_SelectedValueChanged);
             this.label9.AutoSize = true;
-            this.label9.Location = new Point(0x3e, 0x18);
+            this.label9.Location = new Point(62, 24);
             this.label9.Name = "label9";
-            this.label9.Size = new Size(0x23, 12);
-            this.label9.TabIndex = 0x12;
+            this.label9.Size = new Size(35, 12);
+            this.label9.TabIndex = 18;
             this.label9.Text = "题型:";
             this.groupBox9.Controls.Add(this.button3);
             this.groupBox9.Controls.Add(this.BtnAdd);
@@ -378,68 +378,68 @@ namespace PaperManagerSystem
             this.groupBox9.Controls.Add(this.label10);
             this.groupBox9.Location = new Point(5, 1);
             this.groupBox9.Name = "groupBox9";
-            this.groupBox9.Size = new Size(0x149, 0x218);
+            this.groupBox9.Size = new Size(329, 536);
             this.groupBox9.TabIndex = 20;
             this.groupBox9.TabStop = false;
             this.groupBox9.Text = "知识点";
             this.button3.FlatStyle = FlatStyle.Popup;
-            this.button3.Location = new Point(0x1b, 0x13);
+            this.button3.Location = new Point(27, 19);
             this.button3.Name = "button3";
             this.button3.Size = new Size(20, 20);
-            this.button3.TabIndex = 0x1d;
+            this.button3.TabIndex = 29;
             this.button3.Text = "-";
             this.button3.UseVisualStyleBackColor = true;
             this.button3.Click += new EventHandler(this.button3_Click);
             this.BtnAdd.FlatStyle = FlatStyle.Popup;
             this.BtnAdd.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            this.BtnAdd.Location = new Point(8, 0x13);
+            this.BtnAdd.Location = new Point(8, 19);
             this.BtnAdd.Name = "BtnAdd";
             this.BtnAdd.Size = new Size(20, 20);
-            this.BtnAdd.TabIndex = 0x1c;
+            this.BtnAdd.TabIndex = 28;
             this.BtnAdd.Text = "+";
             this.BtnAdd.UseVisualStyleBackColor = true;
             this.BtnAdd.Click += new EventHandler(this.BtnAdd_Click);
             this.dataGridView1.AllowUserToAddRows = false;
             this.dataGridView1.BackgroundColor = Color.White;
             this.dataGridView1.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.dataGridView1.Location = new Point(8, 0x2e);
+            this.dataGridView1.Location = new Point(8, 46);
             this.dataGridView1.Name = "dataGridView1";
-            this.dataGridView1.RowTemplate.Height = 0x17;
-            this.dataGridView1.Size = new Size(0x13b, 0x1e4);
-            this.dataGridView1.TabIndex = 0x15;
+            this.dataGridView1.RowTemplate.Height = 23;
+            this.dataGridView1.Size = new Size(315, 484);
+            this.dataGridView1.TabIndex = 21;
             this.groupBox1.Controls.Add(this.RtxLookQuestion);
             this.groupBox1.Location = new Point(340, 356);
             this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new Size(0x1a9, 181);
-            this.groupBox1.TabIndex = 0x16;
+            this.groupBox1.Size = new Size(425, 181);
+            this.groupBox1.TabIndex = 22;
             this.groupBox1.TabStop = false;
             this.groupBox1.Text = "题目内容";
             this.RtxLookQuestion.Dock = DockStyle.Fill;
-            this.RtxLookQuestion.Location = new Point(3, 0x11);
+            this.RtxLookQuestion.Location = new Point(3, 17);
             this.RtxLookQuestion.Name = "RtxLookQuestion";
             this.RtxLookQuestion.ReadOnly = true;
-            this.RtxLookQuestion.Size = new Size(0x1a3, 161);
+            this.RtxLookQuestion.Size = new Size(419, 161);
             this.RtxLookQuestion.TabIndex = 0;
             this.RtxLookQuestion.Text = "";
             this.button1.DialogResult = DialogResult.OK;
-            this.button1.Location = new Point(0x25a, 0x21b);
+            this.button1.Location = new Point(602, 539);
             this.button1.Name = "button1";
-            this.button1.Size = new Size(0x4b, 0x17);
-            this.button1.TabIndex = 0x17;
+            this.button1.Size = new Size(75, 23);
+            this.button1.TabIndex = 23;
             this.button1.Text = "确定";
             this.button1.UseVisualStyleBackColor = true;
             this.button1.Click += new EventHandler(this.button1_Click);
             this.button2.DialogResult = DialogResult.Cancel;
-            this.button2.Location = new Point(690, 0x21b);
+            this.button2.Location = new Point(690, 539);
             this.button2.Name = "button2";
-            this.button2.Size = new Size(0x4b, 0x17);
-            this.button2.TabIndex = 0x18;
+            this.button2.Size = new Size(75, 23);
+            this.button2.TabIndex = 24;
             this.button2.Text = "取消";
             this.button2.UseVisualStyleBackColor = true;
             this.button2.Click += new EventHandler(this.button2_Click);
             base.AutoScaleDimensions = new SizeF(6f, 12f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(0x312, 0x239);
+            base.ClientSize = new Size(786, 569);
             base.Controls.Add(this.button2);
             base.Controls.Add(this.button1);
             base.Controls.Add(this.groupBox1);
@@ -465,16 +465,16 @@ namespace PaperManagerSystem
         {
             this.cbxDiffLevel.Items.Clear();
             DataTable dt = new DataTable();
-            // str is a field and is never cleared. Calling InitQuesDiff a second time would append
+            // diffQuery is a field and is never cleared. Calling InitQuesDiff a second time would append
             // a second query to the first.
-            this.str.Append("select COL_NRM_NAME from BIZ_NRM_DICTIONARY ");
-            this.str.Append(" where COL_NRM_ORDERNO like ");
+            this.diffQuery.Append("select COL_NRM_NAME from BIZ_NRM_DICTIONARY ");
+            this.diffQuery.Append(" where COL_NRM_ORDERNO like ");
             // Child entries are found by order number. Their code starts with the order number of
             // the "题型难度" entry and is 12 characters long, which keeps out the parent and deeper
             // descendants.
-            this.str.Append(" (select COL_NRM_ORDERNO from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '题型难度')+'%'");
-            this.str.Append(" and len(COL_NRM_ORDERNO) = 12");
-            dt = this.c_Data.GetDataTable(this.str.ToString());
+            this.diffQuery.Append(" (select COL_NRM_ORDERNO from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '题型难度')+'%'");
+            this.diffQuery.Append(" and len(COL_NRM_ORDERNO) = 12");
+            dt = this.dataService.GetDataTable(this.diffQuery.ToString());
             foreach (DataRow dr in dt.Rows)
             {
                 this.cbxDiffLevel.Items.Add(dr.ItemArray[0].ToString());
@@ -547,7 +547,7 @@ namespace PaperManagerSystem
             strBlr.Append(refStr);
             strBlr.Append(" ) and COL_NRM_TYPE = (select COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_NAME ='" + SqlEscape(QuesType) + "')");
             strBlr.Append(" and COL_NRM_DIFFICULTY = (select COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_NAME ='" + SqlEscape(QuesDiff) + "')");
-            dt = this.c_Data.GetDataTable(strBlr.ToString());
+            dt = this.dataService.GetDataTable(strBlr.ToString());
             this.dgvQuesList.DataSource = dt;
         }
 
@@ -568,7 +568,7 @@ namespace PaperManagerSystem
                 queryKnowStr.Append("(");
                 foreach (string knowName in QuesKnowDic["包含"])
                 {
-                    object likeStr = this.c_Data.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_ISKNOWLEDGE='是' and COL_NRM_NAME ='" + SqlEscape(knowName) + "'");
+                    object likeStr = this.dataService.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_ISKNOWLEDGE='是' and COL_NRM_NAME ='" + SqlEscape(knowName) + "'");
                     queryKnowStr.Append(" COL_NRM_KNOWLEDGELIST like '%|" + likeStr.ToString() + "|%' or");
                 }
                 // Drops the trailing "or" (2 characters) left after the last name, e.g. "... like
@@ -590,7 +590,7 @@ namespace PaperManagerSystem
                 }
                 foreach (string knowName in QuesKnowDic["或者"])
                 {
-                    object likeStr = this.c_Data.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_ISKNOWLEDGE='是' and COL_NRM_NAME ='" + SqlEscape(knowName) + "'");
+                    object likeStr = this.dataService.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_ISKNOWLEDGE='是' and COL_NRM_NAME ='" + SqlEscape(knowName) + "'");
                     queryKnowStr.Append("COL_NRM_KNOWLEDGELIST like '%|" + likeStr.ToString() + "|%' or");
                 }
                 queryKnowStr.Remove(queryKnowStr.Length - 2, 2);
@@ -608,7 +608,7 @@ namespace PaperManagerSystem
                 }
                 foreach (string knowName in QuesKnowDic["仅包含"])
                 {
-                    object likeStr = this.c_Data.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_ISKNOWLEDGE='是' and COL_NRM_NAME ='" + SqlEscape(knowName) + "'");
+                    object likeStr = this.dataService.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_ISKNOWLEDGE='是' and COL_NRM_NAME ='" + SqlEscape(knowName) + "'");
                     queryKnowStr.Append(" COL_NRM_KNOWLEDGELIST like '%|" + likeStr + "|%' and");
                 }
                 // Drops the trailing "and" (3 characters) left after the last name.
@@ -623,7 +623,7 @@ namespace PaperManagerSystem
             strBlr.Append(queryKnowStr.ToString());
             strBlr.Append(" ) and COL_NRM_TYPE = (select COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_NAME ='" + SqlEscape(QuesType) + "')");
             strBlr.Append(" and COL_NRM_DIFFICULTY = (select COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_NAME ='" + SqlEscape(QuesDiff) + "')");
-            dt = this.c_Data.GetDataTable(strBlr.ToString());
+            dt = this.dataService.GetDataTable(strBlr.ToString());
             try
             {
                 foreach (DataRow QuesInfor in dt.Select())
@@ -634,7 +634,7 @@ namespace PaperManagerSystem
                     {
                         foreach (string knowName in QuesKnowDic["不包含"])
                         {
-                            object likeStr = this.c_Data.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_ISKNOWLEDGE='是' and COL_NRM_NAME ='" + SqlEscape(knowName) + "'");
+                            object likeStr = this.dataService.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_ISKNOWLEDGE='是' and COL_NRM_NAME ='" + SqlEscape(knowName) + "'");
                             if (QuesInfor["know"].ToString().Contains(likeStr.ToString()))
                             {
                                 dt.Rows.Remove(QuesInfor);

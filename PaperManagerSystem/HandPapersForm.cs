@@ -29,7 +29,7 @@ namespace PaperManagerSystem
         /// Question-type list built in code at load: column 0 is a check column, column 1 the type
         /// name, column 2 an editable description written back to the dictionary table.
         /// </summary>
-        private ObjectListView o = new ObjectListView();
+        private ObjectListView lvwQuesType = new ObjectListView();
         private TreeNode RootNode = new TreeNode("栏目库");
 
         //已经选择的知识点
@@ -89,7 +89,7 @@ namespace PaperManagerSystem
             cbxPaperSchmea.Items.Clear();
             try
             {
-                DataTable datatable = h_Data.GetDataTable("select COL_NRM_PAPERNAME from BIZ_NRM_PAPERSCHEME");
+                DataTable datatable = dataService.GetDataTable("select COL_NRM_PAPERNAME from BIZ_NRM_PAPERSCHEME");
                 foreach (DataRow rows in datatable.Rows)
                 {
                     this.cbxPaperSchmea.Items.Add(rows.ItemArray[0].ToString());
@@ -116,27 +116,27 @@ namespace PaperManagerSystem
 
             // The width 212 matches the three column widths added below, 20 + 114 + 108 less
             // borders, so no horizontal scroll bar appears.
-            o.Dock = DockStyle.Left;
-            o.HeaderStyle = ColumnHeaderStyle.Nonclickable;
-            o.CheckBoxes = true;
-            o.Width = 212;
-            o.SubItemClicked += new SubItemEventHandler(o_SubItemClicked);
-            this.groupBox13.Controls.Add(o);
+            lvwQuesType.Dock = DockStyle.Left;
+            lvwQuesType.HeaderStyle = ColumnHeaderStyle.Nonclickable;
+            lvwQuesType.CheckBoxes = true;
+            lvwQuesType.Width = 212;
+            lvwQuesType.SubItemClicked += new SubItemEventHandler(lvwQuesType_SubItemClicked);
+            this.groupBox13.Controls.Add(lvwQuesType);
             System.Windows.Forms.ColumnHeader columnHeader1 = new System.Windows.Forms.ColumnHeader();
             columnHeader1.Text = "";
             columnHeader1.Width = 20;
-            o.Columns.Add(columnHeader1);
+            lvwQuesType.Columns.Add(columnHeader1);
             System.Windows.Forms.ColumnHeader columnHeader2 = new System.Windows.Forms.ColumnHeader();
             columnHeader2.Text = "题型";
             columnHeader2.Width = 114;
-            o.Columns.Add(columnHeader2);
+            lvwQuesType.Columns.Add(columnHeader2);
             System.Windows.Forms.ColumnHeader columnHeader3 = new System.Windows.Forms.ColumnHeader();
             columnHeader3.Text = "题型描述";
             columnHeader3.Width = 108;
-            o.Columns.Add(columnHeader3);
+            lvwQuesType.Columns.Add(columnHeader3);
             // The handler is attached only after the list is filled, so adding the initial items
             // does not copy them into lbxCheckQuesType.
-            o.ItemChecked += new ItemCheckedEventHandler(o_ItemChecked);
+            lvwQuesType.ItemChecked += new ItemCheckedEventHandler(lvwQuesType_ItemChecked);
             this.cbxPaperStyle.SelectedIndex = 0;
             this.cbxTwoNumber.SelectedIndex = 0;
             this.cbxOneNumber.SelectedIndex = 0;
@@ -146,7 +146,7 @@ namespace PaperManagerSystem
         /// Keeps lbxCheckQuesType in step with the checked items of the type list. The Contains
         /// checks stop duplicates when the same item is checked twice.
         /// </summary>
-        private void o_ItemChecked(object sender, ItemCheckedEventArgs e)
+        private void lvwQuesType_ItemChecked(object sender, ItemCheckedEventArgs e)
         {
             string txt = e.Item.Text;
             if (e.Item.Checked)
@@ -254,7 +254,7 @@ namespace PaperManagerSystem
 
         /// <summary>
         /// Removing a type from the order list also unchecks it in the type list. That raises
-        /// o_ItemChecked, which then finds the text already gone.
+        /// lvwQuesType_ItemChecked, which then finds the text already gone.
         /// </summary>
         private void BtnDelete_Click(object sender, EventArgs e)
         {
@@ -263,7 +263,7 @@ namespace PaperManagerSystem
                 string quesType = this.lbxCheckQuesType.SelectedItem.ToString();
                 this.lbxCheckQuesType.Items.Remove(lbxCheckQuesType.SelectedItem);
                 //listview打勾
-                foreach (ListViewItem item in o.Items)
+                foreach (ListViewItem item in lvwQuesType.Items)
                 {
                     if (item.Text == quesType)
                     {
@@ -280,9 +280,9 @@ namespace PaperManagerSystem
         }
         /// <summary>
         /// One connection object per form, built from the static connection settings in the
-        /// Selfable part. Field initialisers run before the constructor, so it exists before load.
+        /// State part. Field initialisers run before the constructor, so it exists before load.
         /// </summary>
-        DataService h_Data = new DataService(h_server, h_database, h_user, h_pass);
+        DataService dataService = new DataService(serverName, databaseName, userName, password);
         /// <summary>
         /// Rebuilds the difficulty keys from the children of the '题型难度' dictionary node and resets
         /// every count to 0. The parent row is matched by its own LIKE prefix, so it is skipped by
@@ -291,7 +291,7 @@ namespace PaperManagerSystem
         private void InitDiffDic()
         {
             QuesDiffDic.Clear();
-            DataTable datatble = this.h_Data.GetDataTable("select COL_NRM_NAME from BIZ_NRM_DICTIONARY where COL_NRM_CODE like (select COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '题型难度')+'%'");
+            DataTable datatble = this.dataService.GetDataTable("select COL_NRM_NAME from BIZ_NRM_DICTIONARY where COL_NRM_CODE like (select COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '题型难度')+'%'");
             foreach (DataRow diffrows in datatble.Rows)
             {
                 if (diffrows.ItemArray[0].ToString() != "题型难度")
@@ -308,7 +308,7 @@ namespace PaperManagerSystem
         private void InitQuesTypeDic()
         {
             QuesDic.Clear();
-            foreach (ListViewItem item in this.o.CheckedItems)
+            foreach (ListViewItem item in this.lvwQuesType.CheckedItems)
             {
                 foreach (string diff in QuesDiffDic.Keys) QuesDic.Add(item.Text + "," + diff, 0);
             }
@@ -318,14 +318,14 @@ namespace PaperManagerSystem
         /// Only column 2, the description, is editable. A new TextBox is created on each click and
         /// placed over the cell by the list view.
         /// </summary>
-        void o_SubItemClicked(object sender, SubItemEventArgs e)
+        void lvwQuesType_SubItemClicked(object sender, SubItemEventArgs e)
         {
             if ((e.SubItem == 2))
             {
                 NewItem.Text = e.Item.Text;
                 TextBox t = new TextBox();
-                o.Controls.Add(t);
-                o.StartEditing(t, e.Item, e.SubItem);
+                lvwQuesType.Controls.Add(t);
+                lvwQuesType.StartEditing(t, e.Item, e.SubItem);
                 t.LostFocus += new EventHandler(t_LostFocus);
             }
         }
@@ -338,7 +338,7 @@ namespace PaperManagerSystem
         {
             TextBox t = sender as TextBox;
             NewItem.Tag = t.Text;
-            int result = h_Data.ExcuteCommand("update BIZ_NRM_DICTIONARY set COL_NRM_DESCRIPTION ='" + SqlText(NewItem.Tag.ToString()) + "' where COL_NRM_NAME ='" + SqlText(NewItem.Text.ToString()) + "'");           
+            int result = dataService.ExcuteCommand("update BIZ_NRM_DICTIONARY set COL_NRM_DESCRIPTION ='" + SqlText(NewItem.Tag.ToString()) + "' where COL_NRM_NAME ='" + SqlText(NewItem.Text) + "'");           
         }
 
 
@@ -360,10 +360,10 @@ namespace PaperManagerSystem
                     string ItemName = dr.ItemArray[0].ToString();
                     // The sub-item array puts the name in column 1. Setting Text afterwards
                     // overwrites column 0 with the same name, so both columns read the type name
-                    // and o_ItemChecked reads it from Text.
+                    // and lvwQuesType_ItemChecked reads it from Text.
                     ListViewItem _item = new ListViewItem(new string[] { "", ItemName, "" });
                     _item.Text = ItemName;
-                    o.Items.Add(_item);
+                    lvwQuesType.Items.Add(_item);
                 }
 
             }
@@ -426,9 +426,8 @@ namespace PaperManagerSystem
         /// </summary>
         private DataTable GetDicType(string ParentName)
         {
-            object obj = h_Data.ExcuteScalar("select COL_NRM_ORDERNO from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '" + SqlText(ParentName) + "'");
-            DataTable dt = h_Data.GetDataTable("select COL_NRM_NAME from BIZ_NRM_DICTIONARY where COL_NRM_ORDERNO like '" + SqlText(obj.ToString()) + "%'");
-            return dt;
+            object obj = dataService.ExcuteScalar("select COL_NRM_ORDERNO from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '" + SqlText(ParentName) + "'");
+            return dataService.GetDataTable("select COL_NRM_NAME from BIZ_NRM_DICTIONARY where COL_NRM_ORDERNO like '" + SqlText(obj.ToString()) + "%'");
         }
 
         /// <summary>
@@ -635,7 +634,7 @@ namespace PaperManagerSystem
             }
             catch (Exception ex)
             {
-                MessageBox.Show("错误信息：" + ex.Message.ToString());
+                MessageBox.Show("错误信息：" + ex.Message);
             }
         }
 
@@ -725,7 +724,7 @@ namespace PaperManagerSystem
                         string kname;
                         foreach (string item in QuestionKnowCodeDic[lbxSelectQues.SelectedItem.ToString()])
                         {
-                            kname = h_Data.ExcuteScalar("Select COL_NRM_NAME From BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_CODE = '" + SqlText(item) + "'").ToString();
+                            kname = dataService.ExcuteScalar("Select COL_NRM_NAME From BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_CODE = '" + SqlText(item) + "'").ToString();
                             if (know == kname)
                             {
                                 QuestionCode = item;
@@ -797,7 +796,7 @@ namespace PaperManagerSystem
                 {
                     //下面进行试卷结构的设计
                     StringBuilder sb = new StringBuilder();
-                    if (this.o.CheckedItems.Count != 0)
+                    if (this.lvwQuesType.CheckedItems.Count != 0)
                     {
                         initQuesDic();
 
@@ -821,8 +820,7 @@ namespace PaperManagerSystem
                     SB.Append(" b.COL_NRM_CODE like  (select COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '题型难度')+'%'");
                     SB.Append(" and len(b.COL_NRM_ORDERNO) = 12) d left join BIZ_NRM_QUESTIONS c on c.COL_NRM_TYPE = d.CODE and");
                     SB.Append(" c.COL_NRM_DIFFICULTY = d.DIFFCODE group by d.QUESTYPE, d.DIFF,c.COL_NRM_TYPE ");
-                    DataTable datatable = new DataTable();
-                    datatable = this.h_Data.GetDataTable(SB.ToString());
+                    DataTable datatable = this.dataService.GetDataTable(SB.ToString());
 
                     this.DgvQuesType.DataSource = datatable;
                 }
@@ -843,7 +841,7 @@ namespace PaperManagerSystem
             {
                 foreach (var key in QuesDiffDic.Keys)
                 {
-                    QuesDic.Add(lbxSelectQues.Items[i].ToString() + "," + key.ToString(), 0);
+                    QuesDic.Add(lbxSelectQues.Items[i].ToString() + "," + key, 0);
                 }
             }
         }
@@ -884,7 +882,6 @@ namespace PaperManagerSystem
                         if (DgvQuesType["QuestionsCount", e.RowIndex].Value != null)
                         {
                             int quesnt = Convert.ToInt32(DgvQuesType["QuestionsCount", e.RowIndex].Value.ToString());
-                            int senqtn = i;
                             if (i > quesnt)
                             {
                                 MessageBox.Show("设定的题数超出了已有的题数");
@@ -1032,11 +1029,11 @@ namespace PaperManagerSystem
                 try                     //加载下拉列表(试题类型和难度) 
                 {
                     // Takes types from the checked list rather than the ordered list. The two
-                    // match only while BtnDelete and o_ItemChecked keep them in step.
+                    // match only while BtnDelete and lvwQuesType_ItemChecked keep them in step.
                     this.cbxQuesType.Items.Clear();
-                    if (this.o.CheckedItems.Count != 0)
+                    if (this.lvwQuesType.CheckedItems.Count != 0)
                     {
-                        foreach (ListViewItem item in this.o.CheckedItems)
+                        foreach (ListViewItem item in this.lvwQuesType.CheckedItems)
                         {
                             this.cbxQuesType.Items.Add(item.Text);
                         }
@@ -1089,7 +1086,7 @@ namespace PaperManagerSystem
             StringBuilder SB = new StringBuilder();
             //第一步先检索出一级栏目
             SB.Append("select ID,COL_NRM_CODE,COL_NRM_PARENTID,COL_NRM_NAME,COL_NRM_COURSE,COL_NRM_GRADE,COL_NRM_DESCRIPTION from BIZ_NRM_KNOWLEDGEPOINT where Len(COL_NRM_CODE) <= 12 and COL_NRM_ISKNOWLEDGE = '否' order by COL_NRM_ORDERNO");
-            DataTable dt = h_Data.GetDataTable(SB.ToString());
+            DataTable dt = dataService.GetDataTable(SB.ToString());
             if (dt != null)
             {
                 CourseManagerSystem.TagInfo RootTagInfo;
@@ -1114,7 +1111,7 @@ namespace PaperManagerSystem
                     SB.Append("select ID,COL_NRM_CODE,COL_NRM_PARENTID,COL_NRM_NAME,COL_NRM_COURSE,COL_NRM_GRADE,COL_NRM_DESCRIPTION from BIZ_NRM_KNOWLEDGEPOINT where Len(COL_NRM_CODE) = 18 and COL_NRM_ISKNOWLEDGE ='否' and  COL_NRM_PARENTID = '");
                     SB.Append(SqlText(RootTagInfo.Code));
                     SB.Append("' order by COL_NRM_ORDERNO");
-                    dt1 = h_Data.GetDataTable(SB.ToString());
+                    dt1 = dataService.GetDataTable(SB.ToString());
                     if (dt1 != null)
                     {
                         CourseManagerSystem.TagInfo SubNodeTagInfo;
@@ -1175,7 +1172,7 @@ namespace PaperManagerSystem
             SB.Append(" (select COL_NRM_NAME from BIZ_NRM_DICTIONARY where COL_NRM_CODE = BIZ_NRM_QUESTIONS.COL_NRM_DIFFICULTY) diff");
             SB.Append("  from BIZ_NRM_QUESTIONS where ");
             SB.Append("  COL_NRM_TWOBARNAME like '" + SqlText(ColumnsCode) + "%' or COL_NRM_ONEBARNAME like '" + SqlText(ColumnsCode) + "%' ");
-            dt = h_Data.GetDataTable(SB.ToString());
+            dt = dataService.GetDataTable(SB.ToString());
 
             DgvQuesList.DataSource = dt;
             ShowSelectedQuestion();
@@ -1252,7 +1249,7 @@ namespace PaperManagerSystem
                 }
                 else
                 {
-                    object content = h_Data.ExcuteScalar("select COL_NRM_RTFCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM = '" + SqlText(quesNum) + "'");
+                    object content = dataService.ExcuteScalar("select COL_NRM_RTFCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM = '" + SqlText(quesNum) + "'");
                     if (content != null)
                     {
                         rtBoxLook.Rtf = content.ToString();
@@ -1310,8 +1307,8 @@ namespace PaperManagerSystem
             cbxKnow.HeaderText = "选择知识点";
             cbxKnow.Width = 100;
             cbxKnow.Name = "SelectKnow";
-            this.dgvConfigKnowPoint.Columns.Add(this.cbxRe as DataGridViewColumn);
-            this.dgvConfigKnowPoint.Columns.Add(this.cbxKnow as DataGridViewColumn);
+            this.dgvConfigKnowPoint.Columns.Add(this.cbxRe);
+            this.dgvConfigKnowPoint.Columns.Add(this.cbxKnow);
         }
 
         /// <summary>
@@ -1452,7 +1449,7 @@ namespace PaperManagerSystem
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(ex.Message.ToString());
+                    MessageBox.Show(ex.Message);
                     return;
                 }
             }
@@ -1469,7 +1466,7 @@ namespace PaperManagerSystem
             sb.Append(dgvKnowListString);
             sb.Append(" ) and COL_NRM_TYPE = (select COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_NAME ='" + SqlText(QuesType) + "')");
             sb.Append(" and COL_NRM_DIFFICULTY = (select COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_NAME ='" + SqlText(QuesDiff) + "')");
-            dt = h_Data.GetDataTable(sb.ToString());
+            dt = dataService.GetDataTable(sb.ToString());
             DgvQuesList.DataSource = dt;
         }
 
@@ -1477,7 +1474,7 @@ namespace PaperManagerSystem
         {
             // Only leaf knowledge points, flagged '是', are matched. A name that is not found
             // returns null, and ToString throws.
-            object obj = h_Data.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_NAME ='" + SqlText(Know) + "' and COL_NRM_ISKNOWLEDGE = '是'");
+            object obj = dataService.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_NAME ='" + SqlText(Know) + "' and COL_NRM_ISKNOWLEDGE = '是'");
             return obj.ToString();
         }
 
@@ -1503,12 +1500,10 @@ namespace PaperManagerSystem
         {
             try
             {
-                int cunt = 0;
                 int i = e.RowIndex;
-                string type = DgvQuesList.Rows[i].Cells["Type"].Value.ToString(); ;
+                string type = DgvQuesList.Rows[i].Cells["Type"].Value.ToString();
                 string diff = DgvQuesList.Rows[i].Cells["Dlevel"].Value.ToString();
                 string QuestionCode = DgvQuesList[0, i].Value.ToString();
-                cunt++;
                 if (QuestionCodeList.ToString().Contains("'" + QuestionCode + "'"))
                 {
                     MessageBox.Show("您已经添加过此试题，请重新选择！");
@@ -1588,7 +1583,7 @@ namespace PaperManagerSystem
                     string type = this.DgvQuesList["Type", e.RowIndex].Value.ToString();
                     string diff = this.DgvQuesList["Dlevel", e.RowIndex].Value.ToString();
 
-                    object content = h_Data.ExcuteScalar("select COL_NRM_RTFCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM = '" + SqlText(quesNum) + "'");
+                    object content = dataService.ExcuteScalar("select COL_NRM_RTFCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM = '" + SqlText(quesNum) + "'");
                     if (content != null)
                     {
                         rtBoxLook.Rtf = content.ToString();
@@ -1634,7 +1629,7 @@ namespace PaperManagerSystem
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -1645,7 +1640,7 @@ namespace PaperManagerSystem
         private void BtnLookStruct_Click(object sender, EventArgs e)
         {
             GetCount();
-            PaperManagerSystem.HandPapersForm.OneQuesCount = this.o.CheckedItems.Count.ToString();
+            PaperManagerSystem.HandPapersForm.OneQuesCount = this.lvwQuesType.CheckedItems.Count.ToString();
             PaperManagerSystem.HandPapersForm.SmallQuesCount = QuesTotal.ToString();
 
             PaperStructLook.PaperType = "Hand";
@@ -1755,7 +1750,7 @@ namespace PaperManagerSystem
                 sb.Append(" from BIZ_NRM_QUESTIONS");
                 sb.Append(" where COL_NRM_QUESNUM in (" + QuestionCodeList.ToString().TrimEnd(',') + ")");
 
-                table = h_Data.GetDataTable(sb.ToString());
+                table = dataService.GetDataTable(sb.ToString());
 
                 this.RbnOnlyCreatPaper.Checked = true;
             }
@@ -1844,7 +1839,7 @@ namespace PaperManagerSystem
                     // Each mode that creates a paper copies a fresh template first, so it never
                     // writes into an earlier output file.
                     CopyPaperStyle(_paperStyle);
-                    PaperCreate.Creatfolder(_paperName, _FpaperName, _Paperscore, _oneTitle, _twoTitle, _testtime, _paperStyle, QuestionCodeList, quesNumList);
+                    PaperCreate.CreatPaper(_paperName, _FpaperName, _Paperscore, _oneTitle, _twoTitle, _testtime, _paperStyle, QuestionCodeList, quesNumList);
                     if (IsLook)
                         PaperCreate.OpenDocument(PaperCreate.WordPaperFileName.ToString());
                 }
@@ -1859,14 +1854,14 @@ namespace PaperManagerSystem
                     if (RbnOneAnswerAfterQues.Checked)
                     {
                         CopyPaperStyle(_paperStyle);
-                        PaperCreate.CreatfolderContentAnswerAfterQuestion(_paperName, _FpaperName, _Paperscore, _oneTitle, _twoTitle, _testtime, _paperStyle, QuestionCodeList, quesNumList);
+                        PaperCreate.CreatPaperContentAnswerAfterQuestion(_paperName, _FpaperName, _Paperscore, _oneTitle, _twoTitle, _testtime, _paperStyle, QuestionCodeList, quesNumList);
                         if (IsLook)
                             PaperCreate.OpenDocument(PaperCreate.WordPaperFileName.ToString());
                     }
                     else if (RbtAllAnswerAfterQues.Checked)
                     {
                         CopyPaperStyle(_paperStyle);
-                        PaperCreate.CreatfolderContentAnswerAfter(_paperName, _FpaperName, _Paperscore, _oneTitle, _twoTitle, _testtime, _paperStyle, QuestionCodeList, quesNumList);
+                        PaperCreate.CreatPaperContentAnswerAfter(_paperName, _FpaperName, _Paperscore, _oneTitle, _twoTitle, _testtime, _paperStyle, QuestionCodeList, quesNumList);
                         if (IsLook)
                             PaperCreate.OpenDocument(PaperCreate.WordPaperFileName.ToString());
                     }
@@ -2008,7 +2003,7 @@ namespace PaperManagerSystem
                 string SchemaName = this.cbxPaperSchmea.SelectedItem.ToString();
                 // The success message appears only when exactly one row was deleted. Duplicate
                 // names, or none, leave the combo unchanged without a message.
-                int result = this.h_Data.ExcuteCommand("delete from BIZ_NRM_PAPERSCHEME where COL_NRM_PAPERNAME = '" + SqlText(SchemaName) + "'");
+                int result = this.dataService.ExcuteCommand("delete from BIZ_NRM_PAPERSCHEME where COL_NRM_PAPERNAME = '" + SqlText(SchemaName) + "'");
                 if (result == 1)
                 {
                     MessageBox.Show("删除成功！");

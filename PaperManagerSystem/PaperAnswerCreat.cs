@@ -5,7 +5,6 @@
     using System.Drawing;
     using System.IO;
     using System.Reflection;
-    using SelectCorpuses;
     using System.Runtime.InteropServices;
     using Common;
     using System.Windows.Forms;
@@ -46,7 +45,7 @@ namespace PaperManagerSystem
                     _wordDocument = _wordApplication.Documents.Open(ref AnswerFileName, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing);
 
                     //插入标题
-                    InsertText("答案", 16, 0, 1, WdParagraphAlignment.wdAlignParagraphCenter);
+                    InsertText("答案", 16, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphCenter);
                     NewLine();
 
                     // ti numbers the sections and i numbers questions within a section; i is reset
@@ -65,21 +64,19 @@ namespace PaperManagerSystem
                             // Sections are written in the dictionary's key enumeration order; each
                             // key is a section name and its list holds question numbers looked up
                             // by GetAnswer.
-                            foreach (string one in LastQuesDic.Keys)
+                            foreach (string OneBigQues in LastQuesDic.Keys)
                             {
-                                string one_q = one;
-                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(ti) + "、" + one_q + GetDescription(one_q.ToString()), 12, 0, 1, WdParagraphAlignment.wdAlignParagraphLeft);
-                                foreach (string child in LastQuesDic[one_q])
+                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(ti) + "、" + OneBigQues + GetDescription(OneBigQues), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                foreach (string num in LastQuesDic[OneBigQues])
                                 {
-                                    string child_q = child;
                                     // Two paragraph breaks before each numbered answer leave a
                                     // blank line between answers.
                                     NewLine();
                                     NewLine();
-                                    InsertText(i.ToString() + ".", 10, 0, 0, WdParagraphAlignment.wdAlignParagraphLeft);
+                                    InsertText(i.ToString() + ".", 10, WdColor.wdColorBlack, 0, WdParagraphAlignment.wdAlignParagraphLeft);
                                     // The answer is pasted at the current selection right after
                                     // the number, so it lands on the same line as "1.".
-                                    GetAnswer(child_q);
+                                    GetAnswer(num);
                                     i++;
                                 }
                                 NewLine();
@@ -92,17 +89,15 @@ namespace PaperManagerSystem
                         }
                         if (OneTitle.Contains("I"))
                         {
-                            foreach (string one in LastQuesDic.Keys)
+                            foreach (string OneBigQues in LastQuesDic.Keys)
                             {
-                                string one_q = one;
-                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(ti) + "、" + one_q + GetDescription(one_q.ToString()), 12, 0, 1, WdParagraphAlignment.wdAlignParagraphLeft);
-                                foreach (string child in LastQuesDic[one_q])
+                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(ti) + "、" + OneBigQues + GetDescription(OneBigQues), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                foreach (string num in LastQuesDic[OneBigQues])
                                 {
-                                    string child_q = child;
                                     NewLine();
                                     NewLine();
-                                    InsertText(i.ToString() + ".", 10, 0, 0, WdParagraphAlignment.wdAlignParagraphLeft);
-                                    GetAnswer(child_q);
+                                    InsertText(i.ToString() + ".", 10, WdColor.wdColorBlack, 0, WdParagraphAlignment.wdAlignParagraphLeft);
+                                    GetAnswer(num);
                                     i++;
                                 }
                                 NewLine();
@@ -147,7 +142,7 @@ namespace PaperManagerSystem
                     _wordDocument = _wordApplication.Documents.Open(ref AnswerFileName, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing);
 
                     //插入标题
-                    InsertText("答题卡", 16, 0, 1, WdParagraphAlignment.wdAlignParagraphCenter);
+                    InsertText("答题卡", 16, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphCenter);
                     NewLine();
 
                     int ti = 1;
@@ -156,21 +151,19 @@ namespace PaperManagerSystem
                     {
                         if (OneTitle.Contains("一"))
                         {
-                            foreach (string one in LastQuesDic.Keys)
+                            foreach (string OneBigQues in LastQuesDic.Keys)
                             {
-                                string one_q = one;
-                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(ti) + "、" + one_q + GetDescription(one_q.ToString()), 12, 0, 1, WdParagraphAlignment.wdAlignParagraphLeft);
-                                foreach (string child in LastQuesDic[one_q])
+                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(ti) + "、" + OneBigQues + GetDescription(OneBigQues), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                foreach (string num in LastQuesDic[OneBigQues])
                                 {
-                                    string child_q = child;
                                     NewLine();
-                                    InsertText(i.ToString() + ".", 10, 0, 0, WdParagraphAlignment.wdAlignParagraphLeft);
+                                    InsertText(i.ToString() + ".", 10, WdColor.wdColorBlack, 0, WdParagraphAlignment.wdAlignParagraphLeft);
                                     i++;
                                     // Fill-in and choice sections get only a number per line; any
                                     // other section gets five extra empty paragraphs as writing
                                     // space under each question.
-                                    if (!one_q.Contains("填空")
-                                        && !one_q.Contains("选择"))
+                                    if (!OneBigQues.Contains("填空")
+                                        && !OneBigQues.Contains("选择"))
                                     {
                                         NewLine();
                                         NewLine();
@@ -190,18 +183,16 @@ namespace PaperManagerSystem
                         }
                         if (OneTitle.Contains("I"))
                         {
-                            foreach (string one in LastQuesDic.Keys)
+                            foreach (string OneBigQues in LastQuesDic.Keys)
                             {
-                                string one_q = one;
-                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(ti) + "、" + one_q + GetDescription(one_q.ToString()), 12, 0, 1, WdParagraphAlignment.wdAlignParagraphLeft);
-                                foreach (string child in LastQuesDic[one_q])
+                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(ti) + "、" + OneBigQues + GetDescription(OneBigQues), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                foreach (string num in LastQuesDic[OneBigQues])
                                 {
-                                    string child_q = child;
                                     NewLine();
-                                    InsertText(i.ToString() + ".", 10, 0, 0, WdParagraphAlignment.wdAlignParagraphLeft);
+                                    InsertText(i.ToString() + ".", 10, WdColor.wdColorBlack, 0, WdParagraphAlignment.wdAlignParagraphLeft);
                                     i++;
-                                    if (!one_q.Contains("填空")
-                                        && !one_q.Contains("选择"))
+                                    if (!OneBigQues.Contains("填空")
+                                        && !OneBigQues.Contains("选择"))
                                     {
                                         NewLine();
                                         NewLine();
@@ -242,7 +233,7 @@ namespace PaperManagerSystem
         {
             // Fetches the section description by section name. ExcuteScalar returns null when
             // the name is not in the dictionary table; that section gets an empty description.
-            object obj = Q_Data.ExcuteScalar("select COL_NRM_DESCRIPTION from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '" + EscapeSql(OneQuesName) + "'");
+            object obj = dataService.ExcuteScalar("select COL_NRM_DESCRIPTION from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '" + EscapeSql(OneQuesName) + "'");
             // Result is wrapped in parentheses and appended directly to the section title, e.g.
             // "一、选择题(每题2分)".
             return "(" + Convert.ToString(obj) + ")";
@@ -253,7 +244,7 @@ namespace PaperManagerSystem
         /// paste with its formatting.
         /// </summary>
         public static RichTextBox AnswerBox = new RichTextBox();
-        static private DataService Q_Data = new DataService(GlobalConstants.ServerName, GlobalConstants.DBaseName, GlobalConstants.UserName, GlobalConstants.Password);
+        static private DataService dataService = new DataService(GlobalConstants.ServerName, GlobalConstants.DBaseName, GlobalConstants.UserName, GlobalConstants.Password);
 
         /// <summary>
         /// 获取答案
@@ -263,7 +254,7 @@ namespace PaperManagerSystem
         {
             // Answers are stored as RTF text keyed by question number; a number with no row
             // gives an empty answer.
-            object obj = Q_Data.ExcuteScalar("select COL_NRM_ANSWER from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM ='" + EscapeSql(num) + "'");
+            object obj = dataService.ExcuteScalar("select COL_NRM_ANSWER from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM ='" + EscapeSql(num) + "'");
             AnswerBox.Rtf = Convert.ToString(obj);
             // Empty answers are skipped, leaving the number with nothing after it.
             if (AnswerBox.Text.Length > 0)
@@ -348,18 +339,18 @@ namespace PaperManagerSystem
         public static void quit()
         {
             object oMissing = System.Type.Missing;
-            // Despite its name the value is wdSaveChanges, so quitting saves any open documents.
-            object oFlase = WdSaveOptions.wdSaveChanges;
+            // Quitting saves any open documents.
+            object saveChange = WdSaveOptions.wdSaveChanges;
             try
             {
                 // Throws if _wordApplication is null or its process is gone; the catch then starts
                 // a new instance just to quit it.
-                _wordApplication.Quit(ref oFlase, ref oMissing, ref oMissing);
+                _wordApplication.Quit(ref saveChange, ref oMissing, ref oMissing);
             }
             catch (System.Exception ex)
             {
                 _wordApplication = new ApplicationClass();
-                _wordApplication.Quit(ref oFlase, ref oMissing, ref oMissing);
+                _wordApplication.Quit(ref saveChange, ref oMissing, ref oMissing);
             }
         }
 
@@ -373,8 +364,8 @@ namespace PaperManagerSystem
             {
                 Object nomissing = System.Reflection.Missing.Value;
                 // Closing prompts the user to save rather than saving or discarding silently.
-                Object WdNol = WdSaveOptions.wdPromptToSaveChanges;
-                ((Microsoft.Office.Interop.Word._Document)_wordApplication.ActiveDocument).Close(ref WdNol, ref nomissing, ref nomissing);
+                Object saveOption = WdSaveOptions.wdPromptToSaveChanges;
+                ((Microsoft.Office.Interop.Word._Document)_wordApplication.ActiveDocument).Close(ref saveOption, ref nomissing, ref nomissing);
             }
             catch (Exception ex)
             {

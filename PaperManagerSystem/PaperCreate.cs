@@ -23,11 +23,11 @@ namespace PaperManagerSystem
         public static Microsoft.Office.Interop.Word.Document _wordDocument;
         public static RichTextBox rtBox = new RichTextBox();
         /// <summary>
-        /// Path of an existing paper file. Every Creatfolder method only reopens and fills this
+        /// Path of an existing paper file. Every CreatPaper method only reopens and fills this
         /// file, and shows a message instead when it is null.
         /// </summary>
         public static object WordPaperFileName = null;
-        private static DataService Q_Data = new DataService(GlobalConstants.ServerName, GlobalConstants.DBaseName, GlobalConstants.UserName, GlobalConstants.Password);
+        private static DataService dataService = new DataService(GlobalConstants.ServerName, GlobalConstants.DBaseName, GlobalConstants.UserName, GlobalConstants.Password);
         /// <summary>
         /// Passed by ref for every optional Word interop argument, so Word uses its default for
         /// that argument.
@@ -39,7 +39,7 @@ namespace PaperManagerSystem
         /// Writes the paper without answers. Header and score table come first, then one numbered
         /// section per key of LastQuesDic, each with its questions in list order.
         /// </summary>
-        public static void Creatfolder(string Name, string FName, string score, string OneTitle, string TwoTitle, string Time, string PaperStyle, StringBuilder CodeList, Dictionary<string, List<string>> LastQuesDic)
+        public static void CreatPaper(string Name, string FName, string score, string OneTitle, string TwoTitle, string Time, string PaperStyle, StringBuilder CodeList, Dictionary<string, List<string>> LastQuesDic)
         {
             if (WordPaperFileName != null)
             {
@@ -82,14 +82,12 @@ namespace PaperManagerSystem
                         if (OneTitle.Contains("一"))
                         {
                             NewLine();
-                            foreach (string BigQuesName in LastQuesDic.Keys)
+                            foreach (string OneBigQues in LastQuesDic.Keys)
                             {
-                                string OneBigQues = BigQuesName;
-                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues.ToString()), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
 
-                                foreach (string Code in LastQuesDic[OneBigQues])
+                                foreach (string num in LastQuesDic[OneBigQues])
                                 {
-                                    string num = Code;
                                     NewLine();
                                     NewLine();
                                     // A question without a score in QuesScoreDic is printed
@@ -121,13 +119,11 @@ namespace PaperManagerSystem
                         if (OneTitle.Contains("I"))
                         {
                             NewLine();
-                            foreach (string BigQuesName in LastQuesDic.Keys)
+                            foreach (string OneBigQues in LastQuesDic.Keys)
                             {
-                                string OneBigQues = BigQuesName;
-                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues.ToString()), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
-                                foreach (string Code in LastQuesDic[OneBigQues])
+                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                foreach (string num in LastQuesDic[OneBigQues])
                                 {
-                                    string num = Code;
                                     NewLine();
                                     NewLine();
                                     if (!PaperStructScore.QuesScoreDic.ContainsKey(num) || PaperStructScore.QuesScoreDic[num].ToString() == "0")
@@ -182,7 +178,7 @@ namespace PaperManagerSystem
         /// Paper with all questions first, followed by a separate "答案" section that repeats the
         /// section headings and lists the answers by question number.
         /// </summary>
-        public static void CreatfolderContentAnswerAfter(string Name, string FName, string score, string OneTitle, string TwoTitle, string Time, string PaperStyle, StringBuilder CodeList, Dictionary<string, List<string>> LastQuesDic)
+        public static void CreatPaperContentAnswerAfter(string Name, string FName, string score, string OneTitle, string TwoTitle, string Time, string PaperStyle, StringBuilder CodeList, Dictionary<string, List<string>> LastQuesDic)
         {
             if (WordPaperFileName != null)
             {
@@ -204,7 +200,7 @@ namespace PaperManagerSystem
 
 
                     // This method types no paragraph between the table and this position, unlike
-                    // Creatfolder, and types two NewLines below instead.
+                    // CreatPaper, and types two NewLines below instead.
                     _wordApplication.Selection.Start = _wordDocument.Tables[1].Range.End;
                     // 插入内容
                     int bignum = 1;//大题号
@@ -216,13 +212,11 @@ namespace PaperManagerSystem
                         if (OneTitle.Contains("一"))
                         {
                             NewLine();
-                            foreach (string BigQuesName in LastQuesDic.Keys)
+                            foreach (string OneBigQues in LastQuesDic.Keys)
                             {
-                                string OneBigQues = BigQuesName;
-                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues.ToString()), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
-                                foreach (string Code in LastQuesDic[OneBigQues])
+                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                foreach (string num in LastQuesDic[OneBigQues])
                                 {
-                                    string num = Code;
                                     NewLine();
                                     NewLine();
                                     if (!PaperStructScore.QuesScoreDic.ContainsKey(num) || PaperStructScore.QuesScoreDic[num].ToString() == "0")
@@ -246,13 +240,11 @@ namespace PaperManagerSystem
                         if (OneTitle.Contains("I"))
                         {
                             NewLine();
-                            foreach (string BigQuesName in LastQuesDic.Keys)
+                            foreach (string OneBigQues in LastQuesDic.Keys)
                             {
-                                string OneBigQues = BigQuesName;
-                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues.ToString()), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
-                                foreach (string Code in LastQuesDic[OneBigQues])
+                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                foreach (string num in LastQuesDic[OneBigQues])
                                 {
-                                    string num = Code;
                                     NewLine();
                                     NewLine();
                                     if (!PaperStructScore.QuesScoreDic.ContainsKey(num) || PaperStructScore.QuesScoreDic[num].ToString() == "0")
@@ -288,13 +280,11 @@ namespace PaperManagerSystem
                     {
                         if (OneTitle.Contains("一"))
                         {
-                            foreach (string BigQuesName in LastQuesDic.Keys)
+                            foreach (string OneBigQues in LastQuesDic.Keys)
                             {
-                                string OneBigQues = BigQuesName;
-                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues.ToString()), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
-                                foreach (string Code in LastQuesDic[OneBigQues])
+                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                foreach (string num in LastQuesDic[OneBigQues])
                                 {
-                                    string num = Code;
                                     NewLine();
                                     NewLine();
                                     // Answer numbers carry no score text, unlike the question
@@ -312,13 +302,11 @@ namespace PaperManagerSystem
                         }
                         if (OneTitle.Contains("I"))
                         {
-                            foreach (string BigQuesName in LastQuesDic.Keys)
+                            foreach (string OneBigQues in LastQuesDic.Keys)
                             {
-                                string OneBigQues = BigQuesName;
-                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues.ToString()), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
-                                foreach (string Code in LastQuesDic[OneBigQues])
+                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                foreach (string num in LastQuesDic[OneBigQues])
                                 {
-                                    string num = Code;
                                     NewLine();
                                     NewLine();
                                     InsertText(smallnum + ".", 10, WdColor.wdColorBlack, 0, WdParagraphAlignment.wdAlignParagraphLeft);
@@ -360,7 +348,7 @@ namespace PaperManagerSystem
         /// <summary>
         /// Paper where each question is followed directly by its answer, labelled "答案：n.".
         /// </summary>
-        public static void CreatfolderContentAnswerAfterQuestion(string Name, string FName, string score, string OneTitle, string TwoTitle, string Time, string PaperStyle, StringBuilder CodeList, Dictionary<string, List<string>> LastQuesDic)
+        public static void CreatPaperContentAnswerAfterQuestion(string Name, string FName, string score, string OneTitle, string TwoTitle, string Time, string PaperStyle, StringBuilder CodeList, Dictionary<string, List<string>> LastQuesDic)
         {
             if (WordPaperFileName != null)
             {
@@ -391,13 +379,11 @@ namespace PaperManagerSystem
                         if (OneTitle.Contains("一"))
                         {
                             NewLine();
-                            foreach (string BigQuesName in LastQuesDic.Keys)
+                            foreach (string OneBigQues in LastQuesDic.Keys)
                             {
-                                string OneBigQues = BigQuesName;
-                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues.ToString()), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
-                                foreach (string Code in LastQuesDic[OneBigQues])
+                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                foreach (string num in LastQuesDic[OneBigQues])
                                 {
-                                    string num = Code;
                                     NewLine();
                                     NewLine();
                                     if (!PaperStructScore.QuesScoreDic.ContainsKey(num) || PaperStructScore.QuesScoreDic[num].ToString() == "0")
@@ -428,13 +414,11 @@ namespace PaperManagerSystem
                         if (OneTitle.Contains("I"))
                         {
                             NewLine();
-                            foreach (string BigQuesName in LastQuesDic.Keys)
+                            foreach (string OneBigQues in LastQuesDic.Keys)
                             {
-                                string OneBigQues = BigQuesName;
-                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues.ToString()), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
-                                foreach (string Code in LastQuesDic[OneBigQues])
+                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(bignum) + "、" + OneBigQues + GetDescription(OneBigQues), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                foreach (string num in LastQuesDic[OneBigQues])
                                 {
-                                    string num = Code;
                                     NewLine();
                                     NewLine();
                                     if (!PaperStructScore.QuesScoreDic.ContainsKey(num) || PaperStructScore.QuesScoreDic[num].ToString() == "0")
@@ -489,7 +473,7 @@ namespace PaperManagerSystem
         /// </summary>
         private static void GetQuestion(string num)
         {
-            object o = Q_Data.ExcuteScalar("select COL_NRM_RTFCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM ='" + (num ?? "").Replace("'", "''") + "'");
+            object o = dataService.ExcuteScalar("select COL_NRM_RTFCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM ='" + (num ?? "").Replace("'", "''") + "'");
             // A question code with no row in the table gives an empty question.
             rtBox.Rtf = Convert.ToString(o);
             // Questions whose RTF has no visible text are skipped, so nothing is pasted.
@@ -506,7 +490,7 @@ namespace PaperManagerSystem
         /// </summary>
         private static string GetQuestionContent(string num)
         {
-            object o = Q_Data.ExcuteScalar("select COL_NRM_TEXTCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM ='" + (num ?? "").Replace("'", "''") + "'");
+            object o = dataService.ExcuteScalar("select COL_NRM_TEXTCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM ='" + (num ?? "").Replace("'", "''") + "'");
             return o.ToString();
         }
         /// <summary>
@@ -514,7 +498,7 @@ namespace PaperManagerSystem
         /// </summary>
         private static void GetPaperAnswer(string num)
         {
-            object o = Q_Data.ExcuteScalar("select COL_NRM_ANSWER from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM ='" + (num ?? "").Replace("'", "''") + "'");
+            object o = dataService.ExcuteScalar("select COL_NRM_ANSWER from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM ='" + (num ?? "").Replace("'", "''") + "'");
             rtBox.Rtf = o.ToString();
             if (rtBox.Text.Length > 0)//如果试题非空
             {
@@ -530,7 +514,7 @@ namespace PaperManagerSystem
         /// </summary>
         public static void GetAnswer(string num)
         {
-            object o = Q_Data.ExcuteScalar("select COL_NRM_ANSWER from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM ='" + (num ?? "").Replace("'", "''") + "'");
+            object o = dataService.ExcuteScalar("select COL_NRM_ANSWER from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM ='" + (num ?? "").Replace("'", "''") + "'");
             rtBox.Rtf = Convert.ToString(o);
             if (rtBox.Text.Length > 0)//如果试题非空
             {
@@ -552,7 +536,7 @@ namespace PaperManagerSystem
         private static string GetDescription(string OneQuesName)
         {
             string Description = "";
-            object o = Q_Data.ExcuteScalar("select COL_NRM_DESCRIPTION from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '" + (OneQuesName ?? "").Replace("'", "''") + "'");
+            object o = dataService.ExcuteScalar("select COL_NRM_DESCRIPTION from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '" + (OneQuesName ?? "").Replace("'", "''") + "'");
             // A section without a score in BigQuesScoreDic gets only its description; one with no
             // row in the dictionary gets an empty description.
             if (!PaperStructScore.BigQuesScoreDic.ContainsKey(OneQuesName) || PaperStructScore.BigQuesScoreDic[OneQuesName].ToString() == "0")
@@ -569,9 +553,7 @@ namespace PaperManagerSystem
         /// </summary>
         public static DataTable GetQuesDataTable(StringBuilder QuesCodeList, string QuestionType)
         {
-            DataTable dt = new DataTable();
-            dt = Q_Data.GetDataTable("select  COL_NRM_TEXTCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_CODE in (" + QuesCodeList + ") and COL_NRM_TYPE = (select COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_NAME ='" + (QuestionType ?? "").Replace("'", "''") + "')" + "order by COL_NRM_TYPE");
-            return dt;
+            return dataService.GetDataTable("select  COL_NRM_TEXTCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_CODE in (" + QuesCodeList + ") and COL_NRM_TYPE = (select COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_NAME ='" + (QuestionType ?? "").Replace("'", "''") + "')" + "order by COL_NRM_TYPE");
         }
         //插入段落文字 
         public static void InsertText(string pText, int pFontSize, WdColor pFontColor, int pFontBold, WdParagraphAlignment ptextAlignment)
@@ -641,11 +623,11 @@ namespace PaperManagerSystem
             }
             for (int i = 1; i <= row / 4; i++)
             {
-                // i - i + 1 is always 1, so the four labels go in the first column of each block.
-                tHead.Cell((i - 1) * 4 + 1, i - i + 1).Range.Text = "题  号";
-                tHead.Cell((i - 1) * 4 + 2, i - i + 1).Range.Text = "题  分";
-                tHead.Cell((i - 1) * 4 + 3, i - i + 1).Range.Text = "得  分";
-                tHead.Cell((i - 1) * 4 + 4, i - i + 1).Range.Text = "评卷人";
+                // The four labels go in the first column of each block.
+                tHead.Cell((i - 1) * 4 + 1, 1).Range.Text = "题  号";
+                tHead.Cell((i - 1) * 4 + 2, 1).Range.Text = "题  分";
+                tHead.Cell((i - 1) * 4 + 3, 1).Range.Text = "得  分";
+                tHead.Cell((i - 1) * 4 + 4, 1).Range.Text = "评卷人";
             }
             // With fewer than 5 sections, "总分" goes in the column after the last section. For
             // example, 3 sections put it in column 5, on the number row (row - 3) and the score
@@ -675,9 +657,8 @@ namespace PaperManagerSystem
                             tHead.Cell(i * 4 + 1, j + 1).Range.Text = Arabic_Numerals_Convert.Chinese_Numerals(i * 5 + j);
                             if (PaperStructScore.BigQuesScoreDic.Keys.Count != 0)
                             {
-                                foreach (string Key in PaperStructScore.BigQuesScoreDic.Keys)
+                                foreach (string OneKey in PaperStructScore.BigQuesScoreDic.Keys)
                                 {
-                                    string OneKey = Key;
                                     // BigQuesScoreDic is keyed by the section name.
                                     if (OneKey == new List<string>(dic.Keys)[i * 5 + j - 1])
                                     {
@@ -705,9 +686,8 @@ namespace PaperManagerSystem
                             tHead.Cell(i * 4 + 1, j + 1).Range.Text = "(" + Arabic_Numerals_Convert.Chinese_Numerals(i * 5 + j) + ")";
                             if (PaperStructScore.BigQuesScoreDic.Keys.Count != 0)
                             {
-                                foreach (string Key in PaperStructScore.BigQuesScoreDic.Keys)
+                                foreach (string OneKey in PaperStructScore.BigQuesScoreDic.Keys)
                                 {
-                                    string OneKey = Key;
                                     if (OneKey == new List<string>(dic.Keys)[i * 5 + j - 1])
                                     {
                                         tHead.Cell(i * 4 + 2, j + 1).Range.Text = "(" + PaperStructScore.BigQuesScoreDic[OneKey].ToString() + ")";
@@ -733,9 +713,8 @@ namespace PaperManagerSystem
                             tHead.Cell(i * 4 + 1, j + 1).Range.Text = Arabic_Numerals_Convert.ToRoman_Numerals(i * 5 + j);
                             if (PaperStructScore.BigQuesScoreDic.Keys.Count != 0)
                             {
-                                foreach (string Key in PaperStructScore.BigQuesScoreDic.Keys)
+                                foreach (string OneKey in PaperStructScore.BigQuesScoreDic.Keys)
                                 {
-                                    string OneKey = Key;
                                     if (OneKey == new List<string>(dic.Keys)[i * 5 + j - 1])
                                     {
                                         tHead.Cell(i * 4 + 2, j + 1).Range.Text = PaperStructScore.BigQuesScoreDic[OneKey].ToString();
@@ -762,9 +741,8 @@ namespace PaperManagerSystem
                             tHead.Cell(i * 4 + 1, j + 1).Range.Text = "(" + Arabic_Numerals_Convert.ToRoman_Numerals(i * 5 + j) + ")";
                             if (PaperStructScore.BigQuesScoreDic.Keys.Count != 0)
                             {
-                                foreach (string Key in PaperStructScore.BigQuesScoreDic.Keys)
+                                foreach (string OneKey in PaperStructScore.BigQuesScoreDic.Keys)
                                 {
-                                    string OneKey = Key;
                                     if (OneKey == new List<string>(dic.Keys)[i * 5 + j - 1])
                                     {
                                         tHead.Cell(i * 4 + 2, j + 1).Range.Text = "(" + PaperStructScore.BigQuesScoreDic[OneKey].ToString() + ")";

@@ -28,9 +28,8 @@ namespace PaperManagerSystem
             // construction before being refilled from QuesNumDic.
             itemslist.Clear();
             QuesCountDic.Clear();
-            foreach (string item in QuesNumDic.Keys)
+            foreach (string QuesType in QuesNumDic.Keys)
             {
-                string QuesType = item;
                 itemslist.Add(QuesType);
                 // QuesCountDic records how many questions each type had when the form opened, and
                 // it is not updated by later edits.
@@ -46,15 +45,13 @@ namespace PaperManagerSystem
             }
             treeView1.ImageList = IconList.ImageList;
             treeView1.Nodes.Add(RootNode);
-            string question;
             foreach (string item in QuesNumDic.Keys)
             {
                 TreeNode newNode = new TreeNode(item);
                 RootNode.Nodes.Add(newNode);//将试题类型加入RootNode结点中
                 foreach (string items in QuesNumDic[item])
                 {
-                    question = items;
-                    newNode.Nodes.Add(question);//将各试题类型的试题题号加入该试题类型的结点中
+                    newNode.Nodes.Add(items);//将各试题类型的试题题号加入该试题类型的结点中
                 }
             }
             treeView1.ExpandAll();
@@ -169,7 +166,7 @@ namespace PaperManagerSystem
                     HandPapersForm.quesNumList.Clear();//清空手动出卷的所有原始值
                     foreach (TreeNode items in RootNode.Nodes)
                     {
-                        qt = (TreeNode)items;
+                        qt = items;
                         // Keys are added in a first pass, and questions are filled in a second
                         // pass. A duplicate type text makes Add throw, which reports failure after
                         // the dictionary has already been cleared.
@@ -177,12 +174,12 @@ namespace PaperManagerSystem
                     }
                     foreach (TreeNode items in RootNode.Nodes)
                     {
-                        qt = (TreeNode)items;
+                        qt = items;
                         if (HandPapersForm.quesNumList.ContainsKey(qt.Text))
                         {
                             foreach (TreeNode item in qt.Nodes)
                             {
-                                que = (TreeNode)item;
+                                que = item;
                                 HandPapersForm.quesNumList[qt.Text].Add(que.Text);//将试题类型下的试题加入试题类型的Value值中
                             }
                         }
@@ -191,7 +188,7 @@ namespace PaperManagerSystem
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show("试题调整失败！原因：" + ex.Message.ToString());
+                    MessageBox.Show("试题调整失败！原因：" + ex.Message);
                 }
             }
             else if (ChooseQuestionForm.CreatPaperType == "自动出卷")
@@ -201,17 +198,17 @@ namespace PaperManagerSystem
                     AutoPapersForm.quesNumList.Clear();//清空自动出卷的所有原始值
                     foreach (TreeNode items in RootNode.Nodes)
                     {
-                        qt = (TreeNode)items;
+                        qt = items;
                         AutoPapersForm.quesNumList.Add(qt.Text, new List<string>());//将试题类型加入quesNumList字典中的Key值
                     }
                     foreach (TreeNode items in RootNode.Nodes)
                     {
-                        qt = (TreeNode)items;
+                        qt = items;
                         if (AutoPapersForm.quesNumList.ContainsKey(qt.Text))
                         {
                             foreach (TreeNode item in qt.Nodes)
                             {
-                                que = (TreeNode)item;
+                                que = item;
                                 AutoPapersForm.quesNumList[qt.Text].Add(que.Text);//将试题类型下的试题加入试题类型的Value值中
                             }
                         }
@@ -220,7 +217,7 @@ namespace PaperManagerSystem
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show("试题调整失败！原因：" + ex.Message.ToString());
+                    MessageBox.Show("试题调整失败！原因：" + ex.Message);
                 }
             }
             // The form closes whether the save succeeded or failed.
