@@ -73,7 +73,6 @@ namespace IndexService
             countTotal = 0;
             countSkipped = 0;
             DirectoryInfo folder = new DirectoryInfo(m_Path);
-            DateTime start = DateTime.Now;
             addFolder(folder);
             indexWriter.ForceMerge(1);
             indexWriter.Dispose();
