@@ -58,7 +58,7 @@ namespace Common
             foreach (ListViewItem item in sic)
             {
                 t.Selecteditem = item;
-                t.SpecialString = item.Text.ToString();
+                t.SpecialString = item.Text;
                 OnSpecialCharExcute(this, t);
             }
             // A handler that sets Handled keeps the dialog open, for example to insert several
@@ -208,7 +208,7 @@ namespace Common
             ListView.SelectedListViewItemCollection sic = this.MainlistView.SelectedItems;
             foreach (ListViewItem item in sic)
             {
-               this.txtInfo.Text = item.Text.ToString();
+               this.txtInfo.Text = item.Text;
             }
             
         }
