@@ -99,7 +99,6 @@ namespace Common
                                            (uint)Marshal.SizeOf(info), 
                                            flags); 
 
-            Icon.FromHandle(info.hIcon); 
             Icon icon = (Icon)Icon.FromHandle(info.hIcon).Clone(); // Get the System IconList Clone
             User32.DestroyIcon(info.hIcon);    // Destroy the Original Hicon
 
@@ -133,7 +132,6 @@ namespace Common
                                          (uint)Marshal.SizeOf(info), 
                                          flags);
 
-            Icon.FromHandle(info.hIcon);
             // This follows the same handle rule as GetFileIcon: clone first, then destroy.
             Icon icon = (Icon)Icon.FromHandle(info.hIcon).Clone(); // Get the System IconList Clone
             User32.DestroyIcon(info.hIcon);    // Destroy the Original Hicon
