@@ -442,14 +442,14 @@ namespace Common
                 {
                     TreeNode node1 = tViewDictionaryItems.SelectedNode;
                     TreeNode node2 = tViewDictionaryItems.SelectedNode.PrevNode;
-                    int _indexTem_1 = node1.Index;
+                    int selectedIndex = node1.Index;
                     // Rows are found by the codes the nodes keep in Tag.
-                    object _order1 = dataService.ExcuteScalar(SelectOrder, CodeParameters(node1, null));
-                    object _order0 = dataService.ExcuteScalar(SelectOrder, CodeParameters(node2, null));
+                    object selectedOrder = dataService.ExcuteScalar(SelectOrder, CodeParameters(node1, null));
+                    object neighbourOrder = dataService.ExcuteScalar(SelectOrder, CodeParameters(node2, null));
 
                     // The two order numbers are swapped in one statement, so a failure changes
                     // neither row; it is shown and the tree stays as it is.
-                    if (dataService.ExcuteCommand(SwapOrder, SwapParameters(node1, _order0, node2, _order1)) != 2)
+                    if (dataService.ExcuteCommand(SwapOrder, SwapParameters(node1, neighbourOrder, node2, selectedOrder)) != 2)
                     {
                         MessageBox.Show("移动字典项失败！");
                         return;
@@ -459,7 +459,7 @@ namespace Common
                     // up one place.
                     tViewDictionaryItems.SelectedNode = node1;
                     node2.Remove();
-                    (node1.Parent == null ? tViewDictionaryItems.Nodes : node1.Parent.Nodes).Insert(_indexTem_1, node2);
+                    (node1.Parent == null ? tViewDictionaryItems.Nodes : node1.Parent.Nodes).Insert(selectedIndex, node2);
                 }
             }
             catch (Exception ex)
@@ -484,18 +484,18 @@ namespace Common
                 {
                     TreeNode node1 = tViewDictionaryItems.SelectedNode;
                     TreeNode node2 = tViewDictionaryItems.SelectedNode.NextNode;
-                    int _indexTem_1 = node1.Index;
-                    object _order1 = dataService.ExcuteScalar(SelectOrder, CodeParameters(node1, null));
-                    object _order0 = dataService.ExcuteScalar(SelectOrder, CodeParameters(node2, null));
+                    int selectedIndex = node1.Index;
+                    object selectedOrder = dataService.ExcuteScalar(SelectOrder, CodeParameters(node1, null));
+                    object neighbourOrder = dataService.ExcuteScalar(SelectOrder, CodeParameters(node2, null));
 
-                    if (dataService.ExcuteCommand(SwapOrder, SwapParameters(node1, _order0, node2, _order1)) != 2)
+                    if (dataService.ExcuteCommand(SwapOrder, SwapParameters(node1, neighbourOrder, node2, selectedOrder)) != 2)
                     {
                         MessageBox.Show("移动字典项失败！");
                         return;
                     }
                     tViewDictionaryItems.SelectedNode = node1;
                     node2.Remove();
-                    (node1.Parent == null ? tViewDictionaryItems.Nodes : node1.Parent.Nodes).Insert(_indexTem_1, node2);
+                    (node1.Parent == null ? tViewDictionaryItems.Nodes : node1.Parent.Nodes).Insert(selectedIndex, node2);
                 }
             }
             catch (Exception ex)
