@@ -15,7 +15,7 @@ namespace Common
     /// <param name="e"></param>
     public delegate void SubItemEndEditingEventHandler(object sender, SubItemEndEditingEventArgs e);
     /// <summary>
-    /// When ImageZone, LinkZone, offsetZone, char[42,'*] dimension are requested
+    /// When a character of CharForm is submitted, or the form is cancelled
     /// </summary>
     /// <param name="sender"></param>
     /// <param name="e"></param>
