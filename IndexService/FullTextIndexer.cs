@@ -175,7 +175,7 @@ namespace IndexService
         {
             Document doc = new Document();
             string title = Path.GetFileName(path);
-            doc.Add(new TextField(DocField.Text.ToString(), pdfParser.parseUsingPDFBox(path), Field.Store.NO));
+            doc.Add(new TextField(DocField.Text.ToString(), pdfParser.parseUsingPdfPig(path), Field.Store.NO));
             doc.Add(new StringField(DocField.Path.ToString(), path, Field.Store.YES));
             doc.Add(new TextField(DocField.Title.ToString(), title, Field.Store.YES));
             indexWriter.AddDocument(doc);

@@ -9,7 +9,7 @@ namespace IndexService
     /// </summary>
     public class PDFParser
     {
-        public string parseUsingPDFBox(string path)
+        public string parseUsingPdfPig(string path)
         {
             StringBuilder text = new StringBuilder();
             using (PdfDocument document = PdfDocument.Open(path))
