@@ -219,7 +219,7 @@ namespace Common
             this.Name = "CharForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "特殊字符输入框";
-            this.Load += new System.EventHandler(this.FrmSpecialChart_Load);
+            this.Load += new System.EventHandler(this.CharForm_Load);
             this.splitContainer1.Panel1.ResumeLayout(false);
             this.splitContainer1.Panel2.ResumeLayout(false);
             this.splitContainer1.ResumeLayout(false);

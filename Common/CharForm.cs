@@ -42,7 +42,7 @@ namespace Common
             this.MainlistView.SelectedIndexChanged += new System.EventHandler(this.MainlistView_SelectedIndexChanged);
         }
 
-        private void FrmSpecialChart_Load(object sender, EventArgs e)
+        private void CharForm_Load(object sender, EventArgs e)
         {
             // Binds the first tab directly. SelectedIndexChanged does not fire for the initial
             // index 0, so the first page would otherwise stay empty.
