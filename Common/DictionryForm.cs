@@ -149,23 +149,23 @@ namespace Common
                 // sole flag present.
                 if (e.State == DrawItemState.Selected)
                 {
-                    Brush blueBrush;
+                    Brush textBrush;
                     if (e.State == DrawItemState.Focus)
-                        blueBrush = new SolidBrush(e.BackColor);
+                        textBrush = new SolidBrush(e.BackColor);
                     else
-                        blueBrush = new SolidBrush(e.ForeColor);
+                        textBrush = new SolidBrush(e.ForeColor);
                     e.Graphics.DrawString(
                         LsbDictionaryType.Items[e.Index].ToString(),
-                        e.Font, blueBrush, e.Bounds, StringFormat.GenericDefault);
+                        e.Font, textBrush, e.Bounds, StringFormat.GenericDefault);
                     e.DrawFocusRectangle();//框焦点
                 }
                 else
                 {
-                    Brush blueBrush = new SolidBrush(e.ForeColor);
+                    Brush textBrush = new SolidBrush(e.ForeColor);
                     //绘制字体
                     e.Graphics.DrawString(
                         LsbDictionaryType.Items[e.Index].ToString(),
-                        e.Font, blueBrush, e.Bounds, StringFormat.GenericDefault);
+                        e.Font, textBrush, e.Bounds, StringFormat.GenericDefault);
                 }
 
             }
