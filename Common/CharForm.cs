@@ -42,7 +42,7 @@ namespace Common
             this.MainlistView.SelectedIndexChanged += new System.EventHandler(this.MainlistView_SelectedIndexChanged);
         }
 
-        private void FrmSpecialChart_Load(object sender, EventArgs e)
+        private void CharForm_Load(object sender, EventArgs e)
         {
             // Binds the first tab directly. SelectedIndexChanged does not fire for the initial
             // index 0, so the first page would otherwise stay empty.
@@ -58,7 +58,7 @@ namespace Common
             foreach (ListViewItem item in sic)
             {
                 t.Selecteditem = item;
-                t.SpecialString = item.Text.ToString();
+                t.SpecialString = item.Text;
                 OnSpecialCharExcute(this, t);
             }
             // A handler that sets Handled keeps the dialog open, for example to insert several
@@ -208,7 +208,7 @@ namespace Common
             ListView.SelectedListViewItemCollection sic = this.MainlistView.SelectedItems;
             foreach (ListViewItem item in sic)
             {
-               this.txtInfo.Text = item.Text.ToString();
+               this.txtInfo.Text = item.Text;
             }
             
         }
