@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Word;
 
-using DockingWindow.DockWindow;
 using Common;
 using Cyroto.Controls;
 

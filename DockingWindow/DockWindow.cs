@@ -1,4 +1,0 @@
-// EditQuestionForm imports this namespace; nothing in it is used.
-namespace DockingWindow.DockWindow
-{
-}
