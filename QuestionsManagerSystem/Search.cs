@@ -148,7 +148,7 @@ namespace QuestionsManagerSystem
                     }
 
                 }
-                string sss = string.Join(" and ", strWhere.ToArray());
+                string andWhere = string.Join(" and ", strWhere.ToArray());
 
 
                 List<string> strWhereOr = new List<string>();
@@ -177,22 +177,22 @@ namespace QuestionsManagerSystem
                         
                     }
                 }
-                string sss2 = string.Join(" or ", strWhereOr.ToArray());
+                string orWhere = string.Join(" or ", strWhereOr.ToArray());
                 string text=null;
-                if (sss == "")
+                if (andWhere == "")
                 {
-                    text = sss2;
+                    text = orWhere;
                 }
-                else if (sss2 == "")
+                else if (orWhere == "")
                 {
-                    text = sss;
+                    text = andWhere;
                 }
                 else
                 {
 
                     // Only the or-group gets parentheses: (all and-conditions) and (any
                     // or-condition).
-                    text = sss + " " + orAndOr + @" ( " + sss2 + ")";
+                    text = andWhere + " " + orAndOr + @" ( " + orWhere + ")";
                 }
 
                 // With no condition at all the search returns early and the grid keeps its current
