@@ -337,7 +337,7 @@ namespace QuestionsManagerSystem {
         //2快捷键id 
         //3 在这里实现。
         //处理快捷键
-        private void SetHotKeyName()
+        private void RegisterHotKeys()
         {
             // The hotkeys are system-wide, so they work while Word has the focus. The ids 100–500
             // must match the cases in ProcessHotkey.
@@ -347,7 +347,7 @@ namespace QuestionsManagerSystem {
             RegisterHotKey(this.Handle, 400, (uint)ImportQuestionForm.KeyModifiers.Control, Keys.E);
             RegisterHotKey(this.Handle, 500, (uint)ImportQuestionForm.KeyModifiers.Control, Keys.Q);
         }
-        private void UnHotKeyName()
+        private void UnregisterHotKeys()
         {
             UnregisterHotKey(this.Handle, 100);
             UnregisterHotKey(this.Handle, 200);
@@ -359,8 +359,8 @@ namespace QuestionsManagerSystem {
         {
             // For WM_HOTKEY, WParam carries the id given when the key was registered.
             IntPtr key = m.WParam;
-            string substanceText = key.ToString();
-            switch (substanceText)
+            string id = key.ToString();
+            switch (id)
             {
                 case "100":OpenFile();break;
                 case "200":
@@ -435,7 +435,7 @@ namespace QuestionsManagerSystem {
         }
         private void ImportQuestionForm_Load(object sender, EventArgs e)
         {
-            SetHotKeyName();
+            RegisterHotKeys();
             //录入类型
             this.cBoxPaperType.Items.Add("答案位于每个试题后");
             this.cBoxPaperType.Items.Add("答案位于所有试题后");
@@ -705,7 +705,7 @@ namespace QuestionsManagerSystem {
         {
             try
             {
-                UnHotKeyName();
+                UnregisterHotKeys();
                 if (this._wordApplication != null)
                 {
                     this._wordDocument.Close(ref Nothing, ref Nothing, ref Nothing);
