@@ -32,7 +32,7 @@ namespace QuestionsManagerSystem {
         private ToolStripButton AllGetAnswer;
         private ToolStripSeparator toolStripSeparator5;
         private IContainer components = null;
-        private int SelectIndex = -1;
+        private int PaperTypeIndex = -1;
         private string QuestionsText;
         private string AnswersText;
         private Question OnlyQuestion = new Question();
@@ -439,7 +439,7 @@ namespace QuestionsManagerSystem {
             //录入类型
             this.cBoxPaperType.Items.Add("答案位于每个试题后");
             this.cBoxPaperType.Items.Add("答案位于所有试题后");
-            // The answers-after-all layout is the default. SelectIndex follows this selection.
+            // The answers-after-all layout is the default. PaperTypeIndex follows this selection.
             this.cBoxPaperType.SelectedIndex = 1;
             //章节类型
             this.cBox_Secondary.Items.Clear();
@@ -525,7 +525,7 @@ namespace QuestionsManagerSystem {
         }
         private void cBoxPaperType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            this.SelectIndex = this.cBoxPaperType.SelectedIndex;
+            this.PaperTypeIndex = this.cBoxPaperType.SelectedIndex;
         }
         private void toolStripButton_Click(object sender, EventArgs e)
         {
@@ -744,7 +744,7 @@ namespace QuestionsManagerSystem {
                 code = 0;
                 // Missing answer headings are only checked when all answers come after the
                 // questions.
-                if (this.SelectIndex == 1)
+                if (this.PaperTypeIndex == 1)
                 {
                     sb.Append(this.checkAnswerFirstTitle());
                 }
@@ -1200,11 +1200,11 @@ namespace QuestionsManagerSystem {
             // reached, and the caller's catch clears the dictionaries.
             if (!string.IsNullOrEmpty(Titel))
             {
-                // SelectIndex 1 means every answer comes after all the questions. The question
+                // PaperTypeIndex 1 means every answer comes after all the questions. The question
                 // pass must finish before the answer pass, because each pass cuts what it consumes
                 // out of the document. Once the question pass is done, the "(参考答案)" marker and the
                 // answer block are left at the top of the document.
-                if (this.SelectIndex == 1)
+                if (this.PaperTypeIndex == 1)
                 {
                     this.ImportQuestions();
                     this.ImportAnswers();
@@ -1212,7 +1212,7 @@ namespace QuestionsManagerSystem {
                 // For any other paper type, the answers sit after each question. A single pass
                 // handles both, and ImportAnswers(true) is called from inside
                 // ImportQuestions(true).
-                if (this.SelectIndex != 1)
+                if (this.PaperTypeIndex != 1)
                 {
                     this.ImportQuestions(true);
                 }
@@ -1290,7 +1290,7 @@ namespace QuestionsManagerSystem {
                 // count.
                 if (Ques.Count != 0)
                 {
-                    if (SelectIndex == 1)
+                    if (PaperTypeIndex == 1)
                     {
                         MessageBox.Show(ShowQuestionList(this.QuestionDictionnary, this.AnswerDictionary));
                     }
@@ -1309,7 +1309,7 @@ namespace QuestionsManagerSystem {
                     }
                     else
                     {
-                        if (SelectIndex == 1)
+                        if (PaperTypeIndex == 1)
                         {
                             MessageBox.Show(ShowQuestionList(this.QuestionDictionnary, this.AnswerDictionary));
                         }
@@ -2342,7 +2342,7 @@ namespace QuestionsManagerSystem {
             int indexA = -1;
             // In the answers-after-all layout, only sentences up to the answer marker are
             // searched, so tags in the answer area are not paired.
-            if (this.SelectIndex == 1)
+            if (this.PaperTypeIndex == 1)
             {
                indexA= GetAnswerTagIndex();
             }
