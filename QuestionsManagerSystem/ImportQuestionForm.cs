@@ -1224,7 +1224,7 @@ namespace QuestionsManagerSystem {
                     Question ques = new Question();
                     ques.CreateDate = System.DateTime.Now;
                     ques.QuestionID = i.ToString();
-                    ques.Content = this.QuestionDictionnary[key].ToString();
+                    ques.Content = this.QuestionDictionnary[key];
                     // Only the two number groups of the key. For example, a key "二|3" gives
                     // section "二|3".
                     string section = Section(key);
@@ -1236,15 +1236,15 @@ namespace QuestionsManagerSystem {
                         // match.
                         if (AnswerDictionary.ContainsKey(key))
                         {
-                            ques.Answer = AnswerDictionary[key].ToString();
+                            ques.Answer = AnswerDictionary[key];
                         }
                         else if (AnswerDictionary.ContainsKey(section + "B"))
                         {
-                            ques.Answer = AnswerDictionary[section+"B"].ToString();
+                            ques.Answer = AnswerDictionary[section+"B"];
                         }
                         else
                         {
-                            ques.Answer = AnswerDictionary[section].ToString();
+                            ques.Answer = AnswerDictionary[section];
                         }
                     }
                     catch
@@ -1257,7 +1257,7 @@ namespace QuestionsManagerSystem {
                             {
                                 if (Section(Akey) == section)
                                 {
-                                    ques.Answer = AnswerDictionary[Akey].ToString();
+                                    ques.Answer = AnswerDictionary[Akey];
                                     break;
                                 }
                             }
@@ -1517,7 +1517,7 @@ namespace QuestionsManagerSystem {
                                     {
                                         this.GetAnswerByHorizontal(this._wordDocument.Sentences[this._wordDocument.Sentences.Count].Start, _wordDocument.Sentences[this._wordDocument.Sentences.Count], Regex.Matches(_wordDocument.Sentences[this._wordDocument.Sentences.Count].Text, this.SecondTitlePattern.Substring(1, SecondTitlePattern.Length - 1)).Count);
                                     }
-                                    catch (Exception ex) { MessageBox.Show(ex.Message.ToString()); }
+                                    catch (Exception ex) { MessageBox.Show(ex.Message); }
                                 }
                                 else
                                 {
