@@ -61,13 +61,13 @@ namespace QuestionsManagerSystem
             cmdText.Append("COL_NRM_key = @COL_NRM_key");
             cmdText.Append("  Where ID=@ID");
             List<IDataParameter> listParams = new List<IDataParameter>();
-            DicItem code = this.cbxKCName.SelectedItem as DicItem;
-            listParams.Add(new SqlParameter("@COL_NRM_TYPE", code.Code));
+            DicItem dicItem = this.cbxKCName.SelectedItem as DicItem;
+            listParams.Add(new SqlParameter("@COL_NRM_TYPE", dicItem.Code));
             listParams.Add(new SqlParameter("@COL_NRM_RTFCONTENT", this.QuestionEditor.Rtf));
             listParams.Add(new SqlParameter("@COL_NRM_TEXTCONTENT", this.QuestionEditor.Texts));
             listParams.Add(new SqlParameter("@COL_NRM_ANSWER", this.AnswerEditor.Rtf));
-            code = cbxGrade.SelectedItem as DicItem;
-            listParams.Add(new SqlParameter("@COL_NRM_DIFFICULTY", code.Code));
+            dicItem = cbxGrade.SelectedItem as DicItem;
+            listParams.Add(new SqlParameter("@COL_NRM_DIFFICULTY", dicItem.Code));
             List<string> listCode = new List<string>();
             foreach (CellInfo item in LsbKnowledge.Items)
             {
@@ -127,10 +127,10 @@ namespace QuestionsManagerSystem
             // Single quotes are doubled so the ID stays inside the SQL string literal.
             cmdText.Append(questionID.Replace("'", "''"));
             cmdText.Append("'");
-            DataTable item = dataService.GetDataTable(cmdText.ToString());
-            if (item != null && item.Rows.Count > 0)
+            DataTable dt = dataService.GetDataTable(cmdText.ToString());
+            if (dt != null && dt.Rows.Count > 0)
             {
-                DataRow row = item.Rows[0];
+                DataRow row = dt.Rows[0];
                 string cource = row["COL_NRM_TYPE"].ToString();
                 string keys = row["COL_NRM_key"].ToString();
                 string grade = row["COL_NRM_DIFFICULTY"].ToString();
@@ -193,10 +193,10 @@ namespace QuestionsManagerSystem
                     // Only rows marked '是' are listed. A stored code with no such row is dropped
                     // from the list box and will not be saved again.
                     builder.Append("') and COL_NRM_ISKNOWLEDGE = '是' order by COL_NRM_CODE");
-                    DataTable dom = dataService.GetDataTable(builder.ToString());
-                    if (dom != null)
+                    DataTable points = dataService.GetDataTable(builder.ToString());
+                    if (points != null)
                     {
-                        foreach (DataRow dr in dom.Rows)
+                        foreach (DataRow dr in points.Rows)
                         {
                             string name = dr["COL_NRM_NAME"].ToString();
                             string code = dr["COL_NRM_CODE"].ToString();
