@@ -732,7 +732,6 @@ namespace QuestionsManagerSystem {
             // The question and answer texts are refreshed from the current Index before checking.
             this.SeparatorPart();//分割文本函数
             int code = -1;
-            bool flag = false;
             SplashScreen.Current.ShowSplashScreen();
             StringBuilder sb = new StringBuilder();
             if (!this.checkAnswerTag())
@@ -775,7 +774,6 @@ namespace QuestionsManagerSystem {
                 sb.Remove(0, sb.Length);
                 sb.Append("扫描完成，试卷符合所选标准！");
                 BeginGetQuestion = true;
-                flag = true;
                 MessageBox.Show(sb.ToString());
              
             }
@@ -856,11 +854,6 @@ namespace QuestionsManagerSystem {
         }
         private bool checkPaper()
         {
-            int index = 0;
-            int index2 =Index;
-            object oindex = index;
-            object oindex2 = index2;
-            string s = this.FirstTitlePattern;
             // Only the text before the answer marker is searched, so headings in the answer area
             // do not count.
             MatchCollection comparelist = Regex.Matches(QuestionsText,this.FirstTitlePattern.Substring(CutPattern.Length,FirstTitlePattern.Length-CutPattern.Length));
@@ -912,9 +905,7 @@ namespace QuestionsManagerSystem {
             try
             {
                 MatchCollection ques_list = Regex.Matches(QuestionsText, pattern);
-                int count1 = ques_list.Count;
                 MatchCollection ans_list = Regex.Matches(AnswersText, pattern);
-                int count2 = ans_list.Count;
                 for (int i = 0; i < ans_list.Count; i++)
                 {
                     ans.Add(ans_list[i].Value.Trim(unusefulChar));
@@ -1740,7 +1731,6 @@ namespace QuestionsManagerSystem {
         private void ImportAnswers(bool SelectType)
         {
             bool flag = true;
-            int p = -1;
             bool restart = true;
             while (restart)
             {
@@ -1778,7 +1768,6 @@ namespace QuestionsManagerSystem {
                             oend = this._wordDocument.Sentences[i].End;
                             this._wordDocument.Range(ref o_end, ref oend).Cut();
                             flag = false;
-                            p = i;
                             restart = true;
                             break;
                         }
