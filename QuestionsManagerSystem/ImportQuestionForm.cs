@@ -2418,9 +2418,7 @@ namespace QuestionsManagerSystem {
             // that prefix followed by a digit, listed in the order set by COL_NRM_ORDERNO. Single
             // quotes are doubled before being placed in the SQL string.
             object obj = dataService.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '" + ParentName.Replace("'", "''") + "'");
-            System.Data.DataTable dt = dataService.GetDataTable("select COL_NRM_NAME,COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_CODE like '" + obj.ToString().Replace("'", "''") + "[0-9]%' order by COL_NRM_ORDERNO");
-
-            return dt;
+            return dataService.GetDataTable("select COL_NRM_NAME,COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_CODE like '" + obj.ToString().Replace("'", "''") + "[0-9]%' order by COL_NRM_ORDERNO");
         }
 
         /// <summary>

@@ -281,8 +281,7 @@ namespace QuestionsManagerSystem
             List<IDataParameter> paraList = new List<IDataParameter>();
             paraList.Add(new SqlParameter("@COL_NRM_NAME", KnowName));
             DataTable dt = dataService.GetDataTable("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_NAME = @COL_NRM_NAME and COL_NRM_ISKNOWLEDGE ='是'", paraList);
-            object obj = dt.Rows[0]["COL_NRM_CODE"];
-            return obj.ToString();
+            return dt.Rows[0]["COL_NRM_CODE"].ToString();
         }
 
         /// <summary>
@@ -395,9 +394,7 @@ namespace QuestionsManagerSystem
             object QDicCode = codeTable.Rows[0]["COL_NRM_CODE"];
             List<IDataParameter> codeParams = new List<IDataParameter>();
             codeParams.Add(new SqlParameter("@COL_NRM_CODE", QDicCode.ToString() + "[0-9]%"));
-            DataTable dt = dataService.GetDataTable("select COL_NRM_NAME,COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_CODE like @COL_NRM_CODE", codeParams);
-
-            return dt;
+            return dataService.GetDataTable("select COL_NRM_NAME,COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_CODE like @COL_NRM_CODE", codeParams);
         }
 
         private void button1_Click(object sender, EventArgs e)
