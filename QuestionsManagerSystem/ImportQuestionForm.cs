@@ -1172,7 +1172,7 @@ namespace QuestionsManagerSystem {
         private void GetQuestions()
         {
             object o_false = false;
-            string Titel = this.SecondTitlePattern;
+            string secondPattern = this.SecondTitlePattern;
             List<Question> Ques = new List<Question>();
             this.dicAllQuestions.Clear();
             // The title patterns end in the 15 characters "+(\s*)+(\.|、|．)". Cutting them leaves a
@@ -1182,14 +1182,14 @@ namespace QuestionsManagerSystem {
             // This applies the same 15-character cut to the secondary pattern. SecondCheckPattern
             // therefore matches a small-question number even when the separator after it is
             // missing, and ImportQuestions uses that to spot headings that cannot be split.
-            this.SecondCheckPattern = Titel.Substring(0, Titel.Length - 15);
+            this.SecondCheckPattern = secondPattern.Substring(0, secondPattern.Length - 15);
             // The appended text is a literal exclamation mark plus a table cell end. A heading
             // number followed by that text still counts as a first-level title inside a table.
             this.FirstCheckPattern = this.FirstCheckPattern + @"!(\r\a)";
             // This is tested only after the Substring calls above have already run on the pattern.
             // With no secondary numbering style chosen, those calls throw before this line is
             // reached, and the caller's catch clears the dictionaries.
-            if (!string.IsNullOrEmpty(Titel))
+            if (!string.IsNullOrEmpty(secondPattern))
             {
                 // PaperTypeIndex 1 means every answer comes after all the questions. The question
                 // pass must finish before the answer pass, because each pass cuts what it consumes
