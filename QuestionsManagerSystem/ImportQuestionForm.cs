@@ -32,7 +32,7 @@ namespace QuestionsManagerSystem {
         private ToolStripButton AllGetAnswer;
         private ToolStripSeparator toolStripSeparator5;
         private IContainer components = null;
-        private int SelectIndex = -1;
+        private int PaperTypeIndex = -1;
         private string QuestionsText;
         private string AnswersText;
         private Question OnlyQuestion = new Question();
@@ -337,7 +337,7 @@ namespace QuestionsManagerSystem {
         //2快捷键id 
         //3 在这里实现。
         //处理快捷键
-        private void SetHotKeyName()
+        private void RegisterHotKeys()
         {
             // The hotkeys are system-wide, so they work while Word has the focus. The ids 100–500
             // must match the cases in ProcessHotkey.
@@ -347,7 +347,7 @@ namespace QuestionsManagerSystem {
             RegisterHotKey(this.Handle, 400, (uint)ImportQuestionForm.KeyModifiers.Control, Keys.E);
             RegisterHotKey(this.Handle, 500, (uint)ImportQuestionForm.KeyModifiers.Control, Keys.Q);
         }
-        private void UnHotKeyName()
+        private void UnregisterHotKeys()
         {
             UnregisterHotKey(this.Handle, 100);
             UnregisterHotKey(this.Handle, 200);
@@ -359,8 +359,8 @@ namespace QuestionsManagerSystem {
         {
             // For WM_HOTKEY, WParam carries the id given when the key was registered.
             IntPtr key = m.WParam;
-            string substanceText = key.ToString();
-            switch (substanceText)
+            string id = key.ToString();
+            switch (id)
             {
                 case "100":OpenFile();break;
                 case "200":
@@ -435,11 +435,11 @@ namespace QuestionsManagerSystem {
         }
         private void ImportQuestionForm_Load(object sender, EventArgs e)
         {
-            SetHotKeyName();
+            RegisterHotKeys();
             //录入类型
             this.cBoxPaperType.Items.Add("答案位于每个试题后");
             this.cBoxPaperType.Items.Add("答案位于所有试题后");
-            // The answers-after-all layout is the default. SelectIndex follows this selection.
+            // The answers-after-all layout is the default. PaperTypeIndex follows this selection.
             this.cBoxPaperType.SelectedIndex = 1;
             //章节类型
             this.cBox_Secondary.Items.Clear();
@@ -525,7 +525,7 @@ namespace QuestionsManagerSystem {
         }
         private void cBoxPaperType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            this.SelectIndex = this.cBoxPaperType.SelectedIndex;
+            this.PaperTypeIndex = this.cBoxPaperType.SelectedIndex;
         }
         private void toolStripButton_Click(object sender, EventArgs e)
         {
@@ -705,7 +705,7 @@ namespace QuestionsManagerSystem {
         {
             try
             {
-                UnHotKeyName();
+                UnregisterHotKeys();
                 if (this._wordApplication != null)
                 {
                     this._wordDocument.Close(ref Nothing, ref Nothing, ref Nothing);
@@ -732,7 +732,6 @@ namespace QuestionsManagerSystem {
             // The question and answer texts are refreshed from the current Index before checking.
             this.SeparatorPart();//分割文本函数
             int code = -1;
-            bool flag = false;
             SplashScreen.Current.ShowSplashScreen();
             StringBuilder sb = new StringBuilder();
             if (!this.checkAnswerTag())
@@ -744,7 +743,7 @@ namespace QuestionsManagerSystem {
                 code = 0;
                 // Missing answer headings are only checked when all answers come after the
                 // questions.
-                if (this.SelectIndex == 1)
+                if (this.PaperTypeIndex == 1)
                 {
                     sb.Append(this.checkAnswerFirstTitle());
                 }
@@ -775,7 +774,6 @@ namespace QuestionsManagerSystem {
                 sb.Remove(0, sb.Length);
                 sb.Append("扫描完成，试卷符合所选标准！");
                 BeginGetQuestion = true;
-                flag = true;
                 MessageBox.Show(sb.ToString());
              
             }
@@ -856,11 +854,6 @@ namespace QuestionsManagerSystem {
         }
         private bool checkPaper()
         {
-            int index = 0;
-            int index2 =Index;
-            object oindex = index;
-            object oindex2 = index2;
-            string s = this.FirstTitlePattern;
             // Only the text before the answer marker is searched, so headings in the answer area
             // do not count.
             MatchCollection comparelist = Regex.Matches(QuestionsText,this.FirstTitlePattern.Substring(CutPattern.Length,FirstTitlePattern.Length-CutPattern.Length));
@@ -912,9 +905,7 @@ namespace QuestionsManagerSystem {
             try
             {
                 MatchCollection ques_list = Regex.Matches(QuestionsText, pattern);
-                int count1 = ques_list.Count;
                 MatchCollection ans_list = Regex.Matches(AnswersText, pattern);
-                int count2 = ans_list.Count;
                 for (int i = 0; i < ans_list.Count; i++)
                 {
                     ans.Add(ans_list[i].Value.Trim(unusefulChar));
@@ -1181,7 +1172,7 @@ namespace QuestionsManagerSystem {
         private void GetQuestions()
         {
             object o_false = false;
-            string Titel = this.SecondTitlePattern;
+            string secondPattern = this.SecondTitlePattern;
             List<Question> Ques = new List<Question>();
             this.dicAllQuestions.Clear();
             // The title patterns end in the 15 characters "+(\s*)+(\.|、|．)". Cutting them leaves a
@@ -1191,20 +1182,20 @@ namespace QuestionsManagerSystem {
             // This applies the same 15-character cut to the secondary pattern. SecondCheckPattern
             // therefore matches a small-question number even when the separator after it is
             // missing, and ImportQuestions uses that to spot headings that cannot be split.
-            this.SecondCheckPattern = Titel.Substring(0, Titel.Length - 15);
+            this.SecondCheckPattern = secondPattern.Substring(0, secondPattern.Length - 15);
             // The appended text is a literal exclamation mark plus a table cell end. A heading
             // number followed by that text still counts as a first-level title inside a table.
             this.FirstCheckPattern = this.FirstCheckPattern + @"!(\r\a)";
             // This is tested only after the Substring calls above have already run on the pattern.
             // With no secondary numbering style chosen, those calls throw before this line is
             // reached, and the caller's catch clears the dictionaries.
-            if (!string.IsNullOrEmpty(Titel))
+            if (!string.IsNullOrEmpty(secondPattern))
             {
-                // SelectIndex 1 means every answer comes after all the questions. The question
+                // PaperTypeIndex 1 means every answer comes after all the questions. The question
                 // pass must finish before the answer pass, because each pass cuts what it consumes
                 // out of the document. Once the question pass is done, the "(参考答案)" marker and the
                 // answer block are left at the top of the document.
-                if (this.SelectIndex == 1)
+                if (this.PaperTypeIndex == 1)
                 {
                     this.ImportQuestions();
                     this.ImportAnswers();
@@ -1212,7 +1203,7 @@ namespace QuestionsManagerSystem {
                 // For any other paper type, the answers sit after each question. A single pass
                 // handles both, and ImportAnswers(true) is called from inside
                 // ImportQuestions(true).
-                if (this.SelectIndex != 1)
+                if (this.PaperTypeIndex != 1)
                 {
                     this.ImportQuestions(true);
                 }
@@ -1224,7 +1215,7 @@ namespace QuestionsManagerSystem {
                     Question ques = new Question();
                     ques.CreateDate = System.DateTime.Now;
                     ques.QuestionID = i.ToString();
-                    ques.Content = this.QuestionDictionnary[key].ToString();
+                    ques.Content = this.QuestionDictionnary[key];
                     // Only the two number groups of the key. For example, a key "二|3" gives
                     // section "二|3".
                     string section = Section(key);
@@ -1236,15 +1227,15 @@ namespace QuestionsManagerSystem {
                         // match.
                         if (AnswerDictionary.ContainsKey(key))
                         {
-                            ques.Answer = AnswerDictionary[key].ToString();
+                            ques.Answer = AnswerDictionary[key];
                         }
                         else if (AnswerDictionary.ContainsKey(section + "B"))
                         {
-                            ques.Answer = AnswerDictionary[section+"B"].ToString();
+                            ques.Answer = AnswerDictionary[section+"B"];
                         }
                         else
                         {
-                            ques.Answer = AnswerDictionary[section].ToString();
+                            ques.Answer = AnswerDictionary[section];
                         }
                     }
                     catch
@@ -1257,7 +1248,7 @@ namespace QuestionsManagerSystem {
                             {
                                 if (Section(Akey) == section)
                                 {
-                                    ques.Answer = AnswerDictionary[Akey].ToString();
+                                    ques.Answer = AnswerDictionary[Akey];
                                     break;
                                 }
                             }
@@ -1290,7 +1281,7 @@ namespace QuestionsManagerSystem {
                 // count.
                 if (Ques.Count != 0)
                 {
-                    if (SelectIndex == 1)
+                    if (PaperTypeIndex == 1)
                     {
                         MessageBox.Show(ShowQuestionList(this.QuestionDictionnary, this.AnswerDictionary));
                     }
@@ -1309,7 +1300,7 @@ namespace QuestionsManagerSystem {
                     }
                     else
                     {
-                        if (SelectIndex == 1)
+                        if (PaperTypeIndex == 1)
                         {
                             MessageBox.Show(ShowQuestionList(this.QuestionDictionnary, this.AnswerDictionary));
                         }
@@ -1517,7 +1508,7 @@ namespace QuestionsManagerSystem {
                                     {
                                         this.GetAnswerByHorizontal(this._wordDocument.Sentences[this._wordDocument.Sentences.Count].Start, _wordDocument.Sentences[this._wordDocument.Sentences.Count], Regex.Matches(_wordDocument.Sentences[this._wordDocument.Sentences.Count].Text, this.SecondTitlePattern.Substring(1, SecondTitlePattern.Length - 1)).Count);
                                     }
-                                    catch (Exception ex) { MessageBox.Show(ex.Message.ToString()); }
+                                    catch (Exception ex) { MessageBox.Show(ex.Message); }
                                 }
                                 else
                                 {
@@ -1740,7 +1731,6 @@ namespace QuestionsManagerSystem {
         private void ImportAnswers(bool SelectType)
         {
             bool flag = true;
-            int p = -1;
             bool restart = true;
             while (restart)
             {
@@ -1778,7 +1768,6 @@ namespace QuestionsManagerSystem {
                             oend = this._wordDocument.Sentences[i].End;
                             this._wordDocument.Range(ref o_end, ref oend).Cut();
                             flag = false;
-                            p = i;
                             restart = true;
                             break;
                         }
@@ -2342,7 +2331,7 @@ namespace QuestionsManagerSystem {
             int indexA = -1;
             // In the answers-after-all layout, only sentences up to the answer marker are
             // searched, so tags in the answer area are not paired.
-            if (this.SelectIndex == 1)
+            if (this.PaperTypeIndex == 1)
             {
                indexA= GetAnswerTagIndex();
             }
@@ -2429,9 +2418,7 @@ namespace QuestionsManagerSystem {
             // that prefix followed by a digit, listed in the order set by COL_NRM_ORDERNO. Single
             // quotes are doubled before being placed in the SQL string.
             object obj = dataService.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '" + ParentName.Replace("'", "''") + "'");
-            System.Data.DataTable dt = dataService.GetDataTable("select COL_NRM_NAME,COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_CODE like '" + obj.ToString().Replace("'", "''") + "[0-9]%' order by COL_NRM_ORDERNO");
-
-            return dt;
+            return dataService.GetDataTable("select COL_NRM_NAME,COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_CODE like '" + obj.ToString().Replace("'", "''") + "[0-9]%' order by COL_NRM_ORDERNO");
         }
 
         /// <summary>
