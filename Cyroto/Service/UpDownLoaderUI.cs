@@ -15,7 +15,6 @@ using System.IO;
 using System.Windows.Forms;
 using Cyroto.Client.BizUIS; 
 using Cyroto.Common.ContextCache;
-using Cyroto.Common.BizCommon;
 using Cyroto.Common.Encoder;
 using Cyroto.Interfaces.Interfaces;
 

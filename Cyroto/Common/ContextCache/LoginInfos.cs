@@ -55,8 +55,3 @@ namespace Cyroto.Common.ContextCache.ServerLoginInfos
         }
     }
 }
-
-namespace Cyroto.Common.BizCommon
-{
-    // 界面用到的命名空间，其中没有用到的类
-}
