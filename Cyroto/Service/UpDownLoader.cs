@@ -468,7 +468,7 @@ namespace Cyroto.Service
                                             if (bytesLong.Length == 0)
                                                 continue;
 
-                                            int i1 = DataUtility.RemoteSaveBinaryData(zipFormat, "ID", ID, LongColumn, bytesLong, 1024 * 10);
+                                            DataUtility.RemoteSaveBinaryData(zipFormat, "ID", ID, LongColumn, bytesLong, 1024 * 10);
                                         }
 
                                         for (int mm = 0; mm < upddata.Tables[0].Rows.Count; mm++)
@@ -486,7 +486,7 @@ namespace Cyroto.Service
                                             if (strValue.Length == 0)
                                                 continue;
 
-                                            int i1 = DataUtility.RemoteSaveTextData(zipFormat, "ID", ID, LongColumn, strValue, 1024 * 10);
+                                            DataUtility.RemoteSaveTextData(zipFormat, "ID", ID, LongColumn, strValue, 1024 * 10);
                                         }
                                     }
                                 }
@@ -1527,7 +1527,7 @@ namespace Cyroto.Service
                                             if (bytesLong.Length == 0)
                                                 continue;
 
-                                            int i1 = DataUtility.SaveBinaryData(zipFormat, "ID", ID, LongColumn, bytesLong, 1024 * 10);
+                                            DataUtility.SaveBinaryData(zipFormat, "ID", ID, LongColumn, bytesLong, 1024 * 10);
                                         }
 
                                         for (int mm = 0; mm < upddata.Tables[0].Rows.Count; mm++)
@@ -1545,7 +1545,7 @@ namespace Cyroto.Service
                                             if (strValue.Length == 0)
                                                 continue;
 
-                                            int i1 = DataUtility.SaveTextData(zipFormat, "ID", ID, LongColumn, strValue, 1024 * 10);
+                                            DataUtility.SaveTextData(zipFormat, "ID", ID, LongColumn, strValue, 1024 * 10);
                                         }
                                     }
                                 }
@@ -2187,7 +2187,7 @@ namespace Cyroto.Service
                                                 continue;
                                             if (bytesLong.Length == 0)
                                                 continue;
-                                            int i1 = DataUtility.SaveBinaryData(TableName, "ID", ID, LongColumn, bytesLong, 1024 * 100);
+                                            DataUtility.SaveBinaryData(TableName, "ID", ID, LongColumn, bytesLong, 1024 * 100);
                                         }
 
 
@@ -2202,7 +2202,7 @@ namespace Cyroto.Service
                                                 continue;
                                             if (strValue.Length == 0)
                                                 continue;
-                                            int i1 = DataUtility.SaveTextData(TableName, "ID", ID, LongColumn, strValue, 1024 * 100);
+                                            DataUtility.SaveTextData(TableName, "ID", ID, LongColumn, strValue, 1024 * 100);
                                         }
                                     }
                                 }
@@ -2744,7 +2744,7 @@ namespace Cyroto.Service
                                                 continue;
                                             if (bytesLong.Length == 0)
                                                 continue;
-                                            int i1 = DataUtility.RemoteSaveBinaryData(TableName, "ID", ID, LongColumn, bytesLong, 1024 * 10);
+                                            DataUtility.RemoteSaveBinaryData(TableName, "ID", ID, LongColumn, bytesLong, 1024 * 10);
                                         }
 
                                         for (int mm = 0; mm < ds2.Tables[0].Rows.Count; mm++)
@@ -2758,7 +2758,7 @@ namespace Cyroto.Service
                                                 continue;
                                             if (strValue.Length == 0)
                                                 continue;
-                                            int i1 = DataUtility.RemoteSaveTextData(TableName, "ID", ID, LongColumn, strValue, 1024 * 10);
+                                            DataUtility.RemoteSaveTextData(TableName, "ID", ID, LongColumn, strValue, 1024 * 10);
                                         }
                                     }
                                 }
