@@ -88,11 +88,11 @@ namespace Cyroto.Service
                 {
                     return 0;
                 }
-                //文件压缩格式
+                //表名：文件名去掉目录和扩展名
                 int intDivIndex = FileName.LastIndexOf(@".");
-                string zipFormat = FileName.Substring(0, intDivIndex);
-                intDivIndex = zipFormat.LastIndexOf(@"\");
-                zipFormat = zipFormat.Substring(intDivIndex + 1, zipFormat.Length - intDivIndex - 1);
+                string tableName = FileName.Substring(0, intDivIndex);
+                intDivIndex = tableName.LastIndexOf(@"\");
+                tableName = tableName.Substring(intDivIndex + 1, tableName.Length - intDivIndex - 1);
 
                 //临时存储文件的目录
                 string pathString = ClientLoginInfo.LocalStartPath.TrimEnd(@"\".ToCharArray()) + @"\temp\" + Guid.NewGuid().ToString();
@@ -103,7 +103,7 @@ namespace Cyroto.Service
                 //解压此类型的文件
                 DnsFile pf = new DnsFile();
                 pf.UnPackage(FileName, pathString);
-                string strReFilePath = pathString + @"\" + zipFormat + ".tbl";
+                string strReFilePath = pathString + @"\" + tableName + ".tbl";
                 //数据DataSet
                 byte[] buffs = FileIO.ReadFileToBytes(strReFilePath);
                 DataSet ds = DataSetCoder.DeSerializeDataSet(buffs);
@@ -150,7 +150,7 @@ namespace Cyroto.Service
                         }
                     }
                     strCon = strCon.Trim().TrimEnd(@"OR".ToCharArray());
-                    string ss = @"SELECT ID,SCAP,SCCT FROM " + zipFormat;
+                    string ss = @"SELECT ID,SCAP,SCCT FROM " + tableName;
                     ss += @" WHERE 1 = 1 ";
                     if (!String.IsNullOrEmpty(strCon))
                     {
@@ -216,7 +216,7 @@ namespace Cyroto.Service
                         strCon2 += " ID = '" + lstR[j].Replace("'", "''") + "' OR ";
                     }
                     strCon2 = strCon2.Trim().TrimEnd(@"OR".ToCharArray());
-                    string sql = @"SELECT * FROM " + zipFormat + " WHERE " + strCon2;
+                    string sql = @"SELECT * FROM " + tableName + " WHERE " + strCon2;
                     if (string.IsNullOrEmpty(strCon2))
                     {
                         continue;
@@ -457,7 +457,7 @@ namespace Cyroto.Service
                                         {
                                             string ID = upddata.Tables[0].Rows[mm]["ID"].ToString();
 
-                                            string vFileName = pathString + @"\" + zipFormat + "_"
+                                            string vFileName = pathString + @"\" + tableName + "_"
                                                 + LongColumn + "_" + ID + ".dat";
                                             bool v = System.IO.File.Exists(vFileName);
                                             if (!v)
@@ -468,14 +468,14 @@ namespace Cyroto.Service
                                             if (bytesLong.Length == 0)
                                                 continue;
 
-                                            DataUtility.RemoteSaveBinaryData(zipFormat, "ID", ID, LongColumn, bytesLong, 1024 * 10);
+                                            DataUtility.RemoteSaveBinaryData(tableName, "ID", ID, LongColumn, bytesLong, 1024 * 10);
                                         }
 
                                         for (int mm = 0; mm < upddata.Tables[0].Rows.Count; mm++)
                                         {
                                             string ID = upddata.Tables[0].Rows[mm]["ID"].ToString();
 
-                                            string vFileName = pathString + @"\" + zipFormat + "_"
+                                            string vFileName = pathString + @"\" + tableName + "_"
                                                 + LongColumn + "_" + ID + ".txt";
                                             bool v = System.IO.File.Exists(vFileName);
                                             if (!v)
@@ -486,7 +486,7 @@ namespace Cyroto.Service
                                             if (strValue.Length == 0)
                                                 continue;
 
-                                            DataUtility.RemoteSaveTextData(zipFormat, "ID", ID, LongColumn, strValue, 1024 * 10);
+                                            DataUtility.RemoteSaveTextData(tableName, "ID", ID, LongColumn, strValue, 1024 * 10);
                                         }
                                     }
                                 }
@@ -1177,11 +1177,11 @@ namespace Cyroto.Service
                 {
                     return 0;
                 }
-                //文件压缩格式
+                //表名：文件名去掉目录和扩展名
                 int intDivIndex = FileName.LastIndexOf(@".");
-                string zipFormat = FileName.Substring(0, intDivIndex);
-                intDivIndex = zipFormat.LastIndexOf(@"\");
-                zipFormat = zipFormat.Substring(intDivIndex + 1, zipFormat.Length - intDivIndex - 1);
+                string tableName = FileName.Substring(0, intDivIndex);
+                intDivIndex = tableName.LastIndexOf(@"\");
+                tableName = tableName.Substring(intDivIndex + 1, tableName.Length - intDivIndex - 1);
 
                 //临时存储文件的目录
                 string pathString = ClientLoginInfo.LocalStartPath.TrimEnd(@"\".ToCharArray()) + @"\temp\" + Guid.NewGuid().ToString();
@@ -1192,7 +1192,7 @@ namespace Cyroto.Service
                 //解压此类型的文件
                 DnsFile pf = new DnsFile();
                 pf.UnPackage(FileName, pathString);
-                string strReFilePath = pathString + @"\" + zipFormat + ".tbl";
+                string strReFilePath = pathString + @"\" + tableName + ".tbl";
                 //数据DataSet
                 byte[] buffs = FileIO.ReadFileToBytes(strReFilePath);
                 DataSet ds = DataSetCoder.DeSerializeDataSet(buffs);
@@ -1239,7 +1239,7 @@ namespace Cyroto.Service
                         }
                     }
                     strCon = strCon.Trim().TrimEnd(@"OR".ToCharArray());
-                    string ss = @"SELECT ID,SCAP,SCCT FROM " + zipFormat;
+                    string ss = @"SELECT ID,SCAP,SCCT FROM " + tableName;
                     ss += @" WHERE 1 = 1 ";
                     if (!String.IsNullOrEmpty(strCon))
                     {
@@ -1306,7 +1306,7 @@ namespace Cyroto.Service
                         strCon2 += " ID = '" + lstR[j].Replace("'", "''") + "' OR ";
                     }
                     strCon2 = strCon2.Trim().TrimEnd(@"OR".ToCharArray());
-                    string sql = @"SELECT * FROM " + zipFormat + " WHERE " + strCon2;
+                    string sql = @"SELECT * FROM " + tableName + " WHERE " + strCon2;
                     if (strCon2 == "")
                     {
                         continue;
@@ -1516,7 +1516,7 @@ namespace Cyroto.Service
                                         {
                                             string ID = upddata.Tables[0].Rows[mm]["ID"].ToString();
 
-                                            string vFileName = pathString + @"\" + zipFormat + "_"
+                                            string vFileName = pathString + @"\" + tableName + "_"
                                                 + LongColumn + "_" + ID + ".dat";
                                             bool v = System.IO.File.Exists(vFileName);
                                             if (!v)
@@ -1527,14 +1527,14 @@ namespace Cyroto.Service
                                             if (bytesLong.Length == 0)
                                                 continue;
 
-                                            DataUtility.SaveBinaryData(zipFormat, "ID", ID, LongColumn, bytesLong, 1024 * 10);
+                                            DataUtility.SaveBinaryData(tableName, "ID", ID, LongColumn, bytesLong, 1024 * 10);
                                         }
 
                                         for (int mm = 0; mm < upddata.Tables[0].Rows.Count; mm++)
                                         {
                                             string ID = upddata.Tables[0].Rows[mm]["ID"].ToString();
 
-                                            string vFileName = pathString + @"\" + zipFormat + "_"
+                                            string vFileName = pathString + @"\" + tableName + "_"
                                                 + LongColumn + "_" + ID + ".txt";
                                             bool v = System.IO.File.Exists(vFileName);
                                             if (!v)
@@ -1545,7 +1545,7 @@ namespace Cyroto.Service
                                             if (strValue.Length == 0)
                                                 continue;
 
-                                            DataUtility.SaveTextData(zipFormat, "ID", ID, LongColumn, strValue, 1024 * 10);
+                                            DataUtility.SaveTextData(tableName, "ID", ID, LongColumn, strValue, 1024 * 10);
                                         }
                                     }
                                 }
