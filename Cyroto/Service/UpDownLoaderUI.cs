@@ -379,7 +379,7 @@ namespace Cyroto.Service
         /// Holds the report text of the last operation Start ran. The change-report button shows it
         /// unless EndReport is set.
         /// </summary>
-        string string_FindPublic = string.Empty;
+        string lastReport = string.Empty;
 
         /// <summary>
         /// Load changes the picture only for 1 or 2; any other value keeps the designer's image.
@@ -449,8 +449,8 @@ namespace Cyroto.Service
         private void button_Find_Click(object sender, EventArgs e)
         {
             // EndReport is set when the finish event carried a return value. It takes precedence
-            // over the per-operation text in string_FindPublic.
-            string report = string_FindPublic;
+            // over the per-operation text in lastReport.
+            string report = lastReport;
             if (!string.IsNullOrEmpty(EndReport))
             {
                 report = EndReport;
@@ -629,7 +629,7 @@ namespace Cyroto.Service
                     ud.UpLoad(UpLoadTables, this.UploadNotCareVersion, out tip);
                     // Each later operation overwrites this text, so with several bits set the
                     // button shows only the last report.
-                    string_FindPublic = tip;
+                    lastReport = tip;
                     this.Invoke(new MethodInvoker(delegate { button_Find.Visible = true; }));
                 }
             }
@@ -639,7 +639,7 @@ namespace Cyroto.Service
                 if (this.DownLoadTables != null)
                 {
                     ud.DownLoad(DownLoadTables, this.DownloadNotCareVersion, out tip);
-                    string_FindPublic = tip;
+                    lastReport = tip;
                     this.Invoke(new MethodInvoker(delegate { button_Find.Visible = true; }));
                 }
             }
@@ -657,7 +657,7 @@ namespace Cyroto.Service
                     {
                         this.ExportFileName = sfd.FileName;
                         ud.ExportDataToFile(this.ExportTables, this.ExportFileName, this.OnlyAddedOrModified, RenewVersion, out tip);
-                        string_FindPublic = tip;
+                        lastReport = tip;
                         this.Invoke(new MethodInvoker(delegate { button_Find.Visible = true; }));
                     }
                 }
@@ -673,7 +673,7 @@ namespace Cyroto.Service
                 {
                     this.ImportFileName = ofd.FileName;
                     ud.ImportDataFromFile(this.ImportFileName, this.ImportNotCareVersion, out tip);
-                    string_FindPublic = tip;
+                    lastReport = tip;
                     this.Invoke(new MethodInvoker(delegate { button_Find.Visible = true; }));
                 }
             }
@@ -689,7 +689,7 @@ namespace Cyroto.Service
                 {
                     this.ImportFileName = ofd.FileName;
                     ud.UpLoadFromFile(this.ImportFileName, this.ImportNotCareVersion, out tip);
-                    string_FindPublic = tip;
+                    lastReport = tip;
                     this.Invoke(new MethodInvoker(delegate { button_Find.Visible = true; }));
                 }
             }
