@@ -459,8 +459,7 @@ namespace Cyroto.Service
 
                                             string vFileName = pathString + @"\" + tableName + "_"
                                                 + LongColumn + "_" + ID + ".dat";
-                                            bool v = System.IO.File.Exists(vFileName);
-                                            if (!v)
+                                            if (!System.IO.File.Exists(vFileName))
                                                 continue;
                                             byte[] bytesLong = FileIO.ReadFileToBytes(vFileName);
                                             if (bytesLong == null)
@@ -477,8 +476,7 @@ namespace Cyroto.Service
 
                                             string vFileName = pathString + @"\" + tableName + "_"
                                                 + LongColumn + "_" + ID + ".txt";
-                                            bool v = System.IO.File.Exists(vFileName);
-                                            if (!v)
+                                            if (!System.IO.File.Exists(vFileName))
                                                 continue;
                                             string strValue = FileIO.ReadFileToString(vFileName, "utf-8");
                                             if (strValue == null)
@@ -1518,8 +1516,7 @@ namespace Cyroto.Service
 
                                             string vFileName = pathString + @"\" + tableName + "_"
                                                 + LongColumn + "_" + ID + ".dat";
-                                            bool v = System.IO.File.Exists(vFileName);
-                                            if (!v)
+                                            if (!System.IO.File.Exists(vFileName))
                                                 continue;
                                             byte[] bytesLong = FileIO.ReadFileToBytes(vFileName);
                                             if (bytesLong == null)
@@ -1536,8 +1533,7 @@ namespace Cyroto.Service
 
                                             string vFileName = pathString + @"\" + tableName + "_"
                                                 + LongColumn + "_" + ID + ".txt";
-                                            bool v = System.IO.File.Exists(vFileName);
-                                            if (!v)
+                                            if (!System.IO.File.Exists(vFileName))
                                                 continue;
                                             string strValue = FileIO.ReadFileToString(vFileName, "utf-8");
                                             if (strValue == null)
@@ -2179,8 +2175,7 @@ namespace Cyroto.Service
                                         for (int mm = 0; mm < ds2.Tables[0].Rows.Count; mm++)
                                         {
                                             string ID = ds2.Tables[0].Rows[mm]["ID"].ToString();
-                                            bool v = DACClient.HaveBinaryFileRemote(TableName, LongColumn, ID);
-                                            if (!v)
+                                            if (!DACClient.HaveBinaryFileRemote(TableName, LongColumn, ID))
                                                 continue;
                                             byte[] bytesLong = DataUtility.RemoteGetBinaryData(TableName, "ID", ID, LongColumn, 1024 * 10);
                                             if (bytesLong == null)
@@ -2194,8 +2189,7 @@ namespace Cyroto.Service
                                         for (int mm = 0; mm < ds2.Tables[0].Rows.Count; mm++)
                                         {
                                             string ID = ds2.Tables[0].Rows[mm]["ID"].ToString();
-                                            bool v = DACClient.HaveTxtFileRemote(TableName, LongColumn, ID);
-                                            if (!v)
+                                            if (!DACClient.HaveTxtFileRemote(TableName, LongColumn, ID))
                                                 continue;
                                             string strValue = DataUtility.RemoteGetTxtDatas(TableName, "ID", ID, LongColumn, 1024 * 10);
                                             if (strValue == null)
@@ -2736,8 +2730,7 @@ namespace Cyroto.Service
                                         for (int mm = 0; mm < ds2.Tables[0].Rows.Count; mm++)
                                         {
                                             string ID = ds2.Tables[0].Rows[mm]["ID"].ToString();
-                                            bool v = DACClient.HaveBinaryFile(TableName, LongColumn, ID);
-                                            if (!v)
+                                            if (!DACClient.HaveBinaryFile(TableName, LongColumn, ID))
                                                 continue;
                                             byte[] bytesLong = DataUtility.GetBinaryData(TableName, "ID", ID, LongColumn, 1024 * 100);
                                             if (bytesLong == null)
@@ -2750,8 +2743,7 @@ namespace Cyroto.Service
                                         for (int mm = 0; mm < ds2.Tables[0].Rows.Count; mm++)
                                         {
                                             string ID = ds2.Tables[0].Rows[mm]["ID"].ToString();
-                                            bool v = DACClient.HaveTxtFile(TableName, LongColumn, ID);
-                                            if (!v)
+                                            if (!DACClient.HaveTxtFile(TableName, LongColumn, ID))
                                                 continue;
                                             string strValue = DataUtility.GetTxtDatas(TableName, "ID", ID, LongColumn, 1024 * 100);
                                             if (strValue == null)
